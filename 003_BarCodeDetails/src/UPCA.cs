@@ -1,0 +1,56 @@
+namespace BarCodeDetails
+{
+    /// <summary>
+    /// UPC-A has a fixed 102-module width. The data content is not used.
+    /// </summary>
+    class UPCA:IBarCodeItem
+    {
+        private string data;
+        private int dataLength;
+        private int barCodeWidth;
+        private int narrowWidth;
+        private int width;
+        private int height;
+        private string validSymbols = "1234567890";
+
+        public UPCA(int width, string data, int height)
+        {
+            this.width = width;
+            this.data = data;
+            this.height = height;
+        }
+
+        public int getNarrowWidth()
+        {
+            // Example: width 250 gives 250 / 102 = 2.
+            narrowWidth = width / 102;
+            if (narrowWidth < 1)
+                narrowWidth = 1;
+            if (narrowWidth > 10)
+                narrowWidth = 10;
+            return narrowWidth;
+        }
+
+        public int getActualBarCodeWidth()
+        {
+            barCodeWidth = narrowWidth * 102;
+            return barCodeWidth;
+        }
+
+        public int getActualBarCodeHeight()
+        {
+            // Uses the same height bands as EAN-13. Call getNarrowWidth first, and each call adds
+            // to the stored height again.
+            if (narrowWidth <= 2)
+                height = height + (8 * narrowWidth) + 5;
+            else if (narrowWidth > 2 && narrowWidth < 6)
+                height += 29;
+            else if (narrowWidth >= 6 && narrowWidth < 9)
+                height += 53;
+            else
+                height += 77;
+
+            return height;
+        }
+    }
+}
