@@ -245,6 +245,99 @@ namespace CustomInstaller
 			return 0;
 		} // DeleteServiceObjects() Public API 
 
+		/// <summary>
+		/// Always returns 0; a failure to set the attribute is only written to the console.
+		/// </summary>
+		private int SetAttributeVal(XmlElement pXmlElem, string szAttribute, string szAttributeVal)
+		{
+			try
+			{
+				pXmlElem.SetAttribute(szAttribute, szAttributeVal);
+			}
+			catch (System.Exception e)
+			{
+				Console.Write(e.Message.ToString());
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Returns null if creation or appending failed, so callers may go on to set attributes on
+		/// null.
+		/// </summary>
+		private XmlElement AddChildElement(XmlElement pXmlElem, string szStr)
+		{
+			XmlElement childElem = null;
+			try
+			{
+				// An empty prefix and namespace give a plain unqualified element name such as
+				// "ServiceObject".
+				childElem = (XmlElement)xmlDoc.CreateElement("", szStr, "");
+				pXmlElem.AppendChild(childElem);
+			}
+			catch (System.Exception e)
+			{
+				Console.Write(e.Message.ToString());
+			}
+			return childElem;
+		}
+
+		/// <summary>
+		/// Returns -1 when a child of the root already has a Name equal to szServiceObjectName, so
+		/// the same name is never added twice; otherwise appends the element and saves, returning 0
+		/// even if that failed.
+		/// </summary>
+		public int AddServiceObject(string szDeviceType, string szServiceObjectName)
+		{
+			bool bFound = false;
+			try
+			{
+				if (xmlLoaded != true)
+				{
+					// The result is ignored; with an empty xmlFileName the load fails and the next
+					// line throws into the catch below.
+					LoadXml(xmlFileName);
+				}
+				int nNoOfChilds = xmlDoc.DocumentElement.ChildNodes.Count;
+				XmlElement PointOfServicePtr = xmlDoc.DocumentElement;
+				for (int i = 0; i < nNoOfChilds; i++)
+				{
+					// Comments or text nodes under the root have null Attributes, which throws
+					// here and ends the method with 0.
+					int nNoOfAttribs = PointOfServicePtr.ChildNodes[i].Attributes.Count;
+					for (int j = 0; j < nNoOfAttribs; j++)
+					{
+						String szAttributeName = PointOfServicePtr.ChildNodes[i].Attributes.Item(j).Name.ToString();
+						if (szAttributeName == "Name")
+						{
+							String szDevType = PointOfServicePtr.ChildNodes[i].Attributes.Item(j).Value.ToString();
+							if (szDevType == szServiceObjectName)
+							{
+								bFound = true;
+								// Leaves only the attribute loop; the outer loop keeps scanning,
+								// which is harmless because bFound stays true.
+								break;
+							}
+						}
+					}
+				}
+				if (bFound)
+				{
+					return(-1);
+				}
+				XmlElement pChildElem = AddChildElement(PointOfServicePtr, "ServiceObject");
+				SetAttributeVal(pChildElem, "Name", szServiceObjectName);
+				SetAttributeVal(pChildElem, "Type", szDeviceType);
+				SaveXml(xmlFileName);
+
+			}
+			catch (System.Exception e)
+			{
+				Console.Write (e.Message.ToString());
+			}
+			return 0;
+		}
+
 
 		public bool IsHardwarePathExist(string hardwarePath)
 		{

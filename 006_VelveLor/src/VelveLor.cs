@@ -9,6 +9,7 @@ using System.Threading;
 using System.IO;
 using System.Security.Cryptography;
 using System.Data.Common;
+using CustomInstaller;
 
 namespace VelveLor
 {

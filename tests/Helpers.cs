@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+// What the tests share: the build folder, fresh folders, the registry and Mono's message boxes.
+static class Helpers
+{
+    public static string Bin => Path.GetDirectoryName(typeof(Helpers).Assembly.Location);
+
+    public static string NewFolder()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "suite-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    public static void DeleteKey(string key)
+    {
+        try { Registry.LocalMachine.DeleteSubKeyTree(key); } catch (ArgumentException) { }
+    }
+
+    public static void SetValue(string key, string name, string value)
+    {
+        using (RegistryKey k = Registry.LocalMachine.CreateSubKey(key)) k.SetValue(name, value);
+    }
+
+    // Runs code that may show modal windows on a thread of its own, as a program's UI thread.
+    public static Thread StartSta(Action action)
+    {
+        var t = new Thread(() => action()) { IsBackground = true };
+        t.SetApartmentState(ApartmentState.STA);
+        t.Start();
+        return t;
+    }
+
+    // Waits for a message box (a Mono form), closes it and returns its text.
+    public static string CloseMessageBox(int seconds = 30)
+    {
+        DateTime end = DateTime.Now.AddSeconds(seconds);
+        while (DateTime.Now < end)
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            if (box != null)
+            {
+                string text = (string)box.Invoke(new Func<string>(() =>
+                    string.Join("\n", box.Controls.Cast<Control>().Select(c => c.Text).Concat(new[] { box.Text, Message(box) }))));
+                box.Invoke(new Action(box.Close));
+                return text;
+            }
+            Thread.Sleep(50);
+        }
+        throw new TimeoutException("no message box");
+    }
+
+    static string Message(Form box)
+    {
+        var field = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        return field == null ? "" : (string)field.GetValue(box);
+    }
+}
