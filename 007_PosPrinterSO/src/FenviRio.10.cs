@@ -680,6 +680,96 @@ namespace PosPrinterSO
         }
 
         /// <summary>
+        /// Method to get the graphic data of a monochrome bitmap: its rows top to bottom, each as
+        /// hex bytes of eight dots, the first dot in the high bit, a bit set for a dark dot.
+        /// </summary>
+        /// <param name="fileName"></param>
+        /// <param name="baseImage"></param>
+        /// <returns>hex string of the bitmap</returns>
+        protected string GetBitmapString(string fileName, Bitmap baseImage)
+        {
+            VerifyBitmapFormat(baseImage);
+            int bitmapBytes = (baseImage.Width + 7) / 8;
+            StringBuilder hex = new StringBuilder(bitmapBytes * baseImage.Height * 2);
+            for (int y = 0; y < baseImage.Height; y++)
+            {
+                for (int b = 0; b < bitmapBytes; b++)
+                {
+                    int value = 0;
+                    for (int bit = 0; bit < 8; bit++)
+                    {
+                        int x = b * 8 + bit;
+                        if (x < baseImage.Width && baseImage.GetPixel(x, y).GetBrightness() < 0.5f)
+                        {
+                            value |= 0x80 >> bit;
+                        }
+                    }
+                    hex.Append(value.ToString("X2"));
+                }
+            }
+            return hex.ToString();
+        }
+
+        /// <summary>
+        /// Method to form the EG command of a bitmap placed by its alignment across the page
+        /// width, as PrintBitmapUsingESC places a stored one; moves yPos below it.
+        /// </summary>
+        /// <param name="fileName"></param>
+        /// <param name="baseImage"></param>
+        /// <param name="alignment"></param>
+        /// <returns>EG command</returns>
+        protected string ConvertBitmapToString(string fileName, Bitmap baseImage, int alignment)
+        {
+            BitmapInfo objBitmapInfo = new BitmapInfo();
+            objBitmapInfo.graphicData = GetBitmapString(fileName, baseImage);
+            objBitmapInfo.width = baseImage.Width;
+            objBitmapInfo.height = baseImage.Height;
+            objBitmapInfo.alignment = alignment;
+            StringBuilder savedData = this.formattedData;
+            this.formattedData = new StringBuilder();
+            try
+            {
+                PrintBitmapUsingESC(objBitmapInfo);
+                return this.formattedData.ToString();
+            }
+            finally
+            {
+                this.formattedData = savedData;
+            }
+        }
+
+        /// <summary>
+        /// Method to form the EG command of a bitmap placed by its alignment within the page mode
+        /// print area; moves yPos below it.
+        /// </summary>
+        /// <param name="fileName"></param>
+        /// <param name="baseImage"></param>
+        /// <param name="alignment"></param>
+        /// <returns>EG command</returns>
+        protected string ConvertBitmapToStringPage(string fileName, Bitmap baseImage, int alignment)
+        {
+            string data = GetBitmapString(fileName, baseImage);
+            int xLoc;
+            switch (alignment)
+            {
+                // Right
+                case -3:
+                    xLoc = this.pgXPos + this.pgWidth - baseImage.Width;
+                    break;
+                // Center
+                case -2:
+                    xLoc = this.pgXPos + (this.pgWidth - baseImage.Width) / 2;
+                    break;
+                default:
+                    xLoc = this.pgXPos + this.pgHorPos;
+                    break;
+            }
+            string cmd = "EG " + ((baseImage.Width + 7) / 8) + " " + baseImage.Height + " " + xLoc + " " + this.yPos + " " + data + "\r\n";
+            this.yPos += baseImage.Height;
+            return cmd;
+        }
+
+        /// <summary>
         /// Method to print bitmap
         /// </summary>
         /// <param name="fileName"></param>

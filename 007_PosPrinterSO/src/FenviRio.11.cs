@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Microsoft.PointOfService;
 using Microsoft.PointOfService.BaseServiceObjects;
 using BarCodeDetails;
-using CPCLBarcodeLib;
 using System.Data;
 
 namespace PosPrinterSO

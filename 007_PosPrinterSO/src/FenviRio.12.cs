@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using Microsoft.PointOfService;
 using Microsoft.PointOfService.BaseServiceObjects;
-using Microsoft.PointOfService.BasicServiceObjects;
 
 namespace PosPrinterSO
 {
@@ -93,6 +92,15 @@ namespace PosPrinterSO
         }
 
         /// <summary>
+        /// To log an operation that has no data
+        /// </summary>
+        /// <param name="operation">CPCLSO operation</param>
+        private void LogInfo(string operation)
+        {
+            LogInfo(operation, string.Empty);
+        }
+
+        /// <summary>
         /// To raise event when error is occurred
         /// </summary>
         /// <param name="status">printer status</param>
@@ -169,14 +177,14 @@ namespace PosPrinterSO
                         // not restart it.
                         if (prnStatus < 0)
                         {
-                            if (base.Properties.PowerState == PowerState.Online)
+                            if (base.Properties.PowerState == Microsoft.PointOfService.PowerState.Online)
                             {
                                 //Disposing Timer Object
                                 objTimer.Dispose();
                                 //Initializing Timer Object
                                 objTimer = new System.Threading.Timer(objTimerCallback, null, dueTimeInterval,
                                     dueTimeInterval);
-                                base.Properties.PowerState = PowerState.Offline;
+                                base.Properties.PowerState = Microsoft.PointOfService.PowerState.Offline;
                             }
                             objChkHealth.status = "NOT_RESPOND";
                             return;
@@ -185,7 +193,7 @@ namespace PosPrinterSO
                     // Any good read brings the device back Online. The timer goes back to
                     // periodInterval only if neither cover nor paper is flagged, because those
                     // states keep their own interval.
-                    if (Properties.PowerState == PowerState.Offline)
+                    if (Properties.PowerState == Microsoft.PointOfService.PowerState.Offline)
                     {
                         //checking for cover open & paper empty state
                         if (base.Properties.CoverOpen == false && base.Properties.RecEmpty == false)
@@ -196,7 +204,7 @@ namespace PosPrinterSO
                             objTimer = new System.Threading.Timer(objTimerCallback, null, periodInterval,
                                 periodInterval);
                         }
-                        base.Properties.PowerState = PowerState.Online;
+                        base.Properties.PowerState = Microsoft.PointOfService.PowerState.Online;
                     }
                     // paper empty bit
                     if ((status & 32) != 0)
@@ -287,14 +295,14 @@ namespace PosPrinterSO
                         // then stop this tick.
                         if (sbyteLen == 0)
                         {
-                            if (base.Properties.PowerState == PowerState.Online)
+                            if (base.Properties.PowerState == Microsoft.PointOfService.PowerState.Online)
                             {
                                 //Disposing Timer Object
                                 objTimer.Dispose();
                                 //Initializing Timer Object
                                 objTimer = new System.Threading.Timer(objTimerCallback, null, dueTimeInterval,
                                     dueTimeInterval);
-                                base.Properties.PowerState = PowerState.Offline;
+                                base.Properties.PowerState = Microsoft.PointOfService.PowerState.Offline;
                             }
                             return;
                         }
@@ -308,20 +316,20 @@ namespace PosPrinterSO
                         // nothing.
                         if (prnStatus < 0)
                         {
-                            if (Properties.PowerState == PowerState.Online)
+                            if (Properties.PowerState == Microsoft.PointOfService.PowerState.Online)
                             {
                                 //Disposing Timer Object
                                 objTimer.Dispose();
                                 //Initializing Timer Object
                                 objTimer = new System.Threading.Timer(objTimerCallback, null, dueTimeInterval,
                                     dueTimeInterval);
-                                Properties.PowerState = PowerState.Offline;
+                                Properties.PowerState = Microsoft.PointOfService.PowerState.Offline;
                             }
                             return;
                         }
                     }
                 }
-                if (Properties.PowerState == PowerState.Offline)
+                if (Properties.PowerState == Microsoft.PointOfService.PowerState.Offline)
                 {
                     if (Properties.CoverOpen == false && Properties.RecEmpty == false)
                     {
@@ -331,7 +339,7 @@ namespace PosPrinterSO
                         objTimer = new System.Threading.Timer(objTimerCallback, null, periodInterval,
                             periodInterval);
                     }
-                    Properties.PowerState = PowerState.Online;
+                    Properties.PowerState = Microsoft.PointOfService.PowerState.Online;
                 }
                 // Each character of the bit string is read by position: index 2 is the cover flag
                 // and index 3 is the paper flag. The positions depend on the length DecimalToBase

@@ -13,62 +13,8 @@ namespace PosPrinterSO
     /// <summary>
     /// Represents a generic POS Printer.
     /// </summary>
-	[ServiceObject(DeviceType.PosPrinter, "CPCLSO", "Zebra CPCL Service Object", 1, 11)]
-    [HardwareId("USB\\Vid_0a5f&Pid_0000", "USB\\Vid_0a5f&Pid_FFFF")]
     public partial class FenviRio : PosPrinterBase
 	{
-        #region "Class Variable Declaration..."
-        private int fontSize;       
-        private int charGapWidth;
-        private FontTypeFace objFontTypeFace;
-        private USBPortComm objUsbPortComm;
-        private SerialPortComm objSerialPortComm;
-        private BlueToothComm objBlueToothComm;
-        private EthernetComm objEthernetComm;
-        private ParallelPortComm objParallelInterface;
-        private int pageWidth;
-        private int xPosDefault;
-        private int fontHeight;
-        private int fontWidth;
-        private int lineHeight;
-        private int currentXPos;       
-        private string barcodeNarrowWidth;
-        private string auditLogFileName;
-        private string statusLogFileName;
-        private string fontNumber;
-        private string interfaceType;
-        private string EscSymbol;
-        private string rotationMode;
-        private string pathLogging;
-        private string pathCtrlAsmbly;
-        private Hashtable hsFont;
-        #endregion
-
-        #region "General properties..."
-        /// <summary>
-        /// Gets and sets the MapMode
-        /// </summary>
-        public override MapMode MapMode
-        {
-            get;
-            set;
-        }
-
-        /// <summary>
-        /// Gets and sets the Page Mode Print Direction
-        /// </summary>
-        public override PageModePrintDirection PageModePrintDirection
-        {
-            get;
-            set;
-        }
-
-        /// <summary>
-        /// Sets the Log file path
-        /// </summary>
-        public string LogFile { get; set; }
-
-        #endregion
 
         /// <summary>
         /// Method to form barcode command

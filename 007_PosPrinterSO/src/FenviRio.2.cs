@@ -1,14 +1,11 @@
 using System;
 using System.Text;
 using Microsoft.PointOfService;
-using Microsoft.PointOfService.SODevices;
-using Microsoft.PointOfService.DeviceConfigurationDialogs;
 using Microsoft.PointOfService.BaseServiceObjects;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Web;
-using CPCLBarcodeLib;
 
 
 namespace PosPrinterSO
@@ -31,7 +28,7 @@ namespace PosPrinterSO
             try
             {
                 //Throw the PosControlException with Failure error code when powerstate is offline
-                if (PowerState != PowerState.Online)
+                if (PowerState != Microsoft.PointOfService.PowerState.Online)
                 {
                     throw new PosControlException("Printer not connected", ErrorCode.Failure);
                 }
@@ -378,7 +375,7 @@ namespace PosPrinterSO
                 PrintResults results = new PrintResults();
 
                 //Throw the PosControlException with Failure error code when powerstate is offline
-                if (PowerState != PowerState.Online)
+                if (PowerState != Microsoft.PointOfService.PowerState.Online)
                 {
                     throw new PosControlException("Printer not connected", ErrorCode.Failure);
                 }

@@ -432,10 +432,10 @@ namespace PosPrinterSO
                 s = s.Replace("\\n", ((char)1).ToString());
                 PrintDirectIOData(s.ToString());
 
-                // i is raised after the data is sent, with event number 1, the caller's data value
+                // DirectIOEvent is raised after the data is sent, with event number 1, the caller's data value
                 // and an empty string.
-                if (i != null)
-                    i(this, new DirectIOEventArgs(1, data, string.Empty));
+                if (DirectIOEvent != null)
+                    DirectIOEvent(this, new DirectIOEventArgs(1, data, string.Empty));
 
 
                 return directIOData;

@@ -10,9 +10,6 @@ namespace PosPrinterSO
     using Microsoft.Win32;
     using Microsoft.PointOfService;
     using Microsoft.PointOfService.BaseServiceObjects;
-    using Microsoft.PointOfService.BasicServiceObjects;
-    using CPCLBarcodeLib;
-    using global::FenviRio.XMLParsing;
     using global::FenviRio.WebReference;
     
     public partial class FenviRio : PosPrinterBase
@@ -358,7 +355,7 @@ namespace PosPrinterSO
                 // The first status poll fires after dueTimeInterval, then repeats every
                 // periodInterval milliseconds.
                 objTimer = new System.Threading.Timer(objTimerCallback, null, this.dueTimeInterval, this.periodInterval);
-                this.Properties.PowerState = PowerState.Online;
+                this.Properties.PowerState = Microsoft.PointOfService.PowerState.Online;
             }
             catch (Exception e)
             {

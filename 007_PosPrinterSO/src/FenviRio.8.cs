@@ -6,7 +6,6 @@ using System.Web.Services;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using CPCLBarcodeLib;
 namespace PosPrinterSO
 {
     public partial class FenviRio : PosPrinterBase

@@ -3,13 +3,9 @@ using System.Collections;
 using Microsoft.PointOfService;
 using Microsoft.PointOfService.BaseServiceObjects;
 
-using CPCLBarcodeLib;
 
 using PrinterInterface;
 
-using PosPrinterSO.Exceptions;
-using DriverAssistant;
-using BarcodeExceptions;
 
 namespace PosPrinterSO
 {

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using Microsoft.Win32;
 using Microsoft.PointOfService;
 using Microsoft.PointOfService.BaseServiceObjects;
-using CPCLBarcodeLib;
 using DeviceSO = Microsoft.PointOfService.BaseServiceObjects;
 
 using System.ComponentModel;
