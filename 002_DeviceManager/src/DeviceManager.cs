@@ -35,7 +35,7 @@ namespace DeviceManager
         private const string constModelName = "ModelName";
         private const string constParOutBufSize = "OutBufferSize";
         private const string constPageWidth = "pagewidth";
-        private const string constDPI = "DPI";
+        private const string constDPI = "dpi";
         /// <summary>
         /// The Argox-only tags are read and written only for that printer family. Other models
         /// carry no value for them.

@@ -39,9 +39,9 @@ namespace PosPrinterSO
                 // labelLengthChk starts equal to labelLength. PrintOnNonContinuous compares
                 // against it to decide when a label is full, and resets it back to labelLength
                 // after each label is flushed.
-                if (this.GetConfigurationProperty("labelLength") != null)
+                if (this.GetConfigurationProperty("labellength") != null)
                 {
-                    this.labelLength = Convert.ToInt32(this.GetConfigurationProperty("labelLength").ToString());
+                    this.labelLength = Convert.ToInt32(this.GetConfigurationProperty("labellength").ToString());
                     this.labelLengthChk = this.labelLength;
                 }
 
@@ -108,18 +108,15 @@ namespace PosPrinterSO
                     this.timeout = Convert.ToUInt16(this.GetConfigurationProperty("TimeOut"));
                 }
 
-                // The FlowControl setting writes to dataBits, not to a flow-control field. The
-                // DataBits block below then reads DataBits again, so a configured DataBits value
-                // wins over this one.
                 if (this.GetConfigurationProperty("FlowControl") != null)
                 {
                     if (this.GetConfigurationProperty("FlowControl").ToUpper() == "NONE")
                     {
-                        this.dataBits = (Byte)0;
+                        this.flowControl = 0;
                     }
                     else if (this.GetConfigurationProperty("FlowControl").ToUpper() == "XON/XOFF")
                     {
-                        this.dataBits = (Byte)1;
+                        this.flowControl = 1;
                     }
                 }
 
@@ -127,9 +124,9 @@ namespace PosPrinterSO
                 {
                     this.dataBits = Convert.ToByte(this.GetConfigurationProperty("DataBits"));
                 }
-                if (this.GetConfigurationProperty("PortNumber") != null)
+                if (this.GetConfigurationProperty("portNumber") != null)
                 {
-                    this.portno = Convert.ToInt32(this.GetConfigurationProperty("PortNumber"));
+                    this.portno = Convert.ToInt32(this.GetConfigurationProperty("portNumber"));
                 }
                 if (this.GetConfigurationProperty("PortName") != null)
                 {

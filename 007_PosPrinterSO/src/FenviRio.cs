@@ -443,9 +443,11 @@ namespace PosPrinterSO
 				methodAuditFormedTempFormat.Append("\r\n");
 
 				// The page is the header, the formatted lines, the magnification reset and a
-				// closing PRINT, sent as one block.
+				// closing PRINT, sent as one block. The lines are then dropped from
+				// formattedData, so that a later CutPaper or MarkFeed does not print them again.
 				PrintData(methodAuditFormedTempFormat.ToString());	
 				ResetToDefault();
+				formattedData = new StringBuilder();
 			}
 			catch (Exception writeFileException)
 			{
