@@ -1,0 +1,309 @@
+/*
+ * Stand-in for the Windows system DLLs that the suite calls by P/Invoke (here kernel32's file,
+ * comm and event functions), doing their work over POSIX. A Windows device name that the code
+ * opens (a DefineDosDevice alias such as RALREVEXSerial2, COM3, LPT1, a USB device path) is looked
+ * up in the setting WINAPI_DEVICES, an environment variable of entries NAME=HOST:PORT separated
+ * by ';', and the handle is a TCP connection to that loopback address (the printer stand-in).
+ * Reads, writes and overlapped waits go to that connection; comm state and timeouts are kept and
+ * read back; DeviceIoControl answers the parallel port's device-id query and the USB printer's
+ * port status query from the status byte that the printer answers to ESC 'h'.
+ * Mono finds it through the dllmap in the .config that ships beside each assembly that calls it.
+ */
+#include <arpa/inet.h>
+#include <errno.h>
+#include <netinet/in.h>
+#include <poll.h>
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <strings.h>
+#include <sys/socket.h>
+#include <unistd.h>
+
+typedef int BOOL;
+typedef uint32_t DWORD;
+typedef void *HANDLE;
+
+#define ERROR_FILE_NOT_FOUND 2
+#define ERROR_INVALID_HANDLE 6
+#define ERROR_GEN_FAILURE 31
+#define ERROR_INVALID_FUNCTION 1
+#define INVALID_HANDLE ((HANDLE)(intptr_t)-1)
+#define MAX_HANDLES 256
+#define HANDLE_BASE 0x100
+
+typedef struct {
+    uintptr_t Internal, InternalHigh;
+    DWORD Offset, OffsetHigh;
+    HANDLE hEvent;
+} OVERLAPPED;
+
+typedef struct {
+    DWORD ReadIntervalTimeout, ReadTotalTimeoutMultiplier, ReadTotalTimeoutConstant;
+    DWORD WriteTotalTimeoutMultiplier, WriteTotalTimeoutConstant;
+} COMMTIMEOUTS;
+
+enum kind { FREE, FILE_HANDLE, EVENT_HANDLE };
+
+typedef struct {
+    enum kind kind;
+    int fd;
+    int signaled;
+    unsigned char dcb[28];
+    COMMTIMEOUTS timeouts;
+} object;
+
+static object objects[MAX_HANDLES];
+
+static struct { char name[64]; char target[128]; } aliases[32];
+
+static HANDLE new_handle(enum kind kind)
+{
+    for (int i = 0; i < MAX_HANDLES; i++)
+        if (objects[i].kind == FREE) {
+            memset(&objects[i], 0, sizeof objects[i]);
+            objects[i].kind = kind;
+            objects[i].fd = -1;
+            return (HANDLE)(intptr_t)(HANDLE_BASE + i);
+        }
+    return INVALID_HANDLE;
+}
+
+static object *lookup(HANDLE h, enum kind kind)
+{
+    intptr_t i = (intptr_t)h - HANDLE_BASE;
+    if (i < 0 || i >= MAX_HANDLES || objects[i].kind != kind) {
+        errno = ERROR_INVALID_HANDLE;
+        return NULL;
+    }
+    return &objects[i];
+}
+
+/* The loopback address that WINAPI_DEVICES gives the device name, as a connected socket. */
+static int connect_device(const char *name)
+{
+    const char *devices = getenv("WINAPI_DEVICES");
+    size_t len = strlen(name);
+    for (const char *p = devices; p && *p; ) {
+        const char *end = strchr(p, ';');
+        const char *eq = strchr(p, '=');
+        if (!end) end = p + strlen(p);
+        if (eq && eq < end && (size_t)(eq - p) == len && strncasecmp(p, name, len) == 0) {
+            char host[64];
+            int port;
+            if (sscanf(eq + 1, "%63[^:]:%d", host, &port) != 2) break;
+            struct sockaddr_in addr = { .sin_family = AF_INET, .sin_port = htons(port) };
+            inet_pton(AF_INET, host, &addr.sin_addr);
+            int fd = socket(AF_INET, SOCK_STREAM, 0);
+            if (fd >= 0 && connect(fd, (struct sockaddr *)&addr, sizeof addr) == 0) return fd;
+            if (fd >= 0) close(fd);
+            return -1;
+        }
+        p = *end ? end + 1 : end;
+    }
+    return -1;
+}
+
+BOOL DefineDosDevice(DWORD flags, const char *name, const char *target)
+{
+    for (int i = 0; i < 32; i++) {
+        if (flags & 2) { /* DDD_REMOVE_DEFINITION */
+            if (strcasecmp(aliases[i].name, name) == 0) aliases[i].name[0] = 0;
+        } else if (!aliases[i].name[0]) {
+            snprintf(aliases[i].name, sizeof aliases[i].name, "%s", name);
+            snprintf(aliases[i].target, sizeof aliases[i].target, "%s", target ? target : "");
+            return 1;
+        }
+    }
+    return 1;
+}
+
+HANDLE CreateFile(const char *fileName, DWORD access, DWORD share, void *security, DWORD disposition,
+                  DWORD flags, HANDLE templateFile)
+{
+    const char *name = fileName;
+    if (strncmp(name, "\\\\.\\", 4) == 0) name += 4;
+    int fd = connect_device(name);
+    if (fd < 0) {
+        errno = ERROR_FILE_NOT_FOUND;
+        return INVALID_HANDLE;
+    }
+    HANDLE h = new_handle(FILE_HANDLE);
+    if (h == INVALID_HANDLE) {
+        close(fd);
+        errno = ERROR_GEN_FAILURE;
+        return h;
+    }
+    object *o = lookup(h, FILE_HANDLE);
+    o->fd = fd;
+    o->dcb[0] = 28;
+    return h;
+}
+
+BOOL CloseHandle(HANDLE h)
+{
+    object *o = lookup(h, FILE_HANDLE);
+    if (!o) o = lookup(h, EVENT_HANDLE);
+    if (!o) return 0;
+    if (o->fd >= 0) close(o->fd);
+    o->kind = FREE;
+    return 1;
+}
+
+HANDLE CreateEvent(void *security, BOOL manualReset, BOOL initialState, const char *name)
+{
+    HANDLE h = new_handle(EVENT_HANDLE);
+    if (h != INVALID_HANDLE) lookup(h, EVENT_HANDLE)->signaled = initialState;
+    return h;
+}
+
+static void complete(OVERLAPPED *ovl, DWORD bytes)
+{
+    if (!ovl) return;
+    ovl->Internal = 0;
+    ovl->InternalHigh = bytes;
+    object *e = lookup(ovl->hEvent, EVENT_HANDLE);
+    if (e) e->signaled = 1;
+}
+
+BOOL WriteFile(HANDLE h, const char *buffer, DWORD count, DWORD *written, OVERLAPPED *ovl)
+{
+    object *o = lookup(h, FILE_HANDLE);
+    if (!o) return 0;
+    DWORD done = 0;
+    while (done < count) {
+        ssize_t n = send(o->fd, buffer + done, count - done, MSG_NOSIGNAL);
+        if (n <= 0) {
+            errno = ERROR_GEN_FAILURE;
+            return 0;
+        }
+        done += n;
+    }
+    if (written) *written = done;
+    complete(ovl, done);
+    return 1;
+}
+
+/* Waits up to the read timeout for the first byte, then takes what has arrived. */
+static ssize_t read_some(object *o, char *buffer, DWORD count)
+{
+    int timeout = o->timeouts.ReadTotalTimeoutConstant ? (int)o->timeouts.ReadTotalTimeoutConstant : 1000;
+    struct pollfd p = { .fd = o->fd, .events = POLLIN };
+    if (poll(&p, 1, timeout) <= 0) return 0;
+    ssize_t n = recv(o->fd, buffer, count, 0);
+    return n < 0 ? 0 : n;
+}
+
+BOOL ReadFile(HANDLE h, char *buffer, DWORD count, DWORD *read, OVERLAPPED *ovl)
+{
+    object *o = lookup(h, FILE_HANDLE);
+    if (!o) return 0;
+    ssize_t n = read_some(o, buffer, count);
+    if (read) *read = (DWORD)n;
+    complete(ovl, (DWORD)n);
+    return 1;
+}
+
+DWORD WaitForSingleObject(HANDLE h, DWORD milliseconds)
+{
+    object *e = lookup(h, EVENT_HANDLE);
+    if (e && !e->signaled) {
+        usleep(milliseconds * 1000);
+        return 0x102; /* WAIT_TIMEOUT */
+    }
+    return 0; /* WAIT_OBJECT_0: the operations here complete before they return */
+}
+
+BOOL GetOverlappedResult(HANDLE h, OVERLAPPED *ovl, DWORD *transferred, BOOL wait)
+{
+    if (!lookup(h, FILE_HANDLE)) return 0;
+    if (transferred) *transferred = (DWORD)ovl->InternalHigh;
+    return 1;
+}
+
+BOOL GetCommState(HANDLE h, void *dcb)
+{
+    object *o = lookup(h, FILE_HANDLE);
+    if (!o) return 0;
+    memcpy(dcb, o->dcb, sizeof o->dcb);
+    return 1;
+}
+
+BOOL SetCommState(HANDLE h, const void *dcb)
+{
+    object *o = lookup(h, FILE_HANDLE);
+    if (!o) return 0;
+    memcpy(o->dcb, dcb, sizeof o->dcb);
+    return 1;
+}
+
+BOOL GetCommTimeouts(HANDLE h, COMMTIMEOUTS *timeouts)
+{
+    object *o = lookup(h, FILE_HANDLE);
+    if (!o) return 0;
+    *timeouts = o->timeouts;
+    return 1;
+}
+
+BOOL SetCommTimeouts(HANDLE h, const COMMTIMEOUTS *timeouts)
+{
+    object *o = lookup(h, FILE_HANDLE);
+    if (!o) return 0;
+    o->timeouts = *timeouts;
+    return 1;
+}
+
+/* Asks the printer for its status byte (ESC 'h'), dropping stale answers first; -1 if none. */
+static int status_byte(object *o)
+{
+    char stale[256];
+    while (recv(o->fd, stale, sizeof stale, MSG_DONTWAIT) > 0) {}
+    if (send(o->fd, "\x1b" "h", 2, MSG_NOSIGNAL) != 2) return -1;
+    struct pollfd p = { .fd = o->fd, .events = POLLIN };
+    unsigned char b;
+    if (poll(&p, 1, 1000) <= 0 || recv(o->fd, &b, 1, 0) != 1) return -1;
+    return b;
+}
+
+BOOL DeviceIoControl(HANDLE h, DWORD code, void *in, DWORD inSize, void *out, DWORD outSize,
+                     DWORD *returned, OVERLAPPED *ovl)
+{
+    object *o = lookup(h, FILE_HANDLE);
+    if (!o) return 0;
+    int status = status_byte(o);
+    if (status < 0) {
+        errno = ERROR_GEN_FAILURE;
+        return 0;
+    }
+    char id[128];
+    snprintf(id, sizeof id, "MFG:Printer stand-in;CMD:CPCL;STATUS:%02X;", status);
+    DWORD n = 0;
+    switch (code) {
+    case 0x160010: /* IOCTL_PAR_QUERY_DEVICE_ID_SIZE */
+        if (outSize >= 4) { *(DWORD *)out = (DWORD)strlen(id) + 2; n = 4; }
+        break;
+    case 0x16000C: /* IOCTL_PAR_QUERY_DEVICE_ID: two length bytes, then the IEEE 1284 id */
+        n = (DWORD)strlen(id) + 2;
+        if (n > outSize) n = outSize;
+        if (n >= 2) {
+            ((unsigned char *)out)[0] = (unsigned char)((strlen(id) + 2) >> 8);
+            ((unsigned char *)out)[1] = (unsigned char)(strlen(id) + 2);
+            memcpy((char *)out + 2, id, n - 2);
+        }
+        break;
+    case 0x220030: /* IOCTL_USBPRINT_GET_LPT_STATUS: selected, no error unless the cover is open,
+                      paper empty; read from ESC 'h': 0x20 cover open, 0x10 paper out */
+        if (outSize >= 1) {
+            *(unsigned char *)out = 0x10 | ((status & 0x20) ? 0 : 0x08) | ((status & 0x10) ? 0x20 : 0);
+            n = 1;
+        }
+        break;
+    default:
+        errno = ERROR_INVALID_FUNCTION;
+        return 0;
+    }
+    if (returned) *returned = n;
+    complete(ovl, n);
+    return 1;
+}
