@@ -42,17 +42,42 @@ static class Helpers
         DateTime end = DateTime.Now.AddSeconds(seconds);
         while (DateTime.Now < end)
         {
-            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated && f.Visible);
             if (box != null)
             {
+                // A box that is not shown yet would ignore Close: it is closed once it shows.
                 string text = (string)box.Invoke(new Func<string>(() =>
-                    string.Join("\n", box.Controls.Cast<Control>().Select(c => c.Text).Concat(new[] { box.Text, Message(box) }))));
-                box.Invoke(new Action(box.Close));
-                return text;
+                {
+                    if (!box.Visible) return null;
+                    box.Close();
+                    return string.Join("\n", box.Controls.Cast<Control>().Select(c => c.Text).Concat(new[] { box.Text, Message(box) }));
+                }));
+                if (text != null) return text;
             }
             Thread.Sleep(50);
         }
         throw new TimeoutException("no message box");
+    }
+
+    // Waits for a file dialog (a Mono form), types the file's name into it and presses Open.
+    public static void AnswerFileDialog(string file, int seconds = 30)
+    {
+        DateTime end = DateTime.Now.AddSeconds(seconds);
+        const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+        while (DateTime.Now < end)
+        {
+            Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.IsHandleCreated && f.Visible);
+            if (form != null)
+            {
+                object dialog = form.GetType().GetField("owner", flags).GetValue(form);
+                var name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog);
+                var open = (Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog);
+                form.Invoke(new Action(() => { name.Text = file; open.PerformClick(); }));
+                return;
+            }
+            Thread.Sleep(50);
+        }
+        throw new TimeoutException("no file dialog");
     }
 
     static string Message(Form box)

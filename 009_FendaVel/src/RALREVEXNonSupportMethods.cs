@@ -370,7 +370,7 @@ namespace FendaVel
                         str = "Decimal";
                     }
                     str2 = ((ILegacyControlObject) this.objPOSPrinter).ControlObjectDescription;
-                    string controlObjectVersion = ((ILegacyControlObject) this.objPOSPrinter).ControlObjectVersion;
+                    string controlObjectVersion = ((ILegacyControlObject) this.objPOSPrinter).ControlObjectVersion.ToString();
                 }
                 else
                 {

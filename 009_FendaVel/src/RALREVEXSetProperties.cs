@@ -1736,7 +1736,7 @@ namespace FendaVel
 					//Control Object Discription
 					strBase = ((Microsoft.PointOfService.ILegacyControlObject)objPOSPrinter).ControlObjectDescription;
 					//Control Object version
-					strVersion = ((Microsoft.PointOfService.ILegacyControlObject)objPOSPrinter).ControlObjectVersion;
+					strVersion = ((Microsoft.PointOfService.ILegacyControlObject)objPOSPrinter).ControlObjectVersion.ToString();
 				}
 				else
 				{

@@ -29,19 +29,18 @@ namespace FendaVel
                     else if ((objPOSPrinter as ILegacyControlObject).BinaryConversion == Microsoft.PointOfService.BinaryConversion.Decimal)
                         sVals = "Decimal";
                     string sModelDesc = (objPOSPrinter as ILegacyControlObject).ControlObjectDescription;
-                    string sControlVersion = (objPOSPrinter as ILegacyControlObject).ControlObjectVersion;
+                    string sControlVersion = (objPOSPrinter as ILegacyControlObject).ControlObjectVersion.ToString();
                 }
                 else
                 {
                     sVals = "None";
                 }
                 string physicalName = "";
-                // The service object name is read by reflection from a property named
-                // serviceObjectName, so a renamed or absent property just leaves physicalName
-                // empty.
+                // The service object name is read by reflection from its property
+                // ServiceObjectName, so an absent property just leaves physicalName empty.
                 if (objPOSPrinter != null)
                 {
-                    PropertyInfo property = objPOSPrinter.GetType().GetProperty("serviceObjectName");
+                    PropertyInfo property = objPOSPrinter.GetType().GetProperty("ServiceObjectName");
                     if (property != null)
                     {
                         // GetValue on a property that returns null would make ToString throw,

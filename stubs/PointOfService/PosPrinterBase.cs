@@ -165,15 +165,15 @@ namespace Microsoft.PointOfService.BaseServiceObjects
         public int SlpMaxLines { get; set; }
         public int SlpSidewaysMaxChars { get; set; }
         public int SlpSidewaysMaxLines { get; set; }
-        public int[] CharacterSetList { get; set; }
-        public int[] JrnLineCharsList { get; set; }
-        public int[] RecLineCharsList { get; set; }
-        public int[] SlpLineCharsList { get; set; }
-        public Rotation[] RecBarCodeRotationList { get; set; }
-        public Rotation[] RecBitmapRotationList { get; set; }
-        public Rotation[] SlpBarCodeRotationList { get; set; }
-        public Rotation[] SlpBitmapRotationList { get; set; }
-        public string[] FontTypefaceList { get; set; }
+        public int[] CharacterSetList { get; set; } = new int[0];
+        public int[] JrnLineCharsList { get; set; } = new int[0];
+        public int[] RecLineCharsList { get; set; } = new int[0];
+        public int[] SlpLineCharsList { get; set; } = new int[0];
+        public Rotation[] RecBarCodeRotationList { get; set; } = new Rotation[0];
+        public Rotation[] RecBitmapRotationList { get; set; } = new Rotation[0];
+        public Rotation[] SlpBarCodeRotationList { get; set; } = new Rotation[0];
+        public Rotation[] SlpBitmapRotationList { get; set; } = new Rotation[0];
+        public string[] FontTypefaceList { get; set; } = new string[0];
         public PrinterCartridgeStates JrnCartridgeState { get; set; }
         public PrinterCartridgeStates RecCartridgeState { get; set; }
         public PrinterCartridgeStates SlpCartridgeState { get; set; }
@@ -262,10 +262,17 @@ namespace Microsoft.PointOfService.BaseServiceObjects
                         if (freezeEvents || events.Count == 0) return;
                         raise = events.Dequeue();
                     }
-                    if (SynchronizingObject != null && SynchronizingObject.InvokeRequired)
-                        SynchronizingObject.Invoke(raise, null);
-                    else
-                        raise();
+                    try
+                    {
+                        if (SynchronizingObject != null && SynchronizingObject.InvokeRequired)
+                            SynchronizingObject.Invoke(raise, null);
+                        else
+                            raise();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The client's window is gone: the event has no one to reach.
+                    }
                 }
             }
         }
