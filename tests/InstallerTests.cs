@@ -61,8 +61,8 @@ public class InstallerTests
         Assert.Equal(inst, Read(Registry.LocalMachine, "SOFTWARE\\FendaVel", ""));
         string config = Read(Registry.LocalMachine, "SOFTWARE\\POSfor.NET", "Configuration");
         Assert.NotNull(Wait(() => File.Exists(config) && File.ReadAllText(config).Contains("PRINTMANAGER") ? config : null));
-        //PROGID Assert.Equal("{202BED14-5FE1-4FB1-B312-8C6F79B4B487}", Wait(() => Read(Registry.ClassesRoot, "MelraLin.OPOSPOSPrinter\\CLSID", "")));
-        //PROGID Assert.StartsWith("file://", Read(Registry.ClassesRoot, "CLSID\\{202BED14-5FE1-4FB1-B312-8C6F79B4B487}\\InprocServer32", "CodeBase"));
+        Assert.Equal("{202BED14-5FE1-4FB1-B312-8C6F79B4B487}", Wait(() => Read(Registry.ClassesRoot, "MelraLin.OPOSPOSPrinter\\CLSID", "")));
+        Assert.StartsWith("file://", Read(Registry.ClassesRoot, "CLSID\\{202BED14-5FE1-4FB1-B312-8C6F79B4B487}\\InprocServer32", "CodeBase"));
     }
 
     [Fact]
