@@ -4,6 +4,7 @@ using System.Configuration.Install;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using DeviceManager;
 
 namespace CustomInstaller
 {

@@ -1257,6 +1257,96 @@ namespace CustomInstaller
 		} // DeleteDevice()
 
 		/*
+			The forms of the APIs above that the device manager calls: each one calls the API it
+			stands for.
+		*/ 
+		// The property's value, or an empty string when the device has no such property
+		public string ReadProperty(string logicalDeviceName, string propertyName) 
+		{
+			string propertyVal = string.Empty;
+			ReadProperty(logicalDeviceName, propertyName, ref propertyVal);
+			return propertyVal;
+		}
+
+		public int GetPrinterNames(string[] printerTypeNames) 
+		{
+			return GetPrinterNames(ref printerTypeNames);
+		}
+
+		// The logical names, model names and service object names that GetDeviceDetails fills in 
+		public string[] GetLogicalName(string[] logicalNames) 
+		{
+			string[] modelNames = new string[logicalNames.Length];
+			string[] devTypes = new string[logicalNames.Length];
+			GetDeviceDetails(ref logicalNames, ref modelNames, ref devTypes);
+			return logicalNames;
+		}
+
+		public string[] GetModelName(string[] modelNames) 
+		{
+			string[] logicalNames = new string[modelNames.Length];
+			string[] devTypes = new string[modelNames.Length];
+			GetDeviceDetails(ref logicalNames, ref modelNames, ref devTypes);
+			return modelNames;
+		}
+
+		public string[] GetDeviceTypes(string[] devTypes) 
+		{
+			string[] logicalNames = new string[devTypes.Length];
+			string[] modelNames = new string[devTypes.Length];
+			GetDeviceDetails(ref logicalNames, ref modelNames, ref devTypes);
+			return devTypes;
+		}
+
+		public string GetHardwarePath(string deviceName) 
+		{
+			string hardwarePath = string.Empty;
+			string hardwareID = string.Empty;
+			GetHardwareDetails(deviceName, ref hardwarePath, ref hardwareID);
+			return hardwarePath;
+		}
+
+		public string GetHardwareID(string deviceName) 
+		{
+			string hardwarePath = string.Empty;
+			string hardwareID = string.Empty;
+			GetHardwareDetails(deviceName, ref hardwarePath, ref hardwareID);
+			return hardwareID;
+		}
+
+		/*
+			This API adds one more logical name to the Device with the given hardware path (a USB
+			printer that several logical names share) and keeps its model under the property
+			<logicalName>_ModelName, then saves the file 
+		*/ 
+		public int AddMultiLogicalName(string modelName, string deviceLogicalName, string hardwarePath) 
+		{
+			try 
+			{ 
+				if (xmlLoaded == false)
+				{	
+					LoadXml(xmlFileName);
+				}
+				foreach (XmlNode xmldev in xmlDoc.SelectNodes("/PointOfServiceConfig/ServiceObject/Device"))
+				{
+					if (xmldev.Attributes["HardwarePath"] != null && xmldev.Attributes["HardwarePath"].Value == hardwarePath)
+					{
+						XmlElement logicalName = xmlDoc.CreateElement("LogicalName");
+						logicalName.SetAttribute("Name", deviceLogicalName);
+						xmldev.InsertAfter(logicalName, xmldev.SelectNodes("LogicalName")[xmldev.SelectNodes("LogicalName").Count - 1]);
+						SaveXml(xmlFileName);
+						return WriteProperty(deviceLogicalName, deviceLogicalName + "_ModelName", modelName);
+					}
+				}
+			} 
+			catch(Exception e) 
+			{ 
+				DisplayError("XmlDocument - Exception while AddMultiLogicalName"+ e.Message.ToString() ,MessageBoxButtons.OK, MessageBoxIcon.Hand); 
+			}
+			return FAILURE;
+		} 
+
+		/*
 			This API displays the error message box with the specified set of options and the icon 
 		*/ 
 		public void DisplayError(string myError, MessageBoxButtons buttons, MessageBoxIcon icon) 

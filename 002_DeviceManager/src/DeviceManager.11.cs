@@ -8,6 +8,7 @@ namespace DeviceManager
 	using System.Net.Sockets;
 	using System.Net.NetworkInformation;
 	using System.Security.Principal;
+	using CustomInstaller;
 
 	public partial class DeviceManager : System.Windows.Forms.Form
 	{

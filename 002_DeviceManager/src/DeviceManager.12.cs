@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using System.IO;
 using Microsoft.Win32;
-using GallaTiaAPI;
 using CheckedComboBox;
 
 #endregion

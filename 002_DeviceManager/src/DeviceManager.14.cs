@@ -5,7 +5,6 @@ using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text;
 using System.Security.Permissions;
-using LibGallaTia;
 
 namespace DeviceManager
 {

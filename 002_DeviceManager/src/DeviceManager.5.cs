@@ -1,4 +1,5 @@
 using System;
+using CustomInstaller;
 using GallaTia;
 using System.Net;
 using System.Runtime.InteropServices;

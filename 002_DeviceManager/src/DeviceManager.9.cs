@@ -991,7 +991,7 @@ namespace DeviceManager
                             {
                                 // Entries that IPAddress.Parse rejects are dropped without any
                                 // message. Parsing here only serves as validation.
-                                IPAddress ipAddr = IPAddress.Parse(IPaddress[i]);
+                                System.Net.IPAddress ipAddr = System.Net.IPAddress.Parse(IPaddress[i]);
                                 cmbIPAddress.Items.Add(IPaddress[i]);
                             }
                             catch

@@ -9,6 +9,7 @@ using System.Threading;
 using System.Globalization;
 using CheckedComboBox;
 using GallaTia;
+using CustomInstaller;
 
 namespace DeviceManager
 {

@@ -1,6 +1,8 @@
 /*
- * Stand-in for the Windows system DLLs that the suite calls by P/Invoke (here kernel32's file,
- * comm and event functions), doing their work over POSIX. A Windows device name that the code
+ * Stand-in for the Windows system DLLs that the suite calls by P/Invoke (kernel32's file, comm and
+ * event functions and QueryDosDevice, winspool's EnumPortsA, setupapi's device enumeration,
+ * iphlpapi's GetAdaptersInfo, and the Winsock calls that Linux's libc lacks or does differently),
+ * doing their work over POSIX. A Windows device name that the code
  * opens (a DefineDosDevice alias such as RALREVEXSerial2, COM3, LPT1, a USB device path) is looked
  * up in the setting WINAPI_DEVICES, an environment variable of entries NAME=HOST:PORT separated
  * by ';', and the handle is a TCP connection to that loopback address (the printer stand-in).
@@ -306,4 +308,225 @@ BOOL DeviceIoControl(HANDLE h, DWORD code, void *in, DWORD inSize, void *out, DW
     if (returned) *returned = n;
     complete(ovl, n);
     return 1;
+}
+
+/* ---- winspool and kernel32 port lists: the setting WINAPI_PORTS names the ports, e.g.
+   "COM1,COM3,LPT1" ---- */
+
+typedef struct { char *pPortName, *pMonitorName, *pDescription; DWORD fPortType, Reserved; } PORT_INFO_2;
+
+static int port_names(char names[][32], int max)
+{
+    const char *ports = getenv("WINAPI_PORTS");
+    int n = 0;
+    for (const char *p = ports; p && *p && n < max; ) {
+        const char *end = strchr(p, ',');
+        if (!end) end = p + strlen(p);
+        snprintf(names[n], 32, "%.*s", (int)(end - p), p);
+        if (names[n][0]) n++;
+        p = *end ? end + 1 : end;
+    }
+    return n;
+}
+
+BOOL EnumPortsA(const char *server, DWORD level, unsigned char *buffer, DWORD size, DWORD *needed, DWORD *returned)
+{
+    char names[64][32];
+    int n = port_names(names, 64);
+    DWORD total = n * sizeof(PORT_INFO_2);
+    for (int i = 0; i < n; i++) total += strlen(names[i]) * 2 + 4 + 14;
+    *needed = total;
+    *returned = 0;
+    if (!buffer || size < total) {
+        errno = 122; /* ERROR_INSUFFICIENT_BUFFER */
+        return 0;
+    }
+    PORT_INFO_2 *info = (PORT_INFO_2 *)buffer;
+    char *strings = (char *)(info + n);
+    for (int i = 0; i < n; i++) {
+        info[i].pPortName = strings;
+        strings += sprintf(strings, "%s", names[i]) + 1;
+        info[i].pMonitorName = strings;
+        strings += sprintf(strings, "Local Port") + 1;
+        info[i].pDescription = strings;
+        strings += sprintf(strings, "%s", names[i]) + 1;
+        info[i].fPortType = 3; /* write | read */
+        info[i].Reserved = 0;
+    }
+    *returned = n;
+    return 1;
+}
+
+DWORD QueryDosDevice(const char *name, char *target, DWORD max)
+{
+    char names[64][32];
+    int n = port_names(names, 64);
+    for (int i = 0; i < n; i++)
+        if (name && strcasecmp(name, names[i]) == 0) {
+            int len = snprintf(target, max, "\\Device\\%s", names[i]);
+            if (len + 2 > (int)max) return 0;
+            target[len + 1] = 0;
+            return len + 2;
+        }
+    errno = ERROR_FILE_NOT_FOUND;
+    return 0;
+}
+
+void OutputDebugStringA(const char *text)
+{
+    fputs(text, stderr);
+}
+
+/* ---- setupapi: the USB printers it reports come from the setting WINAPI_USB, entries
+   DEVICEPATH|HARDWAREID separated by ';' (each device path also mapped in WINAPI_DEVICES) ---- */
+
+typedef struct { DWORD cbSize; unsigned char InterfaceClassGuid[16]; DWORD Flags; uintptr_t Reserved; } SP_DEVICE_INTERFACE_DATA;
+typedef struct { DWORD cbSize; unsigned char ClassGuid[16]; DWORD DevInst; uintptr_t Reserved; } SP_DEVINFO_DATA;
+
+static int usb_entry(int index, char *path, char *id)
+{
+    const char *usb = getenv("WINAPI_USB");
+    int n = 0;
+    for (const char *p = usb; p && *p; ) {
+        const char *end = strchr(p, ';');
+        if (!end) end = p + strlen(p);
+        const char *bar = memchr(p, '|', end - p);
+        if (bar && n++ == index) {
+            snprintf(path, 256, "%.*s", (int)(bar - p), p);
+            snprintf(id, 256, "%.*s", (int)(end - bar - 1), bar + 1);
+            return 1;
+        }
+        p = *end ? end + 1 : end;
+    }
+    return 0;
+}
+
+static DWORD put_utf16(const char *text, unsigned char *out, DWORD size, int terminators)
+{
+    DWORD need = (strlen(text) + terminators) * 2;
+    if (out && size >= need) {
+        memset(out, 0, need);
+        for (size_t i = 0; text[i]; i++) out[i * 2] = (unsigned char)text[i];
+    }
+    return need;
+}
+
+HANDLE SetupDiGetClassDevs(const void *guid, const char *enumerator, HANDLE parent, DWORD flags)
+{
+    return (HANDLE)(intptr_t)0x7000;
+}
+
+BOOL SetupDiEnumDeviceInterfaces(HANDLE set, void *info, const void *guid, DWORD index, SP_DEVICE_INTERFACE_DATA *data)
+{
+    char path[256], id[256];
+    if (!usb_entry(index, path, id)) {
+        errno = 259; /* ERROR_NO_MORE_ITEMS */
+        return 0;
+    }
+    memcpy(data->InterfaceClassGuid, guid, 16);
+    data->Flags = 1;
+    data->Reserved = index;
+    return 1;
+}
+
+BOOL SetupDiGetDeviceInterfaceDetail(HANDLE set, SP_DEVICE_INTERFACE_DATA *data, unsigned char *detail, DWORD size,
+                                     DWORD *required, SP_DEVINFO_DATA *info)
+{
+    char path[256], id[256];
+    if (!usb_entry((int)data->Reserved, path, id)) return 0;
+    DWORD need = 4 + put_utf16(path, NULL, 0, 1);
+    if (required) *required = need;
+    if (info) info->DevInst = (DWORD)data->Reserved;
+    if (!detail || size < need) {
+        errno = 122;
+        return 0;
+    }
+    put_utf16(path, detail + 4, size - 4, 1);
+    return 1;
+}
+
+BOOL SetupDiGetDeviceRegistryProperty(HANDLE set, SP_DEVINFO_DATA *info, DWORD property, DWORD *type,
+                                      unsigned char *buffer, DWORD size, DWORD *required)
+{
+    char path[256], id[256];
+    if (property != 1 /* SPDRP_HARDWAREID */ || !usb_entry((int)info->DevInst, path, id)) return 0;
+    DWORD need = put_utf16(id, buffer, size, 2);
+    if (type) *type = 7; /* REG_MULTI_SZ */
+    if (required) *required = need;
+    return size >= need;
+}
+
+/* ---- Winsock and IP Helper where Linux lacks them or does them differently ---- */
+
+#include <ifaddrs.h>
+#include <sys/time.h>
+
+int WSAStartup(unsigned short version, void *data)
+{
+    return 0;
+}
+
+int WSAGetLastError(void)
+{
+    return errno;
+}
+
+int closesocket(unsigned int s)
+{
+    return close((int)s);
+}
+
+/* Winsock's SOL_SOCKET (0xffff) options, as Linux numbers them; SO_RCVTIMEO in milliseconds. */
+int ws_setsockopt(unsigned int s, int level, int name, const char *value, int length)
+{
+    if (level != 0xffff) return setsockopt((int)s, level, name, value, length);
+    switch (name) {
+    case 0x0020: return setsockopt((int)s, SOL_SOCKET, SO_BROADCAST, value, length);
+    case 0x0004: return setsockopt((int)s, SOL_SOCKET, SO_REUSEADDR, value, length);
+    case 0x1006:
+    case 0x1005: {
+        int ms = *(const int *)value;
+        struct timeval tv = { ms / 1000, (ms % 1000) * 1000 };
+        return setsockopt((int)s, SOL_SOCKET, name == 0x1006 ? SO_RCVTIMEO : SO_SNDTIMEO, &tv, sizeof tv);
+    }
+    default:
+        errno = 10042; /* WSAENOPROTOOPT */
+        return -1;
+    }
+}
+
+typedef struct IP_ADDR_STRING { struct IP_ADDR_STRING *Next; char IpAddress[16], IpMask[16]; DWORD Context; } IP_ADDR_STRING;
+typedef struct IP_ADAPTER_INFO {
+    struct IP_ADAPTER_INFO *Next; DWORD ComboIndex; char AdapterName[260]; char Description[132];
+    DWORD AddressLength; unsigned char Address[8]; DWORD Index, Type, DhcpEnabled; IP_ADDR_STRING *CurrentIpAddress;
+    IP_ADDR_STRING IpAddressList, GatewayList, DhcpServer; int HaveWins; IP_ADDR_STRING PrimaryWinsServer, SecondaryWinsServer;
+    int64_t LeaseObtained, LeaseExpires;
+} IP_ADAPTER_INFO;
+
+/* The machine's IPv4 interfaces, loopback left out, as IP Helper lists adapters. */
+DWORD GetAdaptersInfo(IP_ADAPTER_INFO *info, DWORD *size)
+{
+    struct ifaddrs *all, *a;
+    if (getifaddrs(&all) != 0) return 31;
+    DWORD n = 0;
+    for (a = all; a; a = a->ifa_next)
+        if (a->ifa_addr && a->ifa_addr->sa_family == AF_INET && !(a->ifa_flags & 0x8 /* IFF_LOOPBACK */)) n++;
+    if (n == 0) { freeifaddrs(all); return 232; /* ERROR_NO_DATA */ }
+    if (!info || *size < n * sizeof(IP_ADAPTER_INFO)) {
+        *size = n * sizeof(IP_ADAPTER_INFO);
+        freeifaddrs(all);
+        return 111; /* ERROR_BUFFER_OVERFLOW */
+    }
+    memset(info, 0, n * sizeof(IP_ADAPTER_INFO));
+    DWORD i = 0;
+    for (a = all; a; a = a->ifa_next) {
+        if (!a->ifa_addr || a->ifa_addr->sa_family != AF_INET || (a->ifa_flags & 0x8)) continue;
+        snprintf(info[i].AdapterName, sizeof info[i].AdapterName, "%s", a->ifa_name);
+        inet_ntop(AF_INET, &((struct sockaddr_in *)a->ifa_addr)->sin_addr, info[i].IpAddressList.IpAddress, 16);
+        inet_ntop(AF_INET, &((struct sockaddr_in *)a->ifa_netmask)->sin_addr, info[i].IpAddressList.IpMask, 16);
+        info[i].Next = i + 1 < n ? &info[i + 1] : NULL;
+        i++;
+    }
+    freeifaddrs(all);
+    return 0;
 }
