@@ -134,9 +134,9 @@ namespace DeviceManager
 					dataBits = cmbDataBits.Text;
 					stopBit = cmbStopBits.Text;
 				
-					// The parity combo text is a digit from 0 to 4, mapped to its name. Any other
-					// text leaves parity as it was.
-					switch(cmbParity.Text.Trim())
+					// The parity combo's position, 0 to 4, is mapped to its name. With nothing
+					// selected, parity stays as it was.
+					switch(cmbParity.SelectedIndex.ToString())
 					{
 						case "0":
 							parity = "None";

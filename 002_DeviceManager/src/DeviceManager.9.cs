@@ -58,7 +58,7 @@ namespace DeviceManager
                 objRALREVEXConfig.WriteProperty("PRINTMANAGER", constPageWidth, "400");
                 objRALREVEXConfig.WriteProperty("PRINTMANAGER",constDarkness ,"0");
                 objRALREVEXConfig.WriteProperty("PRINTMANAGER",constPollingInterval ,"1");
-                objRALREVEXConfig.WriteProperty("PRINTMANAGER","enableAuditLog" ,"OFF");
+                objRALREVEXConfig.WriteProperty("PRINTMANAGER","EnableAuditLog" ,"OFF");
                 objRALREVEXConfig.WriteProperty("PRINTMANAGER",constPrintSpeed ,"2");
                 objRALREVEXConfig.WriteProperty("PRINTMANAGER",constOrientation ,"Off");
                 objRALREVEXConfig.WriteProperty("PRINTMANAGER",constMirrorImage ,"Off");
@@ -67,7 +67,7 @@ namespace DeviceManager
                 objRALREVEXConfig.WriteProperty("PRINTMANAGER",constLabelHomeLeft ,"10");
                 objRALREVEXConfig.WriteProperty("PRINTMANAGER",constLabelHomeTop ,"10");
                 objRALREVEXConfig.WriteProperty("PRINTMANAGER",constMediaType ,"Direct");
-                objRALREVEXConfig.WriteProperty("PRINTMANAGER","Trackingmode" ,"Continuous");
+                objRALREVEXConfig.WriteProperty("PRINTMANAGER","trackingmode" ,"Continuous");
                 // The 203 DPI value is written next to the LP 2844-Z model name. Keep the two
                 // consistent if the default model changes.
                 objRALREVEXConfig.WriteProperty("PRINTMANAGER",constDPI ,"203");
