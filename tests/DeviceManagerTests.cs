@@ -28,11 +28,12 @@ public class DeviceManagerTests
         {
             var doc = new XmlDocument();
             doc.Load(config);
-            Console.WriteLine(doc.OuterXml);
             Assert.NotNull(doc.SelectSingleNode("//ServiceObject[@Name='CPCLSO']"));
             Assert.NotNull(doc.SelectSingleNode("//ServiceObject[@Name='ZPLSO']/Device/LogicalName[@Name='PRINTMANAGER']"));
-            TreeView tree = app.Form.Controls.Find("tvwPrinterInfo", true).OfType<TreeView>().FirstOrDefault();
-            Console.WriteLine(string.Join(",", app.Form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Where(f => f.FieldType == typeof(TreeView)).Select(f => f.Name)));
+            Assert.Equal(new[] { "ZPL", "CPCL" }, app.Ui(() => app.Get<TreeView>("tvListDevice").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray()));
+            // Closing asks to confirm.
+            app.Form.BeginInvoke(new Action(app.Form.Close));
+            Assert.Contains("Are you sure you want to exit", Helpers.CloseMessageBox(30, "Yes"));
         }
     }
 }

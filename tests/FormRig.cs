@@ -78,7 +78,7 @@ sealed class FormRig : IDisposable
         // The printer a test left open stops polling its stand-in, which is going away.
         var printer = Form.GetType().GetField("objPOSPrinter", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(Form) as Microsoft.PointOfService.PosCommon;
         try { if (printer != null && printer.State != Microsoft.PointOfService.ControlState.Closed) printer.Close(); } catch (Exception) { }
-        try { Form.BeginInvoke(new Action(Form.Close)); } catch (InvalidOperationException) { }
+        try { if (!Form.IsDisposed) Form.BeginInvoke(new Action(Form.Close)); } catch (Exception) { }
         Thread.Sleep(200);
     }
 }

@@ -37,7 +37,7 @@ static class Helpers
     }
 
     // Waits for a message box (a Mono form), closes it and returns its text.
-    public static string CloseMessageBox(int seconds = 30)
+    public static string CloseMessageBox(int seconds = 30, string button = null)
     {
         DateTime end = DateTime.Now.AddSeconds(seconds);
         while (DateTime.Now < end)
@@ -49,8 +49,10 @@ static class Helpers
                 string text = (string)box.Invoke(new Func<string>(() =>
                 {
                     if (!box.Visible) return null;
-                    box.Close();
-                    return string.Join("\n", box.Controls.Cast<Control>().Select(c => c.Text).Concat(new[] { box.Text, Message(box) }));
+                    string text = string.Join("\n", box.Controls.Cast<Control>().Select(c => c.Text).Concat(new[] { box.Text, Message(box) }));
+                    Button answer = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
+                    if (answer != null) answer.PerformClick(); else box.Close();
+                    return text;
                 }));
                 if (text != null) return text;
             }

@@ -19,10 +19,12 @@ sealed class PrinterRig : IDisposable
     public readonly string Configuration;
     readonly List<PosPrinter> opened = new List<PosPrinter>();
 
+    public readonly int UdpPort = FreePort();
+
     public PrinterRig(string status = null)
     {
         Port = FreePort();
-        printer = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Helpers.Bin, "Printer.exe") + "\" " + Port + " " + status)
+        printer = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Helpers.Bin, "Printer.exe") + "\" " + Port + " " + status + " --udp " + UdpPort)
         {
             UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true,
         });

@@ -2,7 +2,9 @@
 // writes every byte it receives to its output, and answers each status request (ESC 'h', bytes
 // 1B 68) with one status byte, as the service object reads it: 0x80 ready, 0x90 paper out, 0xA0
 // cover open.
-//   mono Printer.exe <port> [--paper-out | --cover-open]
+//   mono Printer.exe <port> [--paper-out | --cover-open] [--udp <port>]
+// With --udp it also answers the network search's discovery datagram (2E 2C 3A 01 00 00) on that
+// loopback UDP port.
 // A line on its input ("ready", "paper-out" or "cover-open") changes the status it answers.
 using System;
 using System.IO;
@@ -29,8 +31,13 @@ static class Printer
     {
         var listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
         listener.Start();
-        if (args.Length > 1)
-            status = StatusOf(args[1]);
+        for (int i = 1; i < args.Length; i++)
+        {
+            if (args[i] == "--udp")
+                AnswerSearch(int.Parse(args[++i]));
+            else
+                status = StatusOf(args[i]);
+        }
         new Thread(() =>
         {
             string line;
@@ -42,6 +49,21 @@ static class Printer
             TcpClient client = listener.AcceptTcpClient();
             new Thread(() => Serve(client)) { IsBackground = true }.Start();
         }
+    }
+
+    static void AnswerSearch(int port)
+    {
+        var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
+        new Thread(() =>
+        {
+            while (true)
+            {
+                var from = new IPEndPoint(IPAddress.Any, 0);
+                byte[] packet = udp.Receive(ref from);
+                if (packet.Length >= 4 && packet[0] == 0x2E && packet[1] == 0x2C && packet[2] == 0x3A && packet[3] == 0x01)
+                    udp.Send(new byte[] { 0x2E, 0x2C, 0x3A, 0x02 }, 4, from);
+            }
+        }) { IsBackground = true }.Start();
     }
 
     static void Serve(TcpClient client)
