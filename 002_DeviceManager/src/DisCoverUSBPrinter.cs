@@ -107,9 +107,8 @@ namespace DeviceManager
                 // plus one character: 6 with Unicode, 5 with ANSI. It is not the buffer length.
                 Marshal.WriteInt32(intPtr, 4 + Marshal.SystemDefaultCharSize);
                 USBNativeMethods.SetupDiGetDeviceInterfaceDetail(deviceInfo, ref did, intPtr, requiredSize, ref requiredSize, ref d);
-                // The device path starts right after the 4-byte cbSize field. ToInt32 keeps only
-                // the low 32 bits of the address.
-                IntPtr intPtr2 = new IntPtr(intPtr.ToInt32() + 4);
+                // The device path starts right after the 4-byte cbSize field.
+                IntPtr intPtr2 = IntPtr.Add(intPtr, 4);
                 path = Marshal.PtrToStringAuto(intPtr2);
                 Marshal.FreeHGlobal(intPtr);
 
