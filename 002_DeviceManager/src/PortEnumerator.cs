@@ -98,8 +98,8 @@ namespace DeviceManager
 					{	
 						// The strings are read as ANSI, which matches the EnumPortsA entry point.
 						port_buf[i]=(PORT_INFO_2)Marshal.PtrToStructure(tmp_port_ptr,typeof(PORT_INFO_2));
-						tmp_port_ptr=(IntPtr)((int)tmp_port_ptr 
-							+ Marshal.SizeOf(typeof(PORT_INFO_2)));
+						tmp_port_ptr=IntPtr.Add(tmp_port_ptr, 
+							Marshal.SizeOf(typeof(PORT_INFO_2)));
 					}
 				
 					tmp_port_ptr = IntPtr.Zero;
@@ -161,8 +161,8 @@ namespace DeviceManager
 					for(int i=0;i<no_of_ports;i++)
 					{	
 						port_buf[i]=(PORT_INFO_2)Marshal.PtrToStructure(tmp_port_ptr,typeof(PORT_INFO_2));
-						tmp_port_ptr=(IntPtr)((int)tmp_port_ptr 
-							+ Marshal.SizeOf(typeof(PORT_INFO_2)));
+						tmp_port_ptr=IntPtr.Add(tmp_port_ptr, 
+							Marshal.SizeOf(typeof(PORT_INFO_2)));
 					}
 				
 					tmp_port_ptr = IntPtr.Zero;
@@ -223,8 +223,8 @@ namespace DeviceManager
 					for(int i=0;i<no_of_ports;i++)
 					{	
 						port_buf[i]=(PORT_INFO_2)Marshal.PtrToStructure(tmp_port_ptr,typeof(PORT_INFO_2));
-						tmp_port_ptr=(IntPtr)((int)tmp_port_ptr 
-											+ Marshal.SizeOf(typeof(PORT_INFO_2)));
+						tmp_port_ptr=IntPtr.Add(tmp_port_ptr, 
+											Marshal.SizeOf(typeof(PORT_INFO_2)));
 					}
 				
 					tmp_port_ptr = IntPtr.Zero;
