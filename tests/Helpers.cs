@@ -45,14 +45,14 @@ static class Helpers
             Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated && f.Visible);
             if (box != null)
             {
-                // A box that is not shown yet would ignore Close: it is closed once it shows.
+                // A box that is not shown yet would ignore Close: it is answered once it shows.
                 string text = (string)box.Invoke(new Func<string>(() =>
                 {
                     if (!box.Visible) return null;
-                    string text = string.Join("\n", box.Controls.Cast<Control>().Select(c => c.Text).Concat(new[] { box.Text, Message(box) }));
+                    string shown = string.Join("\n", box.Controls.Cast<Control>().Select(c => c.Text).Concat(new[] { box.Text, Message(box) }));
                     Button answer = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
                     if (answer != null) answer.PerformClick(); else box.Close();
-                    return text;
+                    return shown;
                 }));
                 if (text != null) return text;
             }

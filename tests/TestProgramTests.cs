@@ -269,9 +269,10 @@ public class TestProgramTests
             Form dialog = Dialog(app, "btnSetProp", "RALREVEXSetProperties");
             dialog.Invoke(new Action(() => Control<TextBox>(dialog, "txtCharacterSet").Text = "850"));
             dialog.BeginInvoke(new Action(() => Control<Button>(dialog, "btnModify").PerformClick()));
-            Thread.Sleep(1000);
+            PosPrinter printer = app.Get<PosPrinter>("objPOSPrinter");
+            for (int i = 0; i < 200 && printer.CharacterSet != 850; i++) Thread.Sleep(50);
             dialog.Invoke(new Action(dialog.Close));
-            Assert.Equal(850, app.Get<PosPrinter>("objPOSPrinter").CharacterSet);
+            Assert.Equal(850, printer.CharacterSet);
         }
     }
 
