@@ -108,6 +108,18 @@ sealed class PrinterRig : IDisposable
     {
         printer.StandardInput.WriteLine(status);
         printer.StandardInput.Flush();
+        // The stand-in reads its input on a thread of its own: wait until it answers the new status.
+        byte expected = status == "paper-out" ? (byte)0x90 : status == "cover-open" ? (byte)0xA0 : (byte)0x80;
+        for (int i = 0; i < 100 && StatusByte() != expected; i++) Thread.Sleep(50);
+    }
+
+    int StatusByte()
+    {
+        using (var c = new TcpClient("127.0.0.1", Port))
+        {
+            c.GetStream().Write(new byte[] { 0x1B, 0x68 }, 0, 2);
+            return c.GetStream().ReadByte();
+        }
     }
 
     public void Dispose()

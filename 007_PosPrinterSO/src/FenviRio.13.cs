@@ -729,22 +729,22 @@ namespace PosPrinterSO
                 switch (interfaceType.ToUpper())
                 {
                     case "USB":
-                        objUsbPortComm.ClosePrinter();
+                        objUsbPortComm?.ClosePrinter();
                         break;
                     case "SERIAL":
-                        objSerialPortComm.ClosePrinter();
+                        objSerialPortComm?.ClosePrinter();
                         break;
                     case "BLUETOOTH":
-                        objBlueToothComm.ClosePrinter();
+                        objBlueToothComm?.ClosePrinter();
                         break;
                     case "WIFI":
-                        objEthernetComm.ClosePrinter();
+                        objEthernetComm?.ClosePrinter();
                         break;
                     case "ETHERNET":
-                        objEthernetComm.ClosePrinter();
+                        objEthernetComm?.ClosePrinter();
                         break;
                     case "PARALLEL":
-                        objParallelInterface.ClosePrinter();
+                        objParallelInterface?.ClosePrinter();
                         break;
                     default:
                         break;
