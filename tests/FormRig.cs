@@ -20,7 +20,7 @@ sealed class FormRig : IDisposable
             {
                 Form = create();
                 Form.Shown += (s, e) => shown.Set();
-                Application.Run(Form);
+                Form.Show();
             }
             catch (Exception e) { error = e; shown.Set(); }
         });

@@ -27,13 +27,29 @@ static class Helpers
         using (RegistryKey k = Registry.LocalMachine.CreateSubKey(key)) k.SetValue(name, value);
     }
 
-    // Runs code that may show modal windows on a thread of its own, as a program's UI thread.
-    public static Thread StartSta(Action action)
+    // The tests' one UI thread: Mono's Windows Forms shares its X connection and caret between
+    // threads, and two message loops at once have crashed it.
+    static readonly Lazy<Control> ui = new Lazy<Control>(() =>
     {
-        var t = new Thread(() => action()) { IsBackground = true };
+        Control c = null;
+        var ready = new ManualResetEvent(false);
+        var t = new Thread(() => { c = new Control(); c.CreateControl(); ready.Set(); Application.Run(); }) { IsBackground = true };
         t.SetApartmentState(ApartmentState.STA);
         t.Start();
-        return t;
+        ready.WaitOne();
+        return c;
+    });
+
+    // Runs code that may show modal windows on the UI thread, as a program's UI thread, without
+    // waiting for it; the returned event is set when it ends.
+    public static ManualResetEvent StartSta(Action action)
+    {
+        var done = new ManualResetEvent(false);
+        ui.Value.BeginInvoke(new Action(() =>
+        {
+            try { action(); } catch (Exception) { } finally { done.Set(); }
+        }));
+        return done;
     }
 
     // Waits for a message box (a Mono form), closes it and returns its text.

@@ -18,7 +18,7 @@ public class VelveLorTests
         MethodInfo main = typeof(VelveLor.VelveLor).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
         var t = Helpers.StartSta(() => main.Invoke(null, new object[] { new[] { "POSINSTALL" } }));
         Assert.Contains("Setup Completed", Helpers.CloseMessageBox(60));
-        t.Join(10000);
+        t.WaitOne(10000);
 
         string config;
         using (RegistryKey pos = Registry.LocalMachine.OpenSubKey("SOFTWARE\\POSfor.NET"))
