@@ -334,7 +334,7 @@ BOOL EnumPortsA(const char *server, DWORD level, unsigned char *buffer, DWORD si
     char names[64][32];
     int n = port_names(names, 64);
     DWORD total = n * sizeof(PORT_INFO_2);
-    for (int i = 0; i < n; i++) total += strlen(names[i]) * 2 + 4 + 14;
+    for (int i = 0; i < n; i++) total += strlen(names[i]) * 2 + 5 + 14;
     *needed = total;
     *returned = 0;
     if (!buffer || size < total) {
@@ -344,8 +344,8 @@ BOOL EnumPortsA(const char *server, DWORD level, unsigned char *buffer, DWORD si
     PORT_INFO_2 *info = (PORT_INFO_2 *)buffer;
     char *strings = (char *)(info + n);
     for (int i = 0; i < n; i++) {
-        info[i].pPortName = strings;
-        strings += sprintf(strings, "%s", names[i]) + 1;
+        info[i].pPortName = strings; /* named as winspool names them: "COM1:", "LPT1:" */
+        strings += sprintf(strings, "%s:", names[i]) + 1;
         info[i].pMonitorName = strings;
         strings += sprintf(strings, "Local Port") + 1;
         info[i].pDescription = strings;

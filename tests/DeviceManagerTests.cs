@@ -1,0 +1,224 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Microsoft.Win32;
+using Xunit;
+
+// The device manager's window as the program builds it, on a POS configuration, install folder
+// and fonts of the test's own.
+public class DeviceManagerTests
+{
+    const string Opos = "SOFTWARE\\OLEforRetail\\ServiceOPOS\\PosPrinter\\";
+
+    sealed class Manager : IDisposable
+    {
+        public readonly FormRig Rig;
+        public readonly string Configuration;
+        public readonly string Fonts;
+
+        public Manager()
+        {
+            string dir = Helpers.NewFolder();
+            Configuration = Path.Combine(dir, "Configuration.xml");
+            File.WriteAllText(Configuration, "<PointOfServiceConfig/>");
+            File.Copy(Path.Combine(Helpers.Bin, "Font.xml"), Path.Combine(dir, "Font.xml"));
+            Fonts = Path.Combine(dir, "Font.xml");
+            Helpers.SetValue("SOFTWARE\\POSfor.NET", "Configuration", Configuration);
+            Helpers.SetValue("SOFTWARE\\POSfor.NET\\ControlAssemblies", "", dir + "/");
+            Helpers.SetValue("SOFTWARE\\FendaVel", "", Helpers.Bin);
+            Environment.SetEnvironmentVariable("WINAPI_PORTS", "COM1,COM3,LPT1");
+            Rig = new FormRig(() => new DeviceManager.DeviceManager());
+        }
+
+        public XmlDocument Config()
+        {
+            var doc = new XmlDocument();
+            doc.Load(Configuration);
+            return doc;
+        }
+
+        public string Property(string device, string name)
+        {
+            XmlNode node = Config().SelectSingleNode("//Device[LogicalName/@Name='" + device + "']/Property[@Name='" + name + "']/@Value");
+            return node == null ? null : node.Value;
+        }
+
+        public void Invoke(string method)
+        {
+            Rig.Form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Rig.Form, new object[] { null, EventArgs.Empty });
+        }
+
+        // Selects the tree node of that name, as a click on it does.
+        public void SelectNode(string text)
+        {
+            Rig.Ui(() =>
+            {
+                var tree = Rig.Get<TreeView>("tvListDevice");
+                tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Text == text);
+            });
+        }
+
+        static System.Collections.Generic.IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
+        public string[] Tree()
+        {
+            return Rig.Ui(() => Nodes(Rig.Get<TreeView>("tvListDevice").Nodes).Select(n => n.Text).ToArray());
+        }
+
+        // The Add menu under a language node, then the general tab's fields.
+        public void StartAdd(string language, string name, string model)
+        {
+            SelectNode(language);
+            Rig.Ui(() => Invoke("mnuAdd_Click"));
+            Rig.Select("cmbDeviceName", model);
+            Rig.SetText("txtLogicalName", name);
+        }
+
+        // Apply, answering its question Yes; returns the status line.
+        public string Apply()
+        {
+            IAsyncResult click = Rig.Form.BeginInvoke(new Action(() => Rig.Get<Button>("btnApply").PerformClick()));
+            Assert.Contains("Are you sure", Helpers.CloseMessageBox(30, "Yes"));
+            if (!click.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException("Apply did not end: " + Helpers.CloseMessageBox(1));
+            return Rig.Ui(() => Rig.Get<Label>("lblErrorMsg").Text);
+        }
+
+        public void Dispose()
+        {
+            Rig.Form.BeginInvoke(new Action(Rig.Form.Close));
+            Helpers.CloseMessageBox(30, "Yes");
+            Rig.Dispose();
+        }
+    }
+
+    // The device's OPOS key as another program reads it (the registry is written out a moment later).
+    static string OposKey(string device)
+    {
+        for (int i = 0; i < 100; i++, System.Threading.Thread.Sleep(100))
+            using (RegistryKey k = Registry.LocalMachine.OpenSubKey(Opos + device))
+                if (k != null && k.GetValue("") != null) return (string)k.GetValue("");
+        return null;
+    }
+
+    [Fact]
+    public void StartUpSeedsTheConfigurationAndShowsTheTree()
+    {
+        using (var m = new Manager())
+        {
+            XmlDocument doc = m.Config();
+            Assert.NotNull(doc.SelectSingleNode("//ServiceObject[@Name='ZPLSO']/Device/LogicalName[@Name='PRINTMANAGER']"));
+            Assert.NotNull(doc.SelectSingleNode("//ServiceObject[@Name='CPCLSO']"));
+            Assert.Equal("Continuous", m.Property("PRINTMANAGER", "trackingmode"));
+            Assert.Equal(new[] { "Zebra OPOS Printer", "ZPL", "CPCL" }, m.Tree());
+        }
+    }
+
+    [Fact]
+    public void AddsADeviceOnAnIpPort()
+    {
+        using (var m = new Manager())
+        {
+            m.StartAdd("CPCL", "Receipt1", "RW220");
+            m.Rig.Select("cmbPortType", "IP/WiFi");
+            m.Rig.SetText("cmbIPAddress", "127.0.0.1");
+            m.Rig.SetText("txtPortNumber", "6101");
+            Assert.Contains("added", m.Apply());
+            Assert.Equal("ETHERNET", m.Property("Receipt1", "interface"));
+            Assert.Equal("127.0.0.1", m.Property("Receipt1", "PortName"));
+            Assert.Equal("6101", m.Property("Receipt1", "portNumber"));
+            Assert.Equal("MelraLin.OPOSPOSPrinter", OposKey("Receipt1"));
+            Assert.Contains("Receipt1", m.Tree());
+        }
+    }
+
+    [Fact]
+    public void AddsADeviceOnASerialPort()
+    {
+        using (var m = new Manager())
+        {
+            m.StartAdd("CPCL", "Serial1", "RW220");
+            m.Rig.Select("cmbPortType", "Serial");
+            m.Rig.Select("cmbPortName", "COM3");
+            m.Rig.Select("cmbParity", "Even");
+            Assert.Contains("added", m.Apply());
+            Assert.Equal("SERIAL", m.Property("Serial1", "interface"));
+            Assert.Equal("COM3", m.Property("Serial1", "PortName"));
+            Assert.Equal("Even", m.Property("Serial1", "Parity"));
+            Assert.Equal("MelraLin.OPOSPOSPrinter", OposKey("Serial1"));
+        }
+    }
+
+    [Fact]
+    public void AddsADeviceOnAParallelPort()
+    {
+        using (var m = new Manager())
+        {
+            m.StartAdd("ZPL", "Label1", "LP 2844-Z");
+            m.Rig.Select("cmbPortType", "Parallel");
+            m.Rig.Select("cmbParallelPortName", "LPT1");
+            Assert.Contains("added", m.Apply());
+            Assert.Equal("PARALLEL", m.Property("Label1", "interface"));
+            Assert.Equal("LPT1:", m.Property("Label1", "PortName"));
+            Assert.NotNull(m.Config().SelectSingleNode("//ServiceObject[@Name='ZPLSO']/Device[@HardwarePath='LPT1:']/LogicalName[@Name='Label1']"));
+            Assert.Equal("MelraLin.OPOSPOSPrinter", OposKey("Label1"));
+        }
+    }
+
+    [Fact]
+    public void ModifiesAndDeletesADevice()
+    {
+        using (var m = new Manager())
+        {
+            m.StartAdd("CPCL", "Old1", "RW220");
+            m.Rig.Select("cmbPortType", "IP/WiFi");
+            m.Rig.SetText("cmbIPAddress", "127.0.0.1");
+            m.Rig.SetText("txtPortNumber", "6101");
+            m.Apply();
+            Assert.Equal("MelraLin.OPOSPOSPrinter", OposKey("Old1"));
+
+            m.SelectNode("Old1");
+            m.Rig.SetText("txtLogicalName", "New1");
+            m.Rig.SetText("txtPortNumber", "6102");
+            IAsyncResult update = m.Rig.Form.BeginInvoke(new Action(() => m.Rig.Get<Button>("btnApply").PerformClick()));
+            Assert.Contains("update 'Old1'", Helpers.CloseMessageBox(30, "Yes"));
+            // Mono's tree raises AfterSelect for the node under the old name that the rename
+            // selects and that is not in the tree (Windows Forms only stores it): that reload ends
+            // in an error box after the save. What was saved is checked below.
+            Helpers.CloseMessageBox(30);
+            Assert.True(update.AsyncWaitHandle.WaitOne(30000));
+            Assert.Null(m.Property("Old1", "portNumber"));
+            Assert.Equal("6102", m.Property("New1", "portNumber"));
+            Assert.Equal("MelraLin.OPOSPOSPrinter", OposKey("New1"));
+            Assert.Null(Registry.LocalMachine.OpenSubKey(Opos + "Old1"));
+
+            m.SelectNode("New1");
+            IAsyncResult delete = m.Rig.Form.BeginInvoke(new Action(() => m.Invoke("mnuDelete_Click")));
+            Assert.Contains("delete 'New1'", Helpers.CloseMessageBox(30, "Yes"));
+            delete.AsyncWaitHandle.WaitOne(30000);
+            Assert.Null(m.Config().SelectSingleNode("//LogicalName[@Name='New1']"));
+            Assert.DoesNotContain("New1", m.Tree());
+            Assert.Null(OposKey("New1"));
+        }
+    }
+
+    [Fact]
+    public void EmptyLogicalNameIsRefused()
+    {
+        using (var m = new Manager())
+        {
+            string before = File.ReadAllText(m.Configuration);
+            m.StartAdd("CPCL", "", "RW220");
+            // Apply is enabled once the three tabs have been seen.
+            m.Rig.Ui(() => { foreach (int tab in new[] { 1, 2, 0 }) m.Rig.Get<TabControl>("tabctrlMain").SelectedIndex = tab; });
+            m.Rig.Click("btnApply");
+            Assert.Equal("Enter Logical Device Name", m.Rig.Ui(() => m.Rig.Get<Label>("lblErrorMsg").Text));
+            Assert.Equal(before, File.ReadAllText(m.Configuration));
+        }
+    }
+}
