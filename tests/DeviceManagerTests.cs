@@ -33,10 +33,10 @@ public class DeviceManagerTests
             Rig = new FormRig(() => new DeviceManager.DeviceManager());
         }
 
-        public XmlDocument Config()
+        public XmlDocument Config(string file = null)
         {
             var doc = new XmlDocument();
-            doc.Load(Configuration);
+            doc.Load(file ?? Configuration);
             return doc;
         }
 
@@ -80,13 +80,42 @@ public class DeviceManagerTests
             Rig.SetText("txtLogicalName", name);
         }
 
+        // Apply is enabled once the three tabs have been seen.
+        public void SeeTabs()
+        {
+            Rig.Ui(() => { foreach (int tab in new[] { 1, 2, 0 }) Rig.Get<TabControl>("tabctrlMain").SelectedIndex = tab; });
+        }
+
         // Apply, answering its question Yes; returns the status line.
         public string Apply()
         {
-            IAsyncResult click = Rig.Form.BeginInvoke(new Action(() => Rig.Get<Button>("btnApply").PerformClick()));
-            Assert.Contains("Are you sure", Helpers.CloseMessageBox(30, "Yes"));
-            if (!click.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException("Apply did not end: " + Helpers.CloseMessageBox(1));
+            return Answer(() => Rig.Get<Button>("btnApply").PerformClick(), "Are you sure");
+        }
+
+        // Runs an action that asks a question, answers Yes and returns the status line.
+        public string Answer(Action action, string question)
+        {
+            IAsyncResult done = Rig.Form.BeginInvoke(action);
+            Assert.Contains(question, Helpers.CloseMessageBox(30, "Yes"));
+            if (!done.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException("it did not end: " + Helpers.CloseMessageBox(1));
             return Rig.Ui(() => Rig.Get<Label>("lblErrorMsg").Text);
+        }
+
+        // A toolbar button, as a click on it.
+        public void Toolbar(string button)
+        {
+            ToolBarButton b = Rig.Ui(() => Rig.Get<ToolBar>("tbPOSPrinter").Buttons.Cast<ToolBarButton>().First(x => x.Text == button));
+            Rig.Form.BeginInvoke(new Action(() => Rig.Form.GetType().GetMethod("tbPOSPrinter_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Rig.Form, new object[] { null, new ToolBarButtonClickEventArgs(b) })));
+        }
+
+        public void SelectFont(string text)
+        {
+            Rig.Ui(() =>
+            {
+                var tree = Rig.Get<TreeView>("tvwFontInfo");
+                tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Text == text);
+            });
         }
 
         public void Dispose()
@@ -214,11 +243,82 @@ public class DeviceManagerTests
         {
             string before = File.ReadAllText(m.Configuration);
             m.StartAdd("CPCL", "", "RW220");
-            // Apply is enabled once the three tabs have been seen.
-            m.Rig.Ui(() => { foreach (int tab in new[] { 1, 2, 0 }) m.Rig.Get<TabControl>("tabctrlMain").SelectedIndex = tab; });
+            m.SeeTabs();
             m.Rig.Click("btnApply");
             Assert.Equal("Enter Logical Device Name", m.Rig.Ui(() => m.Rig.Get<Label>("lblErrorMsg").Text));
             Assert.Equal(before, File.ReadAllText(m.Configuration));
+        }
+    }
+
+    [Fact]
+    public void KioskModelShowsItsTabAndSavesItsSettings()
+    {
+        using (var m = new Manager())
+        {
+            m.StartAdd("ZPL", "Kiosk1", "LP 2844-Z");
+            m.Rig.Select("cmbDeviceName", "KR403");
+            Assert.Equal(4, m.Rig.Ui(() => m.Rig.Get<TabControl>("tabctrlMain").TabPages.Count));
+            m.Rig.Select("cmbPortType", "IP/WiFi");
+            m.Rig.SetText("cmbIPAddress", "127.0.0.1");
+            m.Rig.SetText("txtPortNumber", "6101");
+            m.Rig.SetText("txtCutMargin", "5");
+            m.Rig.SetText("txtPresenterLoopLength", "300");
+            m.Rig.SetText("txtLabelLength", "600");
+            m.SeeTabs();
+            Assert.Contains("added", m.Apply());
+            Assert.Equal("Kiosk", m.Property("Kiosk1", "operationmode"));
+            Assert.Equal("5", m.Property("Kiosk1", "cutmargin"));
+            Assert.Equal("300", m.Property("Kiosk1", "presentloop"));
+            Assert.Equal("50", m.Property("Kiosk1", "presentlength"));
+        }
+    }
+
+    [Fact]
+    public void AddsUpdatesAndDeletesAFont()
+    {
+        using (var m = new Manager())
+        {
+            m.Toolbar("Font");
+            for (int i = 0; i < 100 && m.Rig.Ui(() => m.Rig.Get<TreeView>("tvwFontInfo").Nodes.Count) == 0; i++) System.Threading.Thread.Sleep(100);
+            m.SelectFont("ZPL");
+            m.Rig.Ui(() => m.Invoke("mnuFontAdd_Click"));
+            m.Rig.Ui(() => m.Rig.Get<CheckedComboBox.CheckedComboBox>("chkCmbCharacterSet").SetItemChecked(3, true));
+            foreach (var field in new[] { "txtFontName=Q", "txtFontHeight=20", "txtFontWidth=10", "txtLineHeight=20", "txtInterGap=0", "txtCharWidth=10" })
+                m.Rig.SetText(field.Split('=')[0], field.Split('=')[1]);
+            Assert.Equal("Font Information 'Q' Added", m.Answer(() => m.Rig.Get<Button>("btnSave").PerformClick(), "add Font TypeFace 'Q'"));
+            Func<string, string> font = name => m.Config(m.Fonts).SelectSingleNode("//ZPL[Font_Face='Q']/" + name)?.InnerText;
+            Assert.Equal("103", font("CharacterSetNumber"));
+            Assert.Equal("20", font("Font_Height"));
+
+            m.SelectFont("Q");
+            m.Rig.Ui(() =>
+            {
+                var sets = m.Rig.Get<CheckedComboBox.CheckedComboBox>("chkCmbCharacterSet");
+                sets.SetItemChecked(3, false);
+                sets.SetItemChecked(4, true);
+            });
+            m.Rig.SetText("txtFontHeight", "22");
+            Assert.Contains("Updated", m.Answer(() => m.Rig.Get<Button>("btnSave").PerformClick(), "update Font TypeFace 'Q'"));
+            Assert.Equal("104", font("CharacterSetNumber"));
+            Assert.Equal("22", font("Font_Height"));
+
+            m.SelectFont("Q");
+            Assert.Contains("deleted", m.Answer(() => m.Invoke("mnuFontDelete_Click"), "delete Font TypeFace 'Q'"));
+            Assert.Null(font("Font_Face"));
+        }
+    }
+
+    [Fact]
+    public void AboutBoxShowsTheProductName()
+    {
+        using (var m = new Manager())
+        {
+            m.Toolbar("About");
+            Form about = null;
+            for (int i = 0; i < 100 && about == null; i++, System.Threading.Thread.Sleep(100))
+                about = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is DeviceManager.Help && f.Visible);
+            Assert.Contains("DeviceManager", about.Invoke(new Func<string>(() => about.Controls.Cast<Control>().First(c => c.Name == "lblHelp").Text)).ToString());
+            about.Invoke(new Action(about.Close));
         }
     }
 }
