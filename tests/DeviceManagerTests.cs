@@ -80,6 +80,12 @@ public class DeviceManagerTests
             Rig.SetText("txtLogicalName", name);
         }
 
+        // Shows a tab, as a click on it does.
+        public void Tab(int index)
+        {
+            Rig.Ui(() => Rig.Get<TabControl>("tabctrlMain").SelectedIndex = index);
+        }
+
         // Apply is enabled once the three tabs have been seen.
         public void SeeTabs()
         {
@@ -319,6 +325,73 @@ public class DeviceManagerTests
                 about = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is DeviceManager.Help && f.Visible);
             Assert.Contains("DeviceManager", about.Invoke(new Func<string>(() => about.Controls.Cast<Control>().First(c => c.Name == "lblHelp").Text)).ToString());
             about.Invoke(new Action(about.Close));
+        }
+    }
+
+    const string UsbPath = @"\\?\usb#vid_0a5f&pid_0050#XXQ0001#{28d78fad-5a12-11d1-ae5b-0000f803a8c2}";
+
+    // A USB device of the model, searched for as the program does; the search reads the model
+    // catalogue beside the program, here the test runner.
+    static void SearchUsb(Manager m)
+    {
+        File.Copy(Path.Combine(Helpers.Bin, "RALREVEXPrinters.xml"), Path.Combine(Application.StartupPath, "RALREVEXPrinters.xml"), true);
+        m.StartAdd("CPCL", "Usb1", "RW220");
+        m.Rig.Select("cmbPortType", "USB");
+        m.Tab(1);
+        m.Rig.Click("btnUSBSearch");
+    }
+
+    [Fact]
+    public void UsbSearchListsThePrinterAndItsDevicePrints()
+    {
+        using (var rig = new PrinterRig())
+        using (var m = new Manager())
+        {
+            Environment.SetEnvironmentVariable("WINAPI_USB", UsbPath + "|USB\\VID_0A5F&PID_0050");
+            Environment.SetEnvironmentVariable("WINAPI_DEVICES", UsbPath + "=127.0.0.1:" + rig.Port);
+            SearchUsb(m);
+            Assert.Equal(new[] { "RW220 0" }, m.Rig.Ui(() => m.Rig.Get<ListBox>("lstSelectedPrinter").Items.Cast<object>().Select(i => i.ToString()).ToArray()));
+            m.Rig.Ui(() => m.Rig.Get<ListBox>("lstSelectedPrinter").SelectedIndex = 0);
+            m.SeeTabs();
+            Assert.Contains("added", m.Apply());
+            XmlNode device = m.Config().SelectSingleNode("//Device[LogicalName/@Name='Usb1']");
+            Assert.Equal(UsbPath, device.Attributes["HardwarePath"].Value);
+            Assert.Equal("USB\\VID_0A5F&PID_0050", device.Attributes["HardwareId"].Value);
+
+            Helpers.SetValue("SOFTWARE\\POSfor.NET\\ControlAssemblies", "", Helpers.Bin + "/");
+            rig.Open("Usb1").PrintNormal(Microsoft.PointOfService.PrinterStation.Receipt, "overusb\n");
+            Assert.Contains("overusb", rig.WaitFor("overusb"));
+        }
+    }
+
+    [Fact]
+    public void UsbSearchWithNoPrinterSaysSo()
+    {
+        using (var m = new Manager())
+        {
+            Environment.SetEnvironmentVariable("WINAPI_USB", null);
+            SearchUsb(m);
+            Assert.Equal("No USB OPOS Printers connected", m.Rig.Ui(() => m.Rig.Get<Label>("lblErrorMsg").Text));
+        }
+    }
+
+    [Fact]
+    public void IpSearchListsTheAnsweringPrinter()
+    {
+        using (var rig = new PrinterRig())
+        using (var m = new Manager())
+        {
+            Environment.SetEnvironmentVariable("GALLATIA_SEARCH_ADDRESS", "127.0.0.1");
+            Environment.SetEnvironmentVariable("GALLATIA_SEARCH_PORT", rig.UdpPort.ToString());
+            m.StartAdd("CPCL", "Net1", "RW220");
+            m.Rig.Select("cmbPortType", "IP/WiFi");
+            m.Tab(1);
+            m.Rig.Click("btnIPSearch");
+            Assert.Equal(new[] { "127.0.0.1" }, m.Rig.Ui(() => m.Rig.Get<ComboBox>("cmbIPAddress").Items.Cast<object>().Select(i => i.ToString()).ToArray()));
+
+            Environment.SetEnvironmentVariable("GALLATIA_SEARCH_PORT", PrinterRig.FreePort().ToString());
+            m.Rig.Click("btnIPSearch");
+            Assert.Equal("Zebra OPOS Printer not found", m.Rig.Ui(() => m.Rig.Get<Label>("lblErrorMsg").Text));
         }
     }
 }

@@ -50,10 +50,12 @@ sealed class FormRig : IDisposable
         });
     }
 
-    // Clicks a button (or toggles a check box) and waits for its handler to end.
+    // Clicks a button (or toggles a check box) and waits for its handler to end; a message box
+    // that keeps it from ending is closed and named.
     public void Click(string control)
     {
-        Ui(() => Press(control));
+        IAsyncResult click = Form.BeginInvoke(new Action(() => Press(control)));
+        if (!click.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException(control + " did not end: " + Helpers.CloseMessageBox(1));
     }
 
     // Clicks where the handler shows a message box: returns the box's text once it is closed.

@@ -434,14 +434,18 @@ BOOL SetupDiGetDeviceInterfaceDetail(HANDLE set, SP_DEVICE_INTERFACE_DATA *data,
 {
     char path[256], id[256];
     if (!usb_entry((int)data->Reserved, path, id)) return 0;
-    DWORD need = 4 + put_utf16(path, NULL, 0, 1);
+    /* The caller's cbSize tells the character size, as between the A and W forms: 4 + 1 asks for
+       single-byte characters (Mono's default character size here), 4 + 2 for UTF-16. */
+    int narrow = detail && size >= 4 && *(DWORD *)detail == 5;
+    DWORD need = 4 + (narrow ? (DWORD)strlen(path) + 1 : put_utf16(path, NULL, 0, 1));
     if (required) *required = need;
     if (info) info->DevInst = (DWORD)data->Reserved;
     if (!detail || size < need) {
         errno = 122;
         return 0;
     }
-    put_utf16(path, detail + 4, size - 4, 1);
+    if (narrow) memcpy(detail + 4, path, strlen(path) + 1);
+    else put_utf16(path, detail + 4, size - 4, 1);
     return 1;
 }
 
