@@ -261,6 +261,7 @@ public class DeviceManagerTests
     {
         using (var m = new Manager())
         {
+            // A new device starts without the kiosk tab; choosing the kiosk model shows it.
             m.StartAdd("ZPL", "Kiosk1", "LP 2844-Z");
             m.Rig.Select("cmbDeviceName", "KR403");
             Assert.Equal(4, m.Rig.Ui(() => m.Rig.Get<TabControl>("tabctrlMain").TabPages.Count));
