@@ -46,17 +46,17 @@ public class DeviceManagerTests
             return node == null ? null : node.Value;
         }
 
-        public void Invoke(string method)
+        public void Invoke(string method, EventArgs args = null)
         {
-            Rig.Form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Rig.Form, new object[] { null, EventArgs.Empty });
+            Rig.Form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Rig.Form, new object[] { null, args ?? EventArgs.Empty });
         }
 
         // Selects the tree node of that name, as a click on it does.
-        public void SelectNode(string text)
+        public void SelectNode(string text, string treeView = "tvListDevice")
         {
             Rig.Ui(() =>
             {
-                var tree = Rig.Get<TreeView>("tvListDevice");
+                var tree = Rig.Get<TreeView>(treeView);
                 tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Text == text);
             });
         }
@@ -80,6 +80,20 @@ public class DeviceManagerTests
             Rig.SetText("txtLogicalName", name);
         }
 
+        // The device's port, an IP address and port number.
+        public void OnIpPort(string port)
+        {
+            Rig.Select("cmbPortType", "IP/WiFi");
+            Rig.SetText("cmbIPAddress", "127.0.0.1");
+            Rig.SetText("txtPortNumber", port);
+        }
+
+        // The status line under the form.
+        public string Status()
+        {
+            return Rig.Ui(() => Rig.Get<Label>("lblErrorMsg").Text);
+        }
+
         // Shows a tab, as a click on it does.
         public void Tab(int index)
         {
@@ -89,7 +103,7 @@ public class DeviceManagerTests
         // Apply is enabled once the three tabs have been seen.
         public void SeeTabs()
         {
-            Rig.Ui(() => { foreach (int tab in new[] { 1, 2, 0 }) Rig.Get<TabControl>("tabctrlMain").SelectedIndex = tab; });
+            foreach (int tab in new[] { 1, 2, 0 }) Tab(tab);
         }
 
         // Apply, answering its question Yes; returns the status line.
@@ -104,24 +118,14 @@ public class DeviceManagerTests
             IAsyncResult done = Rig.Form.BeginInvoke(action);
             Assert.Contains(question, Helpers.CloseMessageBox(30, "Yes"));
             if (!done.AsyncWaitHandle.WaitOne(30000)) throw new TimeoutException("it did not end: " + Helpers.CloseMessageBox(1));
-            return Rig.Ui(() => Rig.Get<Label>("lblErrorMsg").Text);
+            return Status();
         }
 
         // A toolbar button, as a click on it.
         public void Toolbar(string button)
         {
             ToolBarButton b = Rig.Ui(() => Rig.Get<ToolBar>("tbPOSPrinter").Buttons.Cast<ToolBarButton>().First(x => x.Text == button));
-            Rig.Form.BeginInvoke(new Action(() => Rig.Form.GetType().GetMethod("tbPOSPrinter_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(Rig.Form, new object[] { null, new ToolBarButtonClickEventArgs(b) })));
-        }
-
-        public void SelectFont(string text)
-        {
-            Rig.Ui(() =>
-            {
-                var tree = Rig.Get<TreeView>("tvwFontInfo");
-                tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Text == text);
-            });
+            Rig.Form.BeginInvoke(new Action(() => Invoke("tbPOSPrinter_ButtonClick", new ToolBarButtonClickEventArgs(b))));
         }
 
         public void Dispose()
@@ -160,9 +164,7 @@ public class DeviceManagerTests
         using (var m = new Manager())
         {
             m.StartAdd("CPCL", "Receipt1", "RW220");
-            m.Rig.Select("cmbPortType", "IP/WiFi");
-            m.Rig.SetText("cmbIPAddress", "127.0.0.1");
-            m.Rig.SetText("txtPortNumber", "6101");
+            m.OnIpPort("6101");
             Assert.Contains("added", m.Apply());
             Assert.Equal("ETHERNET", m.Property("Receipt1", "interface"));
             Assert.Equal("127.0.0.1", m.Property("Receipt1", "PortName"));
@@ -211,9 +213,7 @@ public class DeviceManagerTests
         using (var m = new Manager())
         {
             m.StartAdd("CPCL", "Old1", "RW220");
-            m.Rig.Select("cmbPortType", "IP/WiFi");
-            m.Rig.SetText("cmbIPAddress", "127.0.0.1");
-            m.Rig.SetText("txtPortNumber", "6101");
+            m.OnIpPort("6101");
             m.Apply();
             Assert.Equal("MelraLin.OPOSPOSPrinter", OposKey("Old1"));
 
@@ -233,9 +233,7 @@ public class DeviceManagerTests
             Assert.Null(Registry.LocalMachine.OpenSubKey(Opos + "Old1"));
 
             m.SelectNode("New1");
-            IAsyncResult delete = m.Rig.Form.BeginInvoke(new Action(() => m.Invoke("mnuDelete_Click")));
-            Assert.Contains("delete 'New1'", Helpers.CloseMessageBox(30, "Yes"));
-            delete.AsyncWaitHandle.WaitOne(30000);
+            m.Answer(() => m.Invoke("mnuDelete_Click"), "delete 'New1'");
             Assert.Null(m.Config().SelectSingleNode("//LogicalName[@Name='New1']"));
             Assert.DoesNotContain("New1", m.Tree());
             Assert.Null(OposKey("New1"));
@@ -251,7 +249,7 @@ public class DeviceManagerTests
             m.StartAdd("CPCL", "", "RW220");
             m.SeeTabs();
             m.Rig.Click("btnApply");
-            Assert.Equal("Enter Logical Device Name", m.Rig.Ui(() => m.Rig.Get<Label>("lblErrorMsg").Text));
+            Assert.Equal("Enter Logical Device Name", m.Status());
             Assert.Equal(before, File.ReadAllText(m.Configuration));
         }
     }
@@ -265,9 +263,7 @@ public class DeviceManagerTests
             m.StartAdd("ZPL", "Kiosk1", "LP 2844-Z");
             m.Rig.Select("cmbDeviceName", "KR403");
             Assert.Equal(4, m.Rig.Ui(() => m.Rig.Get<TabControl>("tabctrlMain").TabPages.Count));
-            m.Rig.Select("cmbPortType", "IP/WiFi");
-            m.Rig.SetText("cmbIPAddress", "127.0.0.1");
-            m.Rig.SetText("txtPortNumber", "6101");
+            m.OnIpPort("6101");
             m.Rig.SetText("txtCutMargin", "5");
             m.Rig.SetText("txtPresenterLoopLength", "300");
             m.Rig.SetText("txtLabelLength", "600");
@@ -287,7 +283,7 @@ public class DeviceManagerTests
         {
             m.Toolbar("Font");
             for (int i = 0; i < 100 && m.Rig.Ui(() => m.Rig.Get<TreeView>("tvwFontInfo").Nodes.Count) == 0; i++) System.Threading.Thread.Sleep(100);
-            m.SelectFont("ZPL");
+            m.SelectNode("ZPL", "tvwFontInfo");
             m.Rig.Ui(() => m.Invoke("mnuFontAdd_Click"));
             m.Rig.Ui(() => m.Rig.Get<CheckedComboBox.CheckedComboBox>("chkCmbCharacterSet").SetItemChecked(3, true));
             foreach (var field in new[] { "txtFontName=Q", "txtFontHeight=20", "txtFontWidth=10", "txtLineHeight=20", "txtInterGap=0", "txtCharWidth=10" })
@@ -297,7 +293,7 @@ public class DeviceManagerTests
             Assert.Equal("103", font("CharacterSetNumber"));
             Assert.Equal("20", font("Font_Height"));
 
-            m.SelectFont("Q");
+            m.SelectNode("Q", "tvwFontInfo");
             m.Rig.Ui(() =>
             {
                 var sets = m.Rig.Get<CheckedComboBox.CheckedComboBox>("chkCmbCharacterSet");
@@ -309,7 +305,7 @@ public class DeviceManagerTests
             Assert.Equal("104", font("CharacterSetNumber"));
             Assert.Equal("22", font("Font_Height"));
 
-            m.SelectFont("Q");
+            m.SelectNode("Q", "tvwFontInfo");
             Assert.Contains("deleted", m.Answer(() => m.Invoke("mnuFontDelete_Click"), "delete Font TypeFace 'Q'"));
             Assert.Null(font("Font_Face"));
         }
@@ -372,7 +368,7 @@ public class DeviceManagerTests
         {
             Environment.SetEnvironmentVariable("WINAPI_USB", null);
             SearchUsb(m);
-            Assert.Equal("No USB OPOS Printers connected", m.Rig.Ui(() => m.Rig.Get<Label>("lblErrorMsg").Text));
+            Assert.Equal("No USB OPOS Printers connected", m.Status());
         }
     }
 
@@ -392,7 +388,7 @@ public class DeviceManagerTests
 
             Environment.SetEnvironmentVariable("GALLATIA_SEARCH_PORT", PrinterRig.FreePort().ToString());
             m.Rig.Click("btnIPSearch");
-            Assert.Equal("Zebra OPOS Printer not found", m.Rig.Ui(() => m.Rig.Get<Label>("lblErrorMsg").Text));
+            Assert.Equal("Zebra OPOS Printer not found", m.Status());
         }
     }
 }
