@@ -10,6 +10,14 @@ static class Helpers
 {
     public static string Bin => Path.GetDirectoryName(typeof(Helpers).Assembly.Location);
 
+    // A property of a model in the printer model catalogue that the build ships.
+    public static string CatalogueValue(string model, string property)
+    {
+        var catalogue = new System.Xml.XmlDocument();
+        catalogue.Load(Path.Combine(Bin, "RALREVEXPrinters.xml"));
+        return catalogue.SelectSingleNode("//Printer[@Name='" + model + "']/Property[@Name='" + property + "']/@Value").Value;
+    }
+
     public static string NewFolder()
     {
         string dir = Path.Combine(Path.GetTempPath(), "suite-" + Guid.NewGuid().ToString("N"));

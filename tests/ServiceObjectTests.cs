@@ -95,13 +95,18 @@ public class ServiceObjectTests
         using (var rig = new PrinterRig())
         {
             PosPrinter printer = Ready(rig);
-            printer.PageModePrintArea = new System.Drawing.Rectangle(0, 0, 300, 200);
+            printer.PageModePrintArea = new System.Drawing.Rectangle(100, 20, 250, 160);
             printer.PageModePrint(PageModePrintControl.PageMode);
             printer.PrintNormal(PrinterStation.Receipt, "in page\n");
-            printer.PageModePrint(PageModePrintControl.Normal);
+            printer.PrintBarCode(PrinterStation.Receipt, "PM1", BarCodeSymbology.Code128, 50, 200, PosPrinter.PrinterBarCodeLeft, BarCodeTextPosition.None);
+            printer.PageModePrint(PageModePrintControl.PrintSave);
             string sent = rig.WaitFor("PRINT");
-            Assert.Contains("! 0 200 200 200 1\r\nJOURNAL\r\nPW 300", sent);
-            Assert.Contains("TEXT 7 0  0 0 in", sent);
+            Assert.Contains("JOURNAL\r\nPW 350", sent);
+            Assert.Contains("TEXT 7 0  100 20 in", sent);
+            Assert.Matches("B 128 2 3 \\d+  100 \\d+ PM1", sent);
+            rig.Clear();
+            printer.PageModePrint(PageModePrintControl.Normal);
+            Assert.Contains("PM1", rig.WaitFor("PM1"));
         }
     }
 
@@ -115,6 +120,10 @@ public class ServiceObjectTests
             printer.PrintNormal(PrinterStation.Receipt, "rotated\n");
             printer.RotatePrint(PrinterStation.Receipt, PrintRotation.Normal);
             Assert.Contains("TEXT90 7 0  10 990 rotated", rig.WaitFor("PRINT"));
+            rig.Clear();
+            printer.RotatePrint(PrinterStation.Receipt, PrintRotation.Rotate180);
+            printer.PrintNormal(PrinterStation.Receipt, "upside\n");
+            Assert.Contains("TEXT180 ", rig.WaitFor("upside"));
         }
     }
 
@@ -123,13 +132,13 @@ public class ServiceObjectTests
     {
         using (var rig = new PrinterRig())
         {
-            PosPrinter printer = Ready(rig, "trackingmode", "Gap");
+            PosPrinter printer = Ready(rig, "trackingmode", Helpers.CatalogueValue("LP 2844-Z", "trackingmode"));
             printer.PrintNormal(PrinterStation.Receipt, "label line\n");
             Thread.Sleep(500);
             Assert.DoesNotContain("label", rig.Received);
             printer.CutPaper(100);
             string sent = rig.WaitFor("PRINT");
-            Assert.Contains("BAR-SENSE", sent);
+            Assert.Contains("GAP-SENSE", sent);
             Assert.Matches("TEXT 7 0  82 20 line(.|\r|\n)*FORM\r\nPRINT", sent);
             rig.Clear();
             printer.PrintNormal(PrinterStation.Receipt, "second label\n");

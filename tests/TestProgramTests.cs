@@ -147,7 +147,7 @@ public class TestProgramTests
     public void CutReceiptAndMarkFeed()
     {
         using (var rig = new PrinterRig())
-        using (FormRig app = Ready(rig, "trackingmode", "Gap"))
+        using (FormRig app = Ready(rig, "trackingmode", "Non Continuous"))
         {
             Print(app, "labelone");
             Thread.Sleep(300);

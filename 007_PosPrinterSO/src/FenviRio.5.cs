@@ -170,7 +170,7 @@ namespace PosPrinterSO
                 {
                     compWidth = pgWidth;
                     compHeight = pgHeight;
-                    lbStartX = pgHorPos;
+                    lbStartX = pgXPos + pgHorPos;
                     lbWidth = compWidth - pgHorPos;
                     lbHeight = pgHeight - pgVerPos - nonContMediaGap;
                 }

@@ -556,8 +556,10 @@ namespace Microsoft.PointOfService.BaseServiceObjects
             VerifyState(true, true);
             if (rotation != PrintRotation.Normal)
             {
-                rotate = new RotatePrintCollection(rotation);
+                // Rotate180 is not collected: each print call goes to the service object with it.
                 printerState.RecRotationMode = (RotationMode)(rotation & ~(PrintRotation.Barcode | PrintRotation.Bitmap));
+                if (printerState.RecRotationMode != RotationMode.Rotate180)
+                    rotate = new RotatePrintCollection(rotation);
                 return;
             }
             RotatePrintCollection done = rotate;
@@ -585,7 +587,7 @@ namespace Microsoft.PointOfService.BaseServiceObjects
             pageMode = null;
             Output(s => new PageModePrintOperation(PageModeStation, s, done), s => PageModePrintImpl(done));
             if (control == PageModePrintControl.PrintSave)
-                pageMode = new PageModePrintCollection();
+                pageMode = done;
         }
 
         public override void TransactionPrint(PrinterStation station, PrinterTransactionControl control)
