@@ -188,6 +188,13 @@ public class DeviceManagerTests
             Assert.Equal("COM3", m.Property("Serial1", "PortName"));
             Assert.Equal("Even", m.Property("Serial1", "Parity"));
             Assert.Equal("MelraLin.OPOSPOSPrinter", OposKey("Serial1"));
+
+            // An update without a rename keeps the device's OPOS key.
+            m.SelectNode("Serial1");
+            m.Rig.Select("cmbParity", "Odd");
+            Assert.Contains("update", m.Apply());
+            Assert.Equal("Odd", m.Property("Serial1", "Parity"));
+            Assert.Equal("MelraLin.OPOSPOSPrinter", OposKey("Serial1"));
         }
     }
 
@@ -204,6 +211,11 @@ public class DeviceManagerTests
             Assert.Equal("LPT1:", m.Property("Label1", "PortName"));
             Assert.NotNull(m.Config().SelectSingleNode("//ServiceObject[@Name='ZPLSO']/Device[@HardwarePath='LPT1:']/LogicalName[@Name='Label1']"));
             Assert.Equal("MelraLin.OPOSPOSPrinter", OposKey("Label1"));
+            // Add chose the first model, the kiosk KR403, before LP 2844-Z: its lists are not kept.
+            Assert.Equal(Helpers.CatalogueValue("LP 2844-Z", "operationmode"), m.Property("Label1", "operationmode"));
+            Assert.Equal(Helpers.CatalogueValue("LP 2844-Z", "trackingmode"), m.Property("Label1", "trackingmode"));
+            m.SelectNode("Label1");
+            Assert.Throws<TimeoutException>(() => Helpers.CloseMessageBox(3));
         }
     }
 

@@ -583,9 +583,10 @@ namespace DeviceManager
                 AddPrinter();
 
                 // A fourth tab, shown for kiosk settings, is removed so that a new device starts
-                // without it.
-                if (tabctrlMain.TabPages.Count == 4)
-                    tabctrlMain.TabPages.RemoveAt(3);
+                // without it: as for a model that is not a kiosk, the non-kiosk lists are put back
+                // and the kiosk flag is cleared, so that the next model chosen gets its own settings.
+                LoadKioskProperties();
+                flagKiosk = false;
 
                 tabctrlMain.SelectedIndex = 0;
             }

@@ -103,7 +103,7 @@ namespace DeviceManager
 			try
 			{
 				RegistryKey rk = baseRegistryKey ;
-				string subKeyPath = subKey+ "\\"+subKeyName;             
+				string subKeyPath = subKey+subKeyName;             
 				// CreateSubKey creates the whole path if it is missing. Unlike Write, keyName is
 				// stored as given, not upper-cased.
 				RegistryKey sk1 = rk.CreateSubKey(subKeyPath) ;
