@@ -124,7 +124,7 @@ public class DeviceManagerTests
         // A toolbar button, as a click on it.
         public void Toolbar(string button)
         {
-            ToolBarButton b = Rig.Ui(() => Rig.Get<ToolBar>("tbPOSPrinter").Buttons.Cast<ToolBarButton>().First(x => x.Text == button));
+            ToolBarButton b = Rig.Ui(() => Rig.Get<ToolBar>("tbPOSPrinter").Buttons.Cast<ToolBarButton>().First(x => x.Text.Trim() == button));
             Rig.Form.BeginInvoke(new Action(() => Invoke("tbPOSPrinter_ButtonClick", new ToolBarButtonClickEventArgs(b))));
         }
 
@@ -171,6 +171,15 @@ public class DeviceManagerTests
             Assert.Equal("6101", m.Property("Receipt1", "portNumber"));
             Assert.Equal("MelraLin.OPOSPOSPrinter", OposKey("Receipt1"));
             Assert.Contains("Receipt1", m.Tree());
+
+            // The toolbar's Add shows the kiosk KR403 first; RW220 chosen next gets its own operation.
+            m.Toolbar("Add");
+            m.Rig.Select("cmbDeviceName", "RW220");
+            m.Rig.SetText("txtLogicalName", "Receipt2");
+            m.OnIpPort("6102");
+            m.SeeTabs();
+            Assert.Contains("added", m.Apply());
+            Assert.Equal(m.Property("Receipt1", "operationmode"), m.Property("Receipt2", "operationmode"));
         }
     }
 

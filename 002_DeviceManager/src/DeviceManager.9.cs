@@ -907,6 +907,10 @@ namespace DeviceManager
                     ResetKioskProperties();
                     this.btnNextConfig.Enabled = true;
                 }
+                // A model chosen after a kiosk model, with or without the kiosk tab shown, gets the
+                // operation list of its own mode in place of the kiosk one.
+                else if (cmbOperationMode.Items.Contains(operationKiosk))
+                    cmbMode_SelectedIndexChanged(cmbMode, EventArgs.Empty);
 
                 tabctrlMain.SelectedIndex = 0;
                 cmbDeviceName.Focus();
