@@ -80,6 +80,26 @@ public class OposBridgeTests
     }
 
     [Fact]
+    public void PrintManagerEnableSendsATransactionToThePrintManager()
+    {
+        using (var rig = new PrinterRig())
+        using (var pm = new PrintManagerTests.PrintManager())
+        {
+            rig.AddPrintManager();
+            var so = new OPOSPOSPrinter();
+            so.PrintManagerEnable("127.0.0.1", pm.Port.ToString(), true);
+            Assert.Equal(0, so.ClaimDevice(1000));
+            Assert.Equal(0, so.SetPropertyNumber(OPOSPOSPrinter.PIDX_DeviceEnabled, 1));
+            System.Threading.Thread.Sleep(1500);
+            Assert.Equal(0, so.TransactionPrint(2, 11));
+            Assert.Equal(0, so.PrintNormal(2, "through opos\n"));
+            Assert.Equal(0, so.TransactionPrint(2, 12));
+            Assert.Contains("through opos", pm.WaitFor("</NewDataSet>"));
+            so.Close();
+        }
+    }
+
+    [Fact]
     public void CallBeforeOpenServiceReturnsError()
     {
         Assert.Equal(111, new OPOSPOSPrinter().PrintNormal(2, "x"));

@@ -10,7 +10,7 @@ using Xunit;
 // them, against the print manager stand-in.
 public class PrintManagerTests
 {
-    sealed class PrintManager : IDisposable
+    internal sealed class PrintManager : IDisposable
     {
         readonly Process process;
         readonly StringBuilder output = new StringBuilder();

@@ -71,8 +71,21 @@ sealed class PrinterRig : IDisposable
     // An Ethernet device for this printer, with the properties the device manager writes.
     public void AddEthernetDevice(string logicalName, params string[] more)
     {
-        AddDevice(logicalName, "CPCLSO", "", new[] { "interface", "ETHERNET", "PortName", "127.0.0.1", "portNumber", Port.ToString(),
+        AddEthernetDeviceOf("CPCLSO", logicalName, more);
+    }
+
+    public void AddEthernetDeviceOf(string serviceObject, string logicalName, params string[] more)
+    {
+        AddDevice(logicalName, serviceObject, "", new[] { "interface", "ETHERNET", "PortName", "127.0.0.1", "portNumber", Port.ToString(),
             "trackingmode", "Continuous", "pagewidth", "400", "labellength", "600", "lHomeLeft", "10", "lHomeTop", "10", "pollingInterval", "1" }.Concat(more).ToArray());
+    }
+
+    // The service objects and the virtual device PRINTMANAGER, as VelveLor's install writes them;
+    // devices added before are dropped.
+    public void AddPrintManager()
+    {
+        typeof(VelveLor.VelveLor).GetMethod("WriteintoConfigurationXML", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(null, new object[] { Configuration });
     }
 
     // Opens the device the way a client does: PosExplorer, CreateInstance, Open, Claim, enable.

@@ -14,14 +14,18 @@ public class TestProgramTests
     static FormRig Start(PrinterRig rig, params string[] properties)
     {
         rig.AddEthernetDevice("Receipt", properties);
-        rig.AddDevice("Label", "ZPLSO");
+        rig.AddEthernetDeviceOf("ZPLSO", "Label");
         return new FormRig(() => new FendaVel.RALREVEXTest());
     }
 
     // Open, Claim and Printer Enabled, as a person does them; what arrived is then cleared.
     static FormRig Ready(PrinterRig rig, params string[] properties)
     {
-        FormRig app = Start(rig, properties);
+        return Enable(Start(rig, properties), rig);
+    }
+
+    static FormRig Enable(FormRig app, PrinterRig rig)
+    {
         app.Click("btnOpen");
         app.Click("btnClaim");
         app.Click("chkDeviceEnabled");
@@ -45,6 +49,49 @@ public class TestProgramTests
         using (var rig = new PrinterRig())
         using (FormRig app = Start(rig))
             Assert.Equal(new object[] { "Receipt" }, app.Ui(() => new System.Collections.ArrayList(app.Get<ComboBox>("cmbPrinter").Items).ToArray()));
+    }
+
+    [Fact]
+    public void ZplDeviceIsListedAndPrints()
+    {
+        using (var rig = new PrinterRig())
+        using (FormRig app = Start(rig))
+        {
+            app.Select("cmbSOType", "ZPL");
+            Assert.Equal(new object[] { "Label" }, app.Ui(() => new System.Collections.ArrayList(app.Get<ComboBox>("cmbPrinter").Items).ToArray()));
+            Enable(app, rig);
+            Print(app, "labelled");
+            Assert.Contains("TEXT 7 0  10 0 labelled", rig.WaitFor("labelled"));
+        }
+    }
+
+    // Connect Server: the device PRINTMANAGER, through the print manager stand-in, after the first
+    // status poll is due.
+    [Fact]
+    public void ConnectServerSendsATransactionToThePrintManager()
+    {
+        using (var rig = new PrinterRig())
+        using (var pm = new PrintManagerTests.PrintManager())
+        {
+            rig.AddPrintManager();
+            using (FormRig app = Start(rig))
+            {
+                app.Click("PrnMgrEnable");
+                app.SetText("ServerName", "127.0.0.1");
+                app.SetText("PortNumber", pm.Port.ToString());
+                app.Click("btnConnectServer");
+                Assert.Equal("Print Manager Connected", Status(app));
+                app.Select("cmbSOType", "ZPL");
+                Assert.Contains("Label", app.Ui(() => new System.Collections.ArrayList(app.Get<ComboBox>("cmbPrinter").Items).ToArray()));
+                app.Select("cmbPrinter", "Label");
+                Thread.Sleep(1500);
+                app.Click("chkTransaction");
+                Print(app, "first");
+                Print(app, "second");
+                app.Click("btnTransaction");
+                Assert.Matches("job TRAN\\d+ for Label (.|\n)*first(.|\n)*second", pm.WaitFor("</NewDataSet>"));
+            }
+        }
     }
 
     [Fact]

@@ -263,7 +263,10 @@ namespace PosPrinterSO
                     // line properties, since both depend on the printer being initialized.
                     if (value)
                     {
-                        PrinterInitialization();
+                        if (this.GetConfigurationProperty("devicetype") != "virtual")
+                        {
+                            PrinterInitialization();
+                        }
                         FontTypeFace fontType = (FontTypeFace)hsFont[currentFontIndex];
                         SetReceiptLineProperties(fontType);
                         if (Properties.CapRecPresent == true)

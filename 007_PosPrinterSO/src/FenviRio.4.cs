@@ -332,7 +332,7 @@ namespace PosPrinterSO
                 {
                     CheckPrinterStatus(PrinterStation.Receipt);
                 }
-                else
+                else if (this.GetConfigurationProperty("devicetype") != "virtual")
                 {
                     //Get printer status when continues SO is remote SO
                     CheckPrinterStatusWhileClaim();
@@ -348,10 +348,13 @@ namespace PosPrinterSO
                     objTimer.Dispose();
                 }
                 //Polling timer creation
-                objTimerCallback = new TimerCallback(ThreadFunction);
-                // The first status poll fires after dueTimeInterval, then repeats every
-                // periodInterval milliseconds.
-                objTimer = new System.Threading.Timer(objTimerCallback, null, this.dueTimeInterval, this.periodInterval);
+                if (this.GetConfigurationProperty("devicetype") != "virtual")
+                {
+                    objTimerCallback = new TimerCallback(ThreadFunction);
+                    // The first status poll fires after dueTimeInterval, then repeats every
+                    // periodInterval milliseconds.
+                    objTimer = new System.Threading.Timer(objTimerCallback, null, this.dueTimeInterval, this.periodInterval);
+                }
                 this.Properties.PowerState = Microsoft.PointOfService.PowerState.Online;
             }
             catch (Exception e)
