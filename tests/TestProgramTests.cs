@@ -314,12 +314,17 @@ public class TestProgramTests
         using (FormRig app = Ready(rig))
         {
             Form dialog = Dialog(app, "btnSetProp", "RALREVEXSetProperties");
-            dialog.Invoke(new Action(() => Control<TextBox>(dialog, "txtCharacterSet").Text = "850"));
+            dialog.Invoke(new Action(() =>
+            {
+                Control<TextBox>(dialog, "txtCharacterSet").Text = "850";
+                Control<ComboBox>(dialog, "cmbRecCurrCartidge").SelectedItem = "Magenta";
+            }));
             dialog.BeginInvoke(new Action(() => Control<Button>(dialog, "btnModify").PerformClick()));
             PosPrinter printer = app.Get<PosPrinter>("objPOSPrinter");
             for (int i = 0; i < 200 && printer.CharacterSet != 850; i++) Thread.Sleep(50);
             dialog.Invoke(new Action(dialog.Close));
             Assert.Equal(850, printer.CharacterSet);
+            Assert.Equal(PrinterColors.Magenta, printer.RecCurrentCartridge);
         }
     }
 

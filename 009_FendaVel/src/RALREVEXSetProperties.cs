@@ -1464,11 +1464,17 @@ namespace FendaVel
 				case "CUSTOM5":
 				currentRecPrnColor = Microsoft.PointOfService.PrinterColors.Custom5;
 					break;
+				case "CUSTOM6":
+				currentRecPrnColor = Microsoft.PointOfService.PrinterColors.Custom6;
+					break;
 				case "CYAN":
 				currentRecPrnColor = Microsoft.PointOfService.PrinterColors.Cyan;
 					break;
 				case "FULL":
 				currentRecPrnColor = Microsoft.PointOfService.PrinterColors.Full;
+					break;
+				case "MAGENTA":
+				currentRecPrnColor = Microsoft.PointOfService.PrinterColors.Magenta;
 					break;
 				case "NONE":
 				currentRecPrnColor = Microsoft.PointOfService.PrinterColors.None;
@@ -1501,11 +1507,17 @@ namespace FendaVel
 				case "CUSTOM5":
 				currentJrnPrnColor = Microsoft.PointOfService.PrinterColors.Custom5;
 					break;
+				case "CUSTOM6":
+				currentJrnPrnColor = Microsoft.PointOfService.PrinterColors.Custom6;
+					break;
 				case "CYAN":
 				currentJrnPrnColor = Microsoft.PointOfService.PrinterColors.Cyan;
 					break;
 				case "FULL":
 				currentJrnPrnColor = Microsoft.PointOfService.PrinterColors.Full;
+					break;
+				case "MAGENTA":
+				currentJrnPrnColor = Microsoft.PointOfService.PrinterColors.Magenta;
 					break;
 				case "NONE":
 				currentJrnPrnColor = Microsoft.PointOfService.PrinterColors.None;
