@@ -37,6 +37,8 @@ public class TestProgramTests
 
     static string Status(FormRig app) { return app.Ui(() => app.Get<StatusBar>("sbRALREVEX").Text); }
 
+    static object[] Printers(FormRig app) { return app.Ui(() => new System.Collections.ArrayList(app.Get<ComboBox>("cmbPrinter").Items).ToArray()); }
+
     static void Print(FormRig app, string data)
     {
         app.SetText("txtPrintData", data);
@@ -48,7 +50,7 @@ public class TestProgramTests
     {
         using (var rig = new PrinterRig())
         using (FormRig app = Start(rig))
-            Assert.Equal(new object[] { "Receipt" }, app.Ui(() => new System.Collections.ArrayList(app.Get<ComboBox>("cmbPrinter").Items).ToArray()));
+            Assert.Equal(new object[] { "Receipt" }, Printers(app));
     }
 
     [Fact]
@@ -58,7 +60,7 @@ public class TestProgramTests
         using (FormRig app = Start(rig))
         {
             app.Select("cmbSOType", "ZPL");
-            Assert.Equal(new object[] { "Label" }, app.Ui(() => new System.Collections.ArrayList(app.Get<ComboBox>("cmbPrinter").Items).ToArray()));
+            Assert.Equal(new object[] { "Label" }, Printers(app));
             Enable(app, rig);
             Print(app, "labelled");
             Assert.Contains("TEXT 7 0  10 0 labelled", rig.WaitFor("labelled"));
@@ -82,7 +84,7 @@ public class TestProgramTests
                 app.Click("btnConnectServer");
                 Assert.Equal("Print Manager Connected", Status(app));
                 app.Select("cmbSOType", "ZPL");
-                Assert.Contains("Label", app.Ui(() => new System.Collections.ArrayList(app.Get<ComboBox>("cmbPrinter").Items).ToArray()));
+                Assert.Contains("Label", Printers(app));
                 app.Select("cmbPrinter", "Label");
                 Thread.Sleep(1500);
                 app.Click("chkTransaction");
