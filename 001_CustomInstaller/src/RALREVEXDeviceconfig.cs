@@ -637,6 +637,7 @@ namespace CustomInstaller
 						string attrVal = confProperties.Attributes["Value"].Value.ToString();
 						modelNames[index]=attrVal;
 						index++;
+						TotalChildNodes = index;
 					} // for (int j = 0; j < devicecnt; j++) 
 				} // for (int i = 0; i < TotalChildNodes; i++) 
 			} // try block 
@@ -644,8 +645,7 @@ namespace CustomInstaller
 			{ 
 				DisplayError("XmlDocument - Exception while GetModelNames"+ e.Message.ToString() ,MessageBoxButtons.OK, MessageBoxIcon.Hand); 
 			}
-			// The return value is never assigned after being set to 0, so callers cannot learn
-			// from it how many entries were filled.
+			// The return value is the number of entries filled, even when the scan ends early.
 			return TotalChildNodes;
 		} 
 
