@@ -288,14 +288,14 @@ namespace DeviceManager
             }
         }
         /// <summary>
-        /// Allows letters, digits, backspace (char 8) and '.' only. Any other key is swallowed, and
+        /// Allows letters, digits, backspace (char 8), '.' and '-' only. Any other key is swallowed, and
         /// the Communication tab (index 1) is brought forward with an error message.
         /// </summary>
         private void txtDNSName_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             try
             {
-                if ((!(char.IsLetter(e.KeyChar))) && (!(char.IsDigit(e.KeyChar))) && (e.KeyChar != (char)8) && (e.KeyChar != '.'))
+                if ((!(char.IsLetter(e.KeyChar))) && (!(char.IsDigit(e.KeyChar))) && (e.KeyChar != (char)8) && (e.KeyChar != '.') && (e.KeyChar != '-'))
                 {
                     e.Handled = true;
                     this.tabctrlMain.SelectedIndex = 1;
