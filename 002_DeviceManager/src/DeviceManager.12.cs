@@ -208,9 +208,9 @@ namespace DeviceManager
 					this.xmlElement = this.xmlFontDoc.CreateElement("",cmbPrinterModel.Text.Trim(),"");   
 					StringBuilder temps= new StringBuilder();
 					int index=0;
-					// The index counter is chosen from the selected tree node, not from the model
-					// combo. Any node other than CPCL uses the ZPL counter.
-					if (node.ToString().ToUpper() == constCPCLPrinter)
+					// The index counter is chosen from the model combo, the same model
+					// SetMaxIndexCount computed. Any model other than CPCL uses the ZPL counter.
+					if (this.cmbPrinterModel.Text == constCPCLPrinter)
 					{
 						index=cpclFontCount;
 					}
