@@ -225,7 +225,7 @@ namespace DeviceManager
 		}
 	
 		/// <summary>
-		/// Only reports a duplicate while the button reads "Update". Rows whose face is D, A or F
+		/// Reports a duplicate while the button reads "Save" or "Update". Rows whose face is D, A or F
 		/// are ignored, as is the row whose Font_Index equals txtFontIndex, so an entry does not
 		/// clash with itself.
 		/// </summary>
@@ -256,7 +256,7 @@ namespace DeviceManager
 					string fontNameFromXMl = drFontDetail["Font_Face"].ToString() ;
 					// All of these conditions must hold for a row to count as a duplicate. The
 					// first matching row ends the scan.
-					if ( ((fontNameFromXMl.ToUpper() != "D") && (fontNameFromXMl.ToUpper() != "A") && (fontNameFromXMl.ToUpper() != "F") )&&  characterSetNumberFromXMl == characterSetNumber && (btnSave.Text.ToUpper().Trim() == "Update".ToUpper().Trim()) && txtFontIndex.Text != fontIndexFromXMl )
+					if ( ((fontNameFromXMl.ToUpper() != "D") && (fontNameFromXMl.ToUpper() != "A") && (fontNameFromXMl.ToUpper() != "F") )&&  characterSetNumberFromXMl == characterSetNumber && ((btnSave.Text.ToUpper().Trim() == "Update".ToUpper().Trim()) || (btnSave.Text.ToUpper().Trim() == "Save".ToUpper().Trim())) && txtFontIndex.Text != fontIndexFromXMl )
 					{
 						isDuplicate = true;
 						return isDuplicate;
