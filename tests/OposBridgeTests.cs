@@ -11,7 +11,8 @@ public class OposBridgeTests
     {
         public readonly BlockingCollection<int> Status = new BlockingCollection<int>();
         public void SOStatusUpdate(int data) { Status.Add(data); }
-        public void SOOutputComplete(int outputId) { }
+        public readonly BlockingCollection<int> Completed = new BlockingCollection<int>();
+        public void SOOutputComplete(int outputId) { Completed.Add(outputId); }
         public void SOError(int resultCode, int resultCodeExtended, int errorLocus, ref int errorResponse) { }
         public void SODirectIO(int eventNumber, ref int data, ref string text) { }
     }
@@ -50,6 +51,22 @@ public class OposBridgeTests
             OPOSPOSPrinter so = Opened(rig, new Dispatch());
             Assert.Equal(0, so.PrintBarCode(2, "12345", 110, 50, 200, -2, -13));
             Assert.Contains("CENTER 400\r\nB 128 2 3 71  0 0 12345", rig.WaitFor("12345"));
+        }
+    }
+
+    [Fact]
+    public void AsyncModeSetTwiceReportsEachOutputOnce()
+    {
+        using (var rig = new PrinterRig())
+        {
+            var dispatch = new Dispatch();
+            OPOSPOSPrinter so = Opened(rig, dispatch);
+            Assert.Equal(0, so.SetPropertyNumber(OPOSPOSPrinter.PIDXPtr_AsyncMode, 1));
+            Assert.Equal(0, so.SetPropertyNumber(OPOSPOSPrinter.PIDXPtr_AsyncMode, 1));
+            Assert.Equal(0, so.PrintNormal(2, "async\n"));
+            int id;
+            Assert.True(dispatch.Completed.TryTake(out id, 10000));
+            Assert.False(dispatch.Completed.TryTake(out id, 1000));
         }
     }
 

@@ -211,6 +211,33 @@ public class ServiceObjectTests
     }
 
     [Fact]
+    public void ValidateDataAcceptsSupportedEscapesOnly()
+    {
+        using (var rig = new PrinterRig())
+        {
+            PosPrinter printer = Ready(rig);
+            printer.ValidateData(PrinterStation.Receipt, "\x1b|bCBold\x1b|cAcentred\n");
+            var e = Assert.Throws<PosControlException>(() => printer.ValidateData(PrinterStation.Receipt, "\x1b|tpCsuper"));
+            Assert.Equal(ErrorCode.Failure, e.ErrorCode);
+        }
+    }
+
+    [Fact]
+    public void MapModeScalesLengthsButNotCharacterCounts()
+    {
+        using (var rig = new PrinterRig())
+        {
+            PosPrinter printer = Ready(rig);
+            int chars = printer.RecLineChars, width = printer.RecLineWidth;
+            string list = string.Join(",", printer.RecLineCharsList);
+            printer.MapMode = MapMode.English;
+            Assert.Equal(chars, printer.RecLineChars);
+            Assert.Equal(list, string.Join(",", printer.RecLineCharsList));
+            Assert.Equal(width * 5, printer.RecLineWidth);
+        }
+    }
+
+    [Fact]
     public void PrintBeforeClaimFails()
     {
         using (var rig = new PrinterRig())

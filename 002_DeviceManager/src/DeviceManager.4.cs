@@ -307,7 +307,8 @@ namespace DeviceManager
 
 						for(int i = 0; i < ipAddress.Length; i++)
 						{
-							if(Int32.Parse(ipAddress[i]) > 255)
+							int ipSegment;
+							if(!Int32.TryParse(ipAddress[i], out ipSegment) || ipSegment > 255)
 							{
 								tabctrlMain.SelectedIndex = 1;
 
@@ -534,7 +535,7 @@ namespace DeviceManager
 				// Convert.ToDecimal parses with the current culture and throws on text that is not
 				// a number. Zero and negative widths are rejected here, before the per-unit
 				// limits.
-				if(Convert.ToDecimal(txtPageWidth.Text) <= 0)
+				if(txtPageWidth.Text == "." || Convert.ToDecimal(txtPageWidth.Text) <= 0)
 				{
 					tabctrlMain.SelectedIndex = 2;
 
