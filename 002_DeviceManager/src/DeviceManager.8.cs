@@ -686,7 +686,8 @@ namespace DeviceManager
 							// Keeps only the text before the first NUL character in the returned
 							// ID.
 							_p_null = hardwareID.IndexOf("\0");
-							hardwareID = hardwareID.Substring(0, _p_null); 
+							if (_p_null >= 0)
+								hardwareID = hardwareID.Substring(0, _p_null); 
 							hardwareIDArray[ii] =  hardwareID.Trim(); 
 
 							ii++;
