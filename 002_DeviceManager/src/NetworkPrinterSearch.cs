@@ -34,7 +34,7 @@ namespace DeviceManager
 		public static ManualResetEvent sendDone = new ManualResetEvent(true);
 		/// <summary>
 		/// allDone starts signalled. SearchPrinter resets it before each receive, so WaitOne blocks
-		/// until ReceiveCallback sets it.
+		/// until ReceiveCallback sets it or a second passes.
 		/// </summary>
 		public static ManualResetEvent allDone = new ManualResetEvent(true);
       
@@ -92,8 +92,11 @@ namespace DeviceManager
 					IPAddress LocalIPAddress = IPAddress.Parse(IPAddr);
 					//Create an IP end point for the IP address and port number
 					IPEndPoint LocalIPEndPoint = new IPEndPoint(LocalIPAddress, 0);
-					//Bind the socket to the created IP end point 
-					mcastSocket.Bind(LocalIPEndPoint);                
+					//Bind the socket once, to the end point of the first address
+					if(i==0)
+					{
+						mcastSocket.Bind(LocalIPEndPoint);
+					}
 					//Specify options for the multi cast 
 					MulticastOption mcastOption;
 					// Membership is added on the interface of this local address. The end point
@@ -201,18 +204,21 @@ namespace DeviceManager
 						// Begin receiving the data from the remote device.
 						mcastSocket.BeginReceiveFrom(state.buffer, 0, StateObject.bufferSize, SocketFlags.None,
 							ref senderIdentification, new AsyncCallback(ReceiveCallback), state);                        
-						// The buffer is read right after BeginReceiveFrom returns, without waiting
-						// for the receive to finish.
+						// Wait until a Receive operation completes; stop when no reply arrives
+						// within a second.
+						if(!allDone.WaitOne(1000, false))
+						{
+							break;
+						}
+						// The buffer is read once the receive has finished.
 						data = Encoding.ASCII.GetString(state.buffer);
 						//To check exit of the Search Printer
 						if(data[0] == 0)
 						{
-							// The loop ends when the first byte of that buffer is zero at the time
-							// of the check. Otherwise it waits for a reply to be signalled.
+							// The loop ends when the first byte of the received buffer is zero.
+							// Otherwise another receive is posted.
 							break;
 						}
-						// Wait until a Receive operation completes.
-						allDone.WaitOne();
 					}
 					while ( true );
 				}
