@@ -87,8 +87,11 @@ namespace DeviceManager
             if (!xmlLoaded)
             { 
                 // If no file was loaded, this reloads from xmlFileName, which is empty unless
-                // LoadXml or SaveXml set it; a failed load is not detected here.
-                LoadXml(xmlFileName);
+                // LoadXml or SaveXml set it; a failed load returns 0.
+                if (LoadXml(xmlFileName) != SUCCESS)
+                {
+                    return returnVal;
+                }
             }
             XmlElement rootElement ;
             int childNodesCount = xmlDoc.DocumentElement.ChildNodes.Count;
