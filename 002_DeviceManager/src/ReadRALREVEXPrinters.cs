@@ -107,8 +107,12 @@ namespace DeviceManager
 					{
 						string prop = propertyName;
 						// The name goes inside a single-quoted XPath literal and must not contain
-						// a single quote. A missing property makes the next line throw.
+						// a single quote. A missing property gives an empty result.
 						XmlNode propertyNode =	printer.SelectSingleNode("Property[@Name='"+prop+"']");                        
+						if(propertyNode == null)
+						{
+							return retValue;
+						}
 						string propValue = propertyNode.Attributes["Name"].Value.ToString();
 
 						if(propValue == propertyName)
