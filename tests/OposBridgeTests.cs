@@ -50,7 +50,7 @@ public class OposBridgeTests
         {
             OPOSPOSPrinter so = Opened(rig, new Dispatch());
             Assert.Equal(0, so.PrintBarCode(2, "12345", 110, 50, 200, -2, -13));
-            Assert.Contains("CENTER 400\r\nB 128 2 3 71  0 0 12345", rig.WaitFor("12345"));
+            Assert.Contains("CENTER 400\r\nB 128 2 3 50  0 0 12345", rig.WaitFor("12345"));
         }
     }
 

@@ -54,8 +54,8 @@ public class ServiceObjectTests
             PosPrinter printer = Ready(rig);
             printer.PrintBarCode(PrinterStation.Receipt, "12345", BarCodeSymbology.Code128, 50, 200, PosPrinter.PrinterBarCodeCenter, BarCodeTextPosition.Below);
             string sent = rig.WaitFor("PRINT");
-            Assert.Contains("CENTER 400\r\nB 128 2 3 71  0 0 12345", sent);
-            Assert.Contains("T 7 0 10 71 12345", sent);
+            Assert.Contains("CENTER 400\r\nB 128 2 3 50  0 0 12345", sent);
+            Assert.Contains("T 7 0 10 50 12345", sent);
         }
     }
 

@@ -208,9 +208,10 @@ namespace BarCodeDetails
         /// <returns>the actual BarcodeHeight</returns>
         public int getActualBarCodeHeight()
         {
-            // Adds 8 * narrowWidth + 5 on each call, whether or not the line is on, and stores the
-            // result back into height.
-            height = height + narrowWidth * 8 + 5;
+            // Adds 8 * narrowWidth + 5 for the text band when the line is on, without changing the
+            // stored height.
+            if (interpretationLineOn)
+                return height + narrowWidth * 8 + 5;
             return height;
         }
 
