@@ -209,11 +209,18 @@ namespace BarCodeDetails
                 columns + "," +  rows + ",N^FD" + data + "^FS";            
             String buttByte = "\r\n^XZ";           
 
-            FileStream fs = new FileStream("D:\\My Documents\\PDF417.zpl", FileMode.Create, FileAccess.Write);
-            StreamWriter m_streamWriter = new StreamWriter(fs);
-            m_streamWriter.Write(langByte + BGBCommand + barCode + buttByte);
-            m_streamWriter.Close();
-            fs.Close();
+            try
+            {
+                FileStream fs = new FileStream("D:\\My Documents\\PDF417.zpl", FileMode.Create, FileAccess.Write);
+                StreamWriter m_streamWriter = new StreamWriter(fs);
+                m_streamWriter.Write(langByte + BGBCommand + barCode + buttByte);
+                m_streamWriter.Close();
+                fs.Close();
+            }
+            catch (DirectoryNotFoundException)
+            {
+                // The output folder is absent on this machine; the command is still returned.
+            }
 
             return barCode;
         }
