@@ -160,7 +160,7 @@ namespace BarCodeDetails
         /// <returns>new offset</returns>
         public Object getOffset()
         {
-            if (interpretationLineOn.Equals("a"))
+            if (interpretationLineOn && interpretationLineAbove)
             {
                 xOffset = 8 * narrowWidth + 5;
                 yOffset = 0;
