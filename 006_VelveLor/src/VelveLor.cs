@@ -108,6 +108,7 @@ namespace VelveLor
             catch (System.Exception ex)
             {
                 Console.Write (ex.Message.ToString());
+                throw;
             }
             finally
             {
@@ -153,6 +154,7 @@ namespace VelveLor
             }
             catch
             {
+                throw;
             }
         }
 
@@ -322,8 +324,8 @@ namespace VelveLor
                 {
                     SetLogRegEntry(LogPath, true);
                 }
-                // Shown after any run that reaches this line, even if the XML edits failed, since
-                // those failures are swallowed.
+                // Shown after any run that reaches this line; failures while editing the XML end
+                // the run before it.
                 MessageBox.Show("Contoso OPOS Setup Completed Sucessfully", "Contoso OPOS");
             }
             catch (Exception ex)
