@@ -62,8 +62,7 @@ namespace PosPrinterSO
         /// <returns></returns>
         public static int OpenPrinter(string ipAddressArg, int portNo)
         {
-            // Returns SUCCESS as soon as BeginConnect is queued; a connect failure is only logged
-            // in the callback and is not reported to the caller.
+            // Waits for the connect to complete and returns FAILURE if the socket did not connect.
             try
             {
                 // Determining IP Address from string given as input
@@ -77,8 +76,13 @@ namespace PosPrinterSO
                     SocketType.Stream, ProtocolType.Tcp);
 
                 // Connect to the remote endpoint.
+                connectDone.Reset();
                 client.BeginConnect(remoteEP, new AsyncCallback(ConnectCallback), client);
                 connectDone.WaitOne();
+                if (!client.Connected)
+                {
+                    return FAILURE;
+                }
 
             }
             catch (Exception ex)
@@ -113,6 +117,7 @@ namespace PosPrinterSO
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                connectDone.Set();
             }
         }
 
@@ -129,8 +134,10 @@ namespace PosPrinterSO
                 StateObject state = new StateObject();
                 state.workSocket = client;
 
+                receiveDone.Reset();
                 client.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0,
                     new AsyncCallback(ReceiveCallback), state);
+                receiveDone.WaitOne();
 
                 recvData = recvDataFromCallback;
 
@@ -155,11 +162,12 @@ namespace PosPrinterSO
                 StateObject state = new StateObject();
                 state.workSocket = client;
 
+                receiveDone.Reset();
                 client.BeginReceive(state.buffer, 0, StateObject.BufferSize, 0,
                     new AsyncCallback(ReceiveCallback), state);
+                receiveDone.WaitOne();
 
-                // Hands out the buffer the pending receive will fill later; the caller's array may
-                // change after this returns.
+                // Hands out the buffer once the receive has completed.
                 byteRecvData = state.buffer;
             }
             catch (Exception e)
@@ -183,10 +191,9 @@ namespace PosPrinterSO
                 Socket client = state.workSocket;
 
                 // Read data from the remote device.
-                client.EndReceive(ar);
-                // Decodes the whole 1024-byte buffer regardless of the count EndReceive returns,
-                // so the tail is NUL characters.
-                recvDataFromCallback = Encoding.ASCII.GetString(state.buffer); // Receive String data
+                int bytesRead = client.EndReceive(ar);
+                // Decodes only the bytes EndReceive reports as received.
+                recvDataFromCallback = Encoding.ASCII.GetString(state.buffer, 0, bytesRead); // Receive String data
 
                 // Signal that all bytes have been received.
                 receiveDone.Set();
@@ -194,6 +201,7 @@ namespace PosPrinterSO
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                receiveDone.Set();
             }
         }
 
