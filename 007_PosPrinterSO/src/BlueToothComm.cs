@@ -86,7 +86,7 @@ namespace PosPrinterSO
 					Console.Write("\n Define dos device DDD_RAW_TARGET_PATH Failed");
 				}
 				// From here the port is opened by its COMn name rather than through the
-				// RALREVEXSerialN alias, and the later removal call also names COMn.
+				// RALREVEXSerialN alias, and the later removal call names the alias.
 				createFileHandle = "COM" + portNumber.ToString();
 				//open the device as file handle .
 				if (!asYnchronous)
@@ -102,7 +102,7 @@ namespace PosPrinterSO
 					this.handlePrinter = NativeMethods.CreateFile("\\\\.\\" + createFileHandle, (uint)NativeMethods.DesiredAccess.GENERIC_READ | (uint)NativeMethods.DesiredAccess.GENERIC_WRITE, (uint)NativeMethods.ShareMode.FILE_SHARE_WRITE | (uint)NativeMethods.ShareMode.FILE_SHARE_READ, IntPtr.Zero, (uint)NativeMethods.CreationDisposition.OPEN_EXISTING, (uint)NativeMethods.FileAttributes.FILE_FLAG_OVERLAPPED, IntPtr.Zero);
 				}
 				//delete the DOS device not more needed .
-                bSuccess = NativeMethods.DefineDosDevice((uint)NativeMethods.DDD.REMOVE_DEFINITION, createFileHandle, deviceName);
+                bSuccess = NativeMethods.DefineDosDevice((uint)NativeMethods.DDD.REMOVE_DEFINITION, "RALREVEXSerial" + portNumber.ToString(), deviceName);
 				if (!bSuccess)
 				{
 					Console.Write("\n Define dos device DDD_REMOVE_DEFINITION Failed");
@@ -270,18 +270,28 @@ namespace PosPrinterSO
 								switch (retErrorCode)
 								{
 									// The transfer had not completed within TimeOut milliseconds,
-									// so the whole buffer is written again.
+									// so that same write is waited for rather than sent again.
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_IO_INCOMPLETE: 
-										//Write not successful. Continue write cycle for retries - specified number of times. 
+										bSuccess = NativeMethods.GetOverlappedResult(handlePrinter, ref ovrWrite, out outNum, true);
+										NativeMethods.CloseHandle(ovrWrite.hEvent);
+										if (!bSuccess)
+										{
+											//unable to write to printer
+											return - 3;
+										}
+										iter = (int) retries;
 										continue;
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_HANDLE_EOF: 
+										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										iter = 3; //exit write cycle.
 										continue;
 									default: 
+										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										//unable to write to printer
 										return - 3;
 								}
 							}
+							NativeMethods.CloseHandle(ovrWrite.hEvent);
 							// Ends the loop after a completed transfer.
 							iter = (int) retries;
 						}
@@ -340,7 +350,7 @@ namespace PosPrinterSO
 							ovrWrite.hEvent = NativeMethods.CreateEvent(IntPtr.Zero, false, false, "");
 							numWritten = 0;
 							NativeMethods.WriteFile(handlePrinter, writeData, writeData.Length, out numWritten, ref ovrWrite);
-							NativeMethods.WaitForSingleObject(handlePrinter, timeOut);
+							NativeMethods.WaitForSingleObject(ovrWrite.hEvent, Convert.ToInt64(timeOut));
 							int outNum = 0;
 							bool bSuccess = NativeMethods.GetOverlappedResult(handlePrinter, ref ovrWrite, out outNum, false);
 							if (!bSuccess)
@@ -351,15 +361,19 @@ namespace PosPrinterSO
 								{									
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_IO_INCOMPLETE: 
 										//Write not successful. Continue write cycle for retries - specified number of times. 
+										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										continue;
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_HANDLE_EOF: 
+										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										iter = 3; //exit write cycle.
 										continue;
 									default: 
+										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										//unable to write to printer
 										return - 3;
 								}
 							}
+							NativeMethods.CloseHandle(ovrWrite.hEvent);
 							iter = (int) retries;
 						}
 					}
@@ -434,15 +448,24 @@ namespace PosPrinterSO
 								switch (retErrorCode)
 								{
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_IO_INCOMPLETE: 
-										//Read not successful. Continue read cycle for RETRIES - specified number of times.
+										//Read still pending. Wait for this same read, which the port read timeout ends.
+										if (NativeMethods.GetOverlappedResult(handlePrinter, ref ovrRead, out outNum, true))
+										{
+											printerData = System.Text.Encoding.ASCII.GetString(readData);
+											iter = (int) retries;
+										}
+										NativeMethods.CloseHandle(ovrRead.hEvent);
 										continue;
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_HANDLE_EOF: 
+										NativeMethods.CloseHandle(ovrRead.hEvent);
 										iter = 3; //exit read cycle.
 										continue;
 								}
+								NativeMethods.CloseHandle(ovrRead.hEvent);
 							}
 							else
 							{
+								NativeMethods.CloseHandle(ovrRead.hEvent);
                                 printerData = System.Text.Encoding.ASCII.GetString(readData);
 								iter = (int) retries;
 							}
@@ -511,14 +534,18 @@ namespace PosPrinterSO
 								{
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_IO_INCOMPLETE: 
 										//Read not successful. Continue read cycle for RETRIES - specified number of times.
+										NativeMethods.CloseHandle(ovrRead.hEvent);
 										continue;
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_HANDLE_EOF: 
+										NativeMethods.CloseHandle(ovrRead.hEvent);
 										iter = 3; //exit read cycle.
 										continue;
 								}
+								NativeMethods.CloseHandle(ovrRead.hEvent);
 							}
 							else
 							{
+								NativeMethods.CloseHandle(ovrRead.hEvent);
 								// The caller's array is replaced only when an overlapped read
 								// completes.
 								byteArray = readData;
