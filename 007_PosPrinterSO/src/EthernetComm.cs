@@ -214,11 +214,11 @@ namespace PosPrinterSO
                     byte[] byteRecvData = new byte[1024];
 
                     // Reads only what is already buffered; with nothing available it reads zero
-                    // bytes and returns a 1024-NUL string as success.
-                    s.Receive(byteRecvData, 0, s.Available, SocketFlags.None);
+                    // bytes and returns an empty string.
+                    int bytesRead = s.Receive(byteRecvData, 0, s.Available, SocketFlags.None);
 
                     // Converting the byte array to string
-                    recvData = Encoding.ASCII.GetString(byteRecvData);
+                    recvData = Encoding.ASCII.GetString(byteRecvData, 0, bytesRead);
 
                 }
 
