@@ -920,6 +920,10 @@ namespace PosPrinterSO
                             // links. The buffer size must convert to an int, or Convert.ToInt32
                             // throws.
                             int outBufferSize = Convert.ToInt32(GetConfigurationProperty("OutBufferSize"));
+                            if (objParallelInterface != null)
+                            {
+                                objParallelInterface.ClosePrinter();
+                            }
                             objParallelInterface = new ParallelPortComm();
                             objParallelInterface.InitSettings(outBufferSize);
                             prnStatus = objParallelInterface.OpenPrinter(GetConfigurationProperty("PortName"), true);
