@@ -189,6 +189,12 @@ namespace PosPrinterSO
                             objChkHealth.status = "NOT_RESPOND";
                             return;
                         }
+                        status = GetPrinterStatusUSB();
+                        if (status == -1)
+                        {
+                            objChkHealth.status = "NOT_RESPOND";
+                            return;
+                        }
                     }
                     // Any good read brings the device back Online. The timer goes back to
                     // periodInterval only if neither cover nor paper is flagged, because those
@@ -436,8 +442,7 @@ namespace PosPrinterSO
                     // to get status above os95
                     int status = GetPrinterStatusUSB();
                     // On a failed USB read the port is reopened and the status is read once more.
-                    // If the second read also fails and returns -1, the bit tests below are
-                    // applied to it.
+                    // If the second read also fails, the printer counts as not connected.
                     if (status == -1)
                     {
                         if (objUsbPortComm != null)
@@ -453,6 +458,10 @@ namespace PosPrinterSO
                             throw new PosControlException("Printer not connected", ErrorCode.Offline);
                         }
                         status = GetPrinterStatusUSB();
+                        if (status == -1)
+                        {
+                            throw new PosControlException("Printer not connected", ErrorCode.Offline);
+                        }
                     }
                     // if out of paper
                     if ((status & 32) != 0)
