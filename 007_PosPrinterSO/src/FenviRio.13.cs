@@ -700,13 +700,16 @@ namespace PosPrinterSO
                     // With no logging key at all, the log directory comes only from the
                     // pathCtrlAsmbly default value.
                     RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(pathCtrlAsmbly);
-                    if (registryKey.GetValue("") != null)
+                    if (registryKey != null && registryKey.GetValue("") != null)
                     {
                         LogFile = registryKey.GetValue("").ToString();
                     }
                     statusLogFileName = LogFile + "\\" + statusLogFileName;
                     LogFile = LogFile + "\\" + auditLogFileName;
-                    registryKey.Close();
+                    if (registryKey != null)
+                    {
+                        registryKey.Close();
+                    }
                     registryKey = null;
 
                 }
