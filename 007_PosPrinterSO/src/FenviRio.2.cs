@@ -304,9 +304,9 @@ namespace PosPrinterSO
                         case "MarkFeedOperation":
                             MarkFeedOperation PrintMarkFeedOp = (MarkFeedOperation)currentOperation;
                             StringBuilder tempMarkCommand = FormDataMarkFeed(PrintMarkFeedOp.Type);
-                            // tempCommand is never cleared in this method. A second mark feed in
-                            // the same collection resends the first one's commands along with its
-                            // own.
+                            // tempCommand is cleared first so each mark feed in the collection
+                            // sends only its own commands.
+                            tempCommand = new StringBuilder();
                             tempCommand.Append(tempMarkCommand.ToString());
                             printCommand = new StringBuilder();
                             printCommand.Append("Mark Feed Type" + PrintMarkFeedOp.Type.ToString());                            
