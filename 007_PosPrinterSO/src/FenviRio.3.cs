@@ -266,6 +266,10 @@ namespace PosPrinterSO
                                 pgVerPos = printNormalOperation.State.PageModeVerticalPosition;
                                 yPos = pgYPos + pgVerPos;
                             }
+                            else
+                            {
+                                rotationMode = string.Empty;
+                            }
 
                             // Only 180-degree text has its own writer; 90-degree text goes through
                             // the normal writer, which reads rotationMode and currentXPos.
