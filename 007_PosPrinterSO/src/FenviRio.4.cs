@@ -151,10 +151,9 @@ namespace PosPrinterSO
                 {
                     this.recLinesToPaperCut = Convert.ToByte(this.GetConfigurationProperty("RecLinesToPaperCut"));
                 }
-                // There is no null check here, unlike the other properties. If trackingmode is
-                // absent, ToUpper throws a NullReferenceException and Open fails. isContinuous is
+                // If trackingmode is absent, isContinuous keeps its prior value. isContinuous is
                 // only ever cleared here, never set.
-                if (this.GetConfigurationProperty("trackingmode").ToUpper() != "CONTINUOUS")
+                if ((this.GetConfigurationProperty("trackingmode") != null) && (this.GetConfigurationProperty("trackingmode").ToUpper() != "CONTINUOUS"))
                 {
                     this.isContinuous = false;
                 }
