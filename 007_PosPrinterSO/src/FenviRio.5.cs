@@ -656,14 +656,14 @@ namespace PosPrinterSO
                     case "uF":
                         if (valueN == 0)
                             valueN = 1;
-                        // Turns the unit feed from map-mode units into dots. Example: 2 in Metric
-                        // gives 25.
+                        // Turns the unit feed from map-mode units into dots. Example: 25 in Metric
+                        // gives 2.
                         if (MapMode == MapMode.English)
-                            valueN = valueN * 5;
+                            valueN = Convert.ToInt32(valueN / 5.0);
                         else if (MapMode == MapMode.Metric)
-                            valueN = Convert.ToInt32(valueN * 12.5);
+                            valueN = Convert.ToInt32(valueN / 12.5);
                         else if (MapMode == MapMode.Twips)
-                            valueN = Convert.ToInt32(valueN * 7.2);
+                            valueN = Convert.ToInt32(valueN / 7.2);
                         FormJustificationString(data, "0", valueN.ToString());
                         break;
 
@@ -772,13 +772,13 @@ namespace PosPrinterSO
                         break;
 
                     // Writes the first valueN characters upper-cased as a line of their own. When
-                    // data is longer, the whole data is queued again and not only the rest.
+                    // data is longer, only the rest is queued.
                     case "E":
                         if (data.Length > 0 && data.Length >= valueN)
                         {
                             formattedData.Append(data.Substring(0, valueN).ToUpper() + "\r\n");
                             if (data.Substring(valueN, data.Length - valueN).Length > 0)
-                                FormJustificationString(data, "0", "0");
+                                FormJustificationString(data.Substring(valueN), "0", "0");
                         }
                         break;
 
