@@ -439,15 +439,15 @@ namespace PosPrinterSO
 
                 // Convert.ToInt32 on a double rounds halves to the even neighbour. In Metric, 1
                 // becomes 12 (from 12.5) and 3 becomes 38 (from 37.5).
-                this.RecLineChars = Convert.ToInt32(this.RecLineChars * divisor);
+                this.RecLineChars = Convert.ToInt32(this.RecLineChars);
                 this.RecLineHeight = Convert.ToInt32(this.RecLineHeight * divisor);
                 this.RecLineSpacing = Convert.ToInt32(this.RecLineSpacing * divisor);
                 // These four are written through Properties because the UPOS properties of the
                 // same name are read-only.
                 this.Properties.RecLineWidth = Convert.ToInt32(this.Properties.RecLineWidth * divisor);
-                this.Properties.RecSidewaysMaxChars = Convert.ToInt32(this.Properties.RecSidewaysMaxChars * divisor);
-                this.Properties.RecSidewaysMaxLines = Convert.ToInt32(this.Properties.RecSidewaysMaxLines * divisor);
-                this.Properties.RecLinesToPaperCut = Convert.ToInt32(this.Properties.RecLinesToPaperCut * divisor);
+                this.Properties.RecSidewaysMaxChars = Convert.ToInt32(this.Properties.RecSidewaysMaxChars);
+                this.Properties.RecSidewaysMaxLines = Convert.ToInt32(this.Properties.RecSidewaysMaxLines);
+                this.Properties.RecLinesToPaperCut = Convert.ToInt32(this.Properties.RecLinesToPaperCut);
             }
             catch (Exception ex)
             {
