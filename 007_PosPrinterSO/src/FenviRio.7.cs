@@ -411,7 +411,7 @@ namespace PosPrinterSO
                                     {
                                         newremaining = remaining.Substring(0, remaining.LastIndexOf(" "));
                                         finalWrapStr[pageIndex] = finalWrapStr[pageIndex] + newremaining + formatInfo + ctrlCharRowSeparator;
-                                        remaining = remaining.Substring(remaining.LastIndexOf(" ")) + remaining;
+                                        remaining = remaining.Substring(remaining.LastIndexOf(" "));
                                         blockWidth = blockWidth - startPosition - (newremaining.Length * lineWidth * lineHeight);
                                         wStartPosition = (blockWidth - startPosition) / (lineWidth * lineHeight);
                                         chkAtnextPage = true;
