@@ -115,9 +115,9 @@ namespace PosPrinterSO
                                     int charWid = Convert.ToInt32(dataArr[8]);
                                     int isBold = Convert.ToInt32(dataArr[4]);
 
-                                    // Once the flag at index 4 is positive, measuring stops and
-                                    // any fields after it are left out of the width.
-                                    if (isBold > 0)
+                                    // Once the flag at index 3 or index 4 is positive, measuring
+                                    // stops and any fields after it are left out of the width.
+                                    if (isBold > 0 || Convert.ToInt32(dataArr[3]) > 0)
                                     {
                                         arrIndx = itemArr.Length; 
                                     }
@@ -1268,10 +1268,9 @@ namespace PosPrinterSO
                                                 yPos = tempLength;
 
                                             // The Rotate90 center case drops the gap and the clamp
-                                            // just worked out, so it is just tempLength minus the
-                                            // start.
+                                            // just worked out, so it is just the start.
                                             if (rotationMode != "Left90")
-                                                yPos = tempLength - centerXPosStart;
+                                                yPos = centerXPosStart;
                                             break;
                                         #endregion
 
