@@ -60,8 +60,8 @@ namespace PosPrinterSO
                             strTemp = printScanLine[lastPrintLN].Split(ctrlCharRowSeparator);
 
                             // The last element after splitting on the row separator is what
-                            // follows the final separator, so it is never measured as a segment.
-                            for (int innerLoopCnt = 0; innerLoopCnt < strTemp.Length - 1; innerLoopCnt++)
+                            // follows the final separator; only its bitmap markers are measured.
+                            for (int innerLoopCnt = 0; innerLoopCnt <= strTemp.Length - 1; innerLoopCnt++)
                             {
                                 if (strTemp[innerLoopCnt].IndexOf(ctrlCharBmpIdentifier) == 0)
                                 {
@@ -93,8 +93,8 @@ namespace PosPrinterSO
                                     strTemp[innerLoopCnt] = strTemp[innerLoopCnt].Replace(totalString, string.Empty);
                                 }
 
-                                // This check can never be true inside this loop, because its
-                                // condition already stops one element short.
+                                // The last element stops here, after its bitmaps are counted,
+                                // so its text is not measured as a segment.
                                 if (innerLoopCnt == strTemp.Length - 1)
                                     break;
 
@@ -653,9 +653,12 @@ namespace PosPrinterSO
 
                             if (lastPrintLN != formedLineCount)
                             {
-                                // This advance uses curVertScale and ignores curHeightRatio, and
-                                // it always adds, even under 180° rotation.
-                                yPos += curLineHeight * curVertScale;
+                                // This advance matches text rows: one scaled line, reversed under
+                                // 180° rotation.
+                                if (rotationMode == "Rotate180")
+                                    yPos -= curLineHeight * curHeightRatio;
+                                else
+                                    yPos += curLineHeight * curHeightRatio;
                                 yPOSIncreased = true;
                                 curLineHeight = lineHeight;
                                 curHeightRatio = curVertScale;
