@@ -678,9 +678,9 @@ namespace PosPrinterSO
 					}
 				}
 				LogInfo("Information:", "Valid UPOS Command".ToString() + ":" + ErrorCode.Success);
-				// Reaching this line means every sequence passed UPOSParserValidate. The result is
-				// still reported as a PosControlException, carrying ErrorCode.Success.
-				throw new PosControlException("Valid UPOS Command", ErrorCode.Success);
+				// Reaching this line means every sequence passed UPOSParserValidate. The method
+				// then returns normally.
+				return;
 			}
 			catch (Exception ex)
 			{
