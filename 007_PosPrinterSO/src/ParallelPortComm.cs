@@ -325,8 +325,8 @@ namespace PosPrinterSO
                             {
 								//----17Sep09---//
                                 NativeMethods.OVERLAPPED writeOverLap = new NativeMethods.OVERLAPPED();
-                                // A new auto-reset event is created for every attempt and never
-                                // closed in this class.
+                                // A new auto-reset event is created for every attempt and closed
+                                // once the attempt's result has been read.
                                 writeOverLap.hEvent = NativeMethods.CreateEvent(IntPtr.Zero, false, false, string.Empty);
 
                                 int NumberOfBytesWritten = 0;
@@ -338,10 +338,11 @@ namespace PosPrinterSO
 
                                 int NumberofBytesTransmitted = 0;
 
-                                bool isOperationCompleted = NativeMethods.GetOverlappedResult(handlePrinter, ref writeOverLap, out NumberofBytesTransmitted, false);
+                                bool isOperationCompleted = NativeMethods.GetOverlappedResult(handlePrinter, ref writeOverLap, out NumberofBytesTransmitted, true);
                                 if (isOperationCompleted == false)
                                 {
                                     int nErrCode = Marshal.GetLastWin32Error();
+                                    NativeMethods.CloseHandle(writeOverLap.hEvent);
 
                                     uint eCode = Convert.ToUInt32(nErrCode);
                                     switch (eCode)
@@ -361,6 +362,7 @@ namespace PosPrinterSO
 
                                     }
                                 }
+                                NativeMethods.CloseHandle(writeOverLap.hEvent);
                                 // Forces the loop to end once the overlapped result reports
                                 // completion.
                                 i = this.retries;
@@ -374,7 +376,7 @@ namespace PosPrinterSO
                     }
                 }
             }
-            // Returns 0 also when every retry stayed pending, so 0 does not prove the data was
+            // Returns 0 also when the write reports end of file, so 0 does not prove the data was
             // written.
             return (0);
         }
@@ -433,14 +435,15 @@ namespace PosPrinterSO
 
                                 /* Modified On 17 Sep-09 - Ensuring the Overlapped operation has been completed before moving on to next operation */
                                 /* Filter not handled=Timeout */
-                                NativeMethods.WaitForSingleObject(handlePrinter, this.timeOut);
+                                NativeMethods.WaitForSingleObject(writeOverLap.hEvent, Convert.ToInt64(this.timeOut));
 
                                 int NumberofBytesTransmitted = 0;
 
-                                bool isOperationCompleted = NativeMethods.GetOverlappedResult(handlePrinter, ref writeOverLap, out NumberofBytesTransmitted, false);
+                                bool isOperationCompleted = NativeMethods.GetOverlappedResult(handlePrinter, ref writeOverLap, out NumberofBytesTransmitted, true);
                                 if (isOperationCompleted == false)
                                 {
                                     int nErrCode = Marshal.GetLastWin32Error();
+                                    NativeMethods.CloseHandle(writeOverLap.hEvent);
                                     uint eCode = Convert.ToUInt32(nErrCode);
                                     switch (eCode)
                                     {
@@ -459,6 +462,7 @@ namespace PosPrinterSO
 
                                     }
                                 }
+                                NativeMethods.CloseHandle(writeOverLap.hEvent);
                                 i = this.retries;
                             }
                         }
@@ -537,6 +541,7 @@ namespace PosPrinterSO
                                 if (isOperationCompleted == false)
                                 {
                                     int nErrCode = Marshal.GetLastWin32Error();
+                                    NativeMethods.CloseHandle(readOverLap.hEvent);
                                     uint eCode = Convert.ToUInt32(nErrCode);
                                     switch (eCode)
                                     {
@@ -550,13 +555,17 @@ namespace PosPrinterSO
                                             continue;
 
                                         default:
-                                            // Any other read error also retries instead of
-                                            // failing, so after the last attempt the method still
-                                            // returns 0 and printerData keeps its earlier value.
+                                            // Any other read error retries, and after the last
+                                            // attempt the method reports the read failure.
+                                            if (i + 1 >= this.retries)
+                                            {
+                                                return -4;
+                                            }
                                             continue;
 
                                     }
                                 }
+                                NativeMethods.CloseHandle(readOverLap.hEvent);
                                 printerData = System.Text.Encoding.ASCII.GetString(pByteBuffer);
                                 i = this.retries;
                             }
@@ -592,7 +601,11 @@ namespace PosPrinterSO
                             NativeMethods.OVERLAPPED binaryOverLP = new NativeMethods.OVERLAPPED();
                             byte[] pByteBuffer = new byte[byteSize];
 
-                            NativeMethods.ReadFile(handlePrinter, pByteBuffer, byteSize, out nNumberOfBytesRead, ref binaryOverLP);
+                            bool result = NativeMethods.ReadFile(handlePrinter, pByteBuffer, byteSize, out nNumberOfBytesRead, ref binaryOverLP);
+                            if (result == false)
+                            {
+                                return (-4);
+                            }
 
                             byteArray = pByteBuffer;
                         }
@@ -630,6 +643,7 @@ namespace PosPrinterSO
                                 if (isOperationCompleted == false)
                                 {
                                     int nErrCode = Marshal.GetLastWin32Error();
+                                    NativeMethods.CloseHandle(readOverLap.hEvent);
                                     uint eCode = Convert.ToUInt32(nErrCode);
                                     switch (eCode)
                                     {
@@ -641,11 +655,17 @@ namespace PosPrinterSO
                                             i = this.retries;
                                             continue;
                                         default:
+                                            // After the last attempt the read failure is reported.
+                                            if (i + 1 >= this.retries)
+                                            {
+                                                return -4;
+                                            }
                                             continue;
                                     }
                                 }
 
                                 //Simulating Overlapped operation in Asynchronous Mode - End
+                                NativeMethods.CloseHandle(readOverLap.hEvent);
                                 byteArray = pByteBuffer;
                                 // Assigning byteArray only after completion means a timed-out read
                                 // leaves the caller's array untouched.
