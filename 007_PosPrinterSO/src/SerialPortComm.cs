@@ -299,21 +299,32 @@ namespace PosPrinterSO
 								uint retErrorCode = System.Convert.ToUInt32(errorCode);
 								switch (retErrorCode)
 								{
-									// The transfer had not completed within the wait, so the same
-									// data is sent again on the next attempt.
+									// The transfer had not completed within the wait, so it is
+									// cancelled and, unless it finished meanwhile, the same data is
+									// sent again on the next attempt.
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_IO_INCOMPLETE: 
 										//Write not successful. Continue write cycle for retries - specified number of times. 
+										NativeMethods.CancelIo(handlePrinter);
+										bSuccess = NativeMethods.GetOverlappedResult(handlePrinter, ref ovrWrite, out outNum, true);
+										NativeMethods.CloseHandle(ovrWrite.hEvent);
+										if (bSuccess)
+										{
+											iter = 3; //exit write cycle.
+										}
 										continue;
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_HANDLE_EOF: 
+										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										iter = 3; //exit write cycle.
 										continue;
 									default: 
+										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										//unable to write to printer
 										return - 3;
 								}
 							}
+							NativeMethods.CloseHandle(ovrWrite.hEvent);
 							// Forces the loop to end after a completed transfer.
-							iter = (int) retries;
+							break;
 						}
 					}
 					catch (System.Exception excWrite)
@@ -380,15 +391,19 @@ namespace PosPrinterSO
 								{									
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_IO_INCOMPLETE: 
 										//Write not successful. Continue write cycle for retries - specified number of times. 
+										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										continue;
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_HANDLE_EOF: 
+										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										iter = 3; //exit write cycle.
 										continue;
 									default: 
+										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										//unable to write to printer
 										return - 3;
 								}
 							}
+							NativeMethods.CloseHandle(ovrWrite.hEvent);
 							iter = (int) retries;
 						}
 					}
@@ -403,8 +418,8 @@ namespace PosPrinterSO
             }
 		}
 		/// <summary>
-		/// Reads at most 1024 bytes. The whole buffer is decoded as ASCII, so unfilled bytes become
-		/// NUL characters and bytes above 0x7F become '?'.
+		/// Reads at most 1024 bytes, decoded as ASCII, so bytes above 0x7F become '?'. In overlapped
+		/// mode the whole buffer is decoded, so unfilled bytes become NUL characters.
 		/// </summary>
 		public int RecvDataFromPrinter(ref string printerData)
 		{
@@ -431,7 +446,7 @@ namespace PosPrinterSO
 						}
 						// printerData is assigned only after ReadFile reports success. On failure
 						// the caller's string is left as passed in.
-						printerData = System.Text.Encoding.ASCII.GetString(readData);
+						printerData = System.Text.Encoding.ASCII.GetString(readData, 0, numRead);
 					}
 					catch (System.Exception excRead)
 					{
@@ -459,21 +474,27 @@ namespace PosPrinterSO
 							{
 								int errorCode = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
 								uint retErrorCode = System.Convert.ToUInt32(errorCode);
-								// Error codes other than the two handled ones fall out of the
-								// switch and start the next attempt. If every attempt fails,
-								// printerData keeps its old value and 0 is still returned.
+								// Error codes other than the two handled ones end the read with
+								// -4, and printerData keeps its old value.
 								switch (retErrorCode)
 								{
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_IO_INCOMPLETE: 
 										//Read not successful. Continue read cycle for RETRIES - specified number of times.
+										NativeMethods.CloseHandle(ovrRead.hEvent);
 										continue;
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_HANDLE_EOF: 
+										NativeMethods.CloseHandle(ovrRead.hEvent);
 										iter = 3; //exit read cycle.
 										continue;
+									default:
+										NativeMethods.CloseHandle(ovrRead.hEvent);
+										//unable to read from printer
+										return - 4;
 								}
 							}
 							else
 							{
+								NativeMethods.CloseHandle(ovrRead.hEvent);
                                 printerData = System.Text.Encoding.ASCII.GetString(readData);
 								iter = (int) retries;
 							}
@@ -491,7 +512,7 @@ namespace PosPrinterSO
 		}
 		/// <summary>
 		/// Hands back the full 1024-byte buffer whatever count was read, so callers cannot tell
-		/// data from trailing zeros. The blocking ReadFile result is not checked.
+		/// data from trailing zeros. A failed blocking ReadFile returns -4.
 		/// </summary>
 		public int RecvByteDataFromPrinter(ref byte[] byteArray)
 		{
@@ -509,7 +530,12 @@ namespace PosPrinterSO
 						NativeMethods.OVERLAPPED ovrRead = new NativeMethods.OVERLAPPED();
 						byte[] readData = new byte[numToRead];
 						int numRead;
-						NativeMethods.ReadFile(handlePrinter, readData, numToRead, out numRead, ref ovrRead);
+						bool bSuccess = NativeMethods.ReadFile(handlePrinter, readData, numToRead, out numRead, ref ovrRead);
+						if (!bSuccess)
+						{
+							//unable to read from printer
+							return - 4;
+						}
 						byteArray = readData;
 					}
 					catch (System.Exception exc)
@@ -542,14 +568,18 @@ namespace PosPrinterSO
 								{
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_IO_INCOMPLETE: 
 										//Read not successful. Continue read cycle for RETRIES - specified number of times.
+										NativeMethods.CloseHandle(ovrRead.hEvent);
 										continue;
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_HANDLE_EOF: 
+										NativeMethods.CloseHandle(ovrRead.hEvent);
 										iter = 3; //exit read cycle.
 										continue;
 								}
+								NativeMethods.CloseHandle(ovrRead.hEvent);
 							}
 							else
 							{
+								NativeMethods.CloseHandle(ovrRead.hEvent);
 								// The caller's array is replaced only on a completed read,
 								// otherwise it stays as passed in.
 								byteArray = readData;

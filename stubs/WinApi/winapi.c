@@ -224,6 +224,12 @@ BOOL GetOverlappedResult(HANDLE h, OVERLAPPED *ovl, DWORD *transferred, BOOL wai
     return 1;
 }
 
+/* The operations here complete before they return, so there is nothing left to cancel. */
+BOOL CancelIo(HANDLE h)
+{
+    return lookup(h, FILE_HANDLE) != NULL;
+}
+
 BOOL GetCommState(HANDLE h, void *dcb)
 {
     object *o = lookup(h, FILE_HANDLE);
