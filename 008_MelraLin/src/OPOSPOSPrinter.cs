@@ -247,6 +247,9 @@ namespace MelraLin
 				// Check if the device is already opened
 				if (objPosPrinter != null) { objPosPrinter.Close(); }
 			}
+			catch (Exception)
+			{
+			}
 			finally 
 			{
 				// Release 
@@ -996,7 +999,7 @@ namespace MelraLin
 						int charset = charlist1[propIndex];
 						strJrnLineCharsList = strJrnLineCharsList + charset.ToString() + ",";
 					}
-					posProperty = strJrnLineCharsList.Substring(0, (strJrnLineCharsList.Length - 1));
+					posProperty = strJrnLineCharsList.TrimEnd(',');
 					break;
 
 				case PIDXPtr_ErrorString: 
@@ -1031,7 +1034,7 @@ namespace MelraLin
 						int recbarcodecharlist = (int) barrotation[propIndex];
 						strrecbarcoderotationlist = strrecbarcoderotationlist + recbarcodecharlist.ToString() + ",";
 					}
-					posProperty = strrecbarcoderotationlist.Substring(0, (strrecbarcoderotationlist.Length - 1));
+					posProperty = strrecbarcoderotationlist.TrimEnd(',');
 					break;
 
 				case PIDXPtr_RecBitmapRotationList: 
@@ -1043,7 +1046,7 @@ namespace MelraLin
 						int recbitmaprotationcharlist = (int) bitmaprotation[propIndex];
 						strrecbitmaprotationlist = strrecbitmaprotationlist + recbitmaprotationcharlist.ToString() + ",";
 					}
-					posProperty = strrecbitmaprotationlist.Substring(0, (strrecbitmaprotationlist.Length - 1));
+					posProperty = strrecbitmaprotationlist.TrimEnd(',');
 					break;
 
 				case PIDXPtr_RecLineCharsList: 
@@ -1055,7 +1058,7 @@ namespace MelraLin
 						int charset = charlist2[propIndex];
 						strRecLineCharsList = strRecLineCharsList + charset.ToString() + ",";
 					}
-					posProperty = strRecLineCharsList.Substring(0, (strRecLineCharsList.Length - 1));
+					posProperty = strRecLineCharsList.TrimEnd(',');
 					break;
 
 				case PIDXPtr_SlpBarCodeRotationList: 
@@ -1067,7 +1070,7 @@ namespace MelraLin
 						int slpbarcodecharlist = (int) slpbarrotation[propIndex];
 						strslpbarcoderotationlist = strslpbarcoderotationlist + slpbarcodecharlist.ToString() + ",";
 					}
-					posProperty = strslpbarcoderotationlist.Substring(0, (strslpbarcoderotationlist.Length - 1));
+					posProperty = strslpbarcoderotationlist.TrimEnd(',');
 					break;
 
 				case PIDXPtr_SlpLineCharsList: 
@@ -1079,7 +1082,7 @@ namespace MelraLin
 						int charset = charlist3[propIndex];
 						strSlpLineCharsList = strSlpLineCharsList + charset.ToString() + ",";
 					}
-					posProperty = strSlpLineCharsList.Substring(0, (strSlpLineCharsList.Length - 1));
+					posProperty = strSlpLineCharsList.TrimEnd(',');
 					break;
 
 				default:
@@ -1860,9 +1863,8 @@ namespace MelraLin
 		{
 			try
 			{
-				// The ID passes through Int16, so an ID above 32767 throws, is caught, and leaves
-				// resultCode at 111 instead of reaching the application.
-				objDisp.InvokeSOOutputComplete((int) System.Convert.ToInt16(e.OutputId.ToString()));
+				// A failure in the bridge call is caught and leaves resultCode at 111.
+				objDisp.InvokeSOOutputComplete(e.OutputId);
 			}
 			catch (Exception e2)
 			{
@@ -1952,7 +1954,7 @@ namespace MelraLin
 							String strname = "OutputCompleteEvent";
 							EventInfo ei =objPosPrinter.GetType().GetEvent(strname);
 							if (ei != null)
-							{ei.AddEventHandler(objPosPrinter, new OutputCompleteEventHandler(co_OnOutputCompleteEvent));}
+							{ei.RemoveEventHandler(objPosPrinter, new OutputCompleteEventHandler(co_OnOutputCompleteEvent)); ei.AddEventHandler(objPosPrinter, new OutputCompleteEventHandler(co_OnOutputCompleteEvent));}
 						}
 					}
 					catch (PosControlException poe)
