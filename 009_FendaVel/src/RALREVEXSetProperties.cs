@@ -1294,6 +1294,8 @@ namespace FendaVel
 				// DeviceEnabled goes false before the notify flags and back to true right after
 				// them, and the properties written after that are set on an enabled device.
 				objPOSPrinter.DeviceEnabled = false;
+				try
+				{
 				// Async Mode
 				objPOSPrinter.AsyncMode = chkAsync.Checked;
 				// FlagWhenIdle
@@ -1320,8 +1322,12 @@ namespace FendaVel
 				{
 					objPOSPrinter.CartridgeNotify = Microsoft.PointOfService.PrinterCartridgeNotify.Enabled;
 				}				
+				}
+				finally
+				{
 				// Set Device Enabled
 					objPOSPrinter.DeviceEnabled = true;
+				}
 				// Map Mode
 				objPOSPrinter.MapMode = currentMapMode;
 				// Page Mode Station
@@ -1591,8 +1597,15 @@ namespace FendaVel
 			// Re-reads every value from the device and discards unsaved edits. The change handlers
 			// fire during the reload and re-seed the current* fields, so Modify is switched off
 			// again afterwards.
-			SetProperties();
-			btnModify.Enabled = false;
+			try
+			{
+				SetProperties();
+				btnModify.Enabled = false;
+			}
+			catch(Microsoft.PointOfService.PosControlException exc)
+			{
+				RaiseException(exc);
+			}
 		}
 		private void btnClose_Click(object sender, System.EventArgs e)
 		{
