@@ -610,7 +610,14 @@ namespace FendaVel
 			catch(Exception posEX)
 			{
 				//Cancel page mode printing
-				objPOSPrinter.PageModePrint(PageModePrintControl.Cancel);
+				try
+				{
+					objPOSPrinter.PageModePrint(PageModePrintControl.Cancel);
+				}
+				catch(Exception)
+				{
+					// Cancel is not available when page mode is unsupported; the original error is reported below.
+				}
 
 				if(posEX is PosControlException) 
 				{
