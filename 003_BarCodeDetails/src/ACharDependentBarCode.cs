@@ -44,11 +44,9 @@ namespace BarCodeDetails
 
         public int getActualBarCodeHeight()
         {
-            // Adds to the stored height, so each call grows it again. Example: height 50, narrow 2
-            // gives 71, then 92.
-            height = height + (8 * narrowWidth) + 5;
-
-            return height;
+            // Adds to the stored height without changing it. Example: height 50, narrow 2 gives
+            // 71 on every call.
+            return height + (8 * narrowWidth) + 5;
         }
 
 

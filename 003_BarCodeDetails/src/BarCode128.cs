@@ -131,9 +131,8 @@ namespace BarCodeDetails
 
         public int getActualBarCodeHeight()
         {
-            // Grows the stored height on each call, like the other linear codes.
-            height =height+( narrowWidth * 8) + 5;
-            return height;
+            // Adds to the stored height without changing it, like the other linear codes.
+            return height + ( narrowWidth * 8) + 5;
         }
 
        

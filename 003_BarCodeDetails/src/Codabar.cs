@@ -92,9 +92,8 @@ namespace BarCodeDetails
 
         public int getActualBarCodeHeight()
         {
-            // Grows the stored height on each call.
-            height = height + (8 * narrowWidth) + 5;
-            return height;
+            // Adds to the stored height without changing it.
+            return height + (8 * narrowWidth) + 5;
         }
     }
 }

@@ -40,18 +40,15 @@ namespace BarCodeDetails
         public int getActualBarCodeHeight()
         {
             // For narrow widths of 1 to 2, the added margin scales with the narrow width. From 3
-            // up, it is a fixed step per band. Each call adds to the stored height again.
+            // up, it is a fixed step per band. The stored height is not changed.
             if (narrowWidth <= 2)
-                height = height + (8 * narrowWidth) + 5;
+                return height + (8 * narrowWidth) + 5;
             else if (narrowWidth > 2 && narrowWidth < 6)
-                height += 29;
+                return height + 29;
             else if (narrowWidth >= 6 && narrowWidth < 9)
-                height += 53;
+                return height + 53;
             else
-                height += 77;
-         
-
-            return height;
+                return height + 77;
         }
     }
 }

@@ -62,9 +62,7 @@ namespace BarCodeDetails
 
         public int getActualBarCodeHeight()
         {
-            height = height + (8 * narrowWidth) + 5;
-
-            return height;
+            return height + (8 * narrowWidth) + 5;
         }
     }
 }

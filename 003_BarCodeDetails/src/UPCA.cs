@@ -39,18 +39,16 @@ namespace BarCodeDetails
 
         public int getActualBarCodeHeight()
         {
-            // Uses the same height bands as EAN-13. Call getNarrowWidth first, and each call adds
-            // to the stored height again.
+            // Uses the same height bands as EAN-13. Call getNarrowWidth first. The stored height is
+            // not changed.
             if (narrowWidth <= 2)
-                height = height + (8 * narrowWidth) + 5;
+                return height + (8 * narrowWidth) + 5;
             else if (narrowWidth > 2 && narrowWidth < 6)
-                height += 29;
+                return height + 29;
             else if (narrowWidth >= 6 && narrowWidth < 9)
-                height += 53;
+                return height + 53;
             else
-                height += 77;
-
-            return height;
+                return height + 77;
         }
     }
 }

@@ -64,17 +64,15 @@ namespace BarCodeDetails
 
         public int getActualBarCodeHeight()
         {
-            // Same height bands as UPC-A, and each call adds to the stored height again.
+            // Same height bands as UPC-A, added to the stored height.
             if (narrowWidth <= 2)
-                height = height + (8 * narrowWidth) + 5;
+                return height + (8 * narrowWidth) + 5;
             else if (narrowWidth > 2 && narrowWidth < 6)
-                height += 29;
+                return height + 29;
             else if (narrowWidth >= 6 && narrowWidth < 9)
-                height += 53;
+                return height + 53;
             else
-                height += 77;
-
-            return height;
+                return height + 77;
         }
     }
 }

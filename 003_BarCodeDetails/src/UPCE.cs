@@ -40,19 +40,16 @@ namespace BarCodeDetails
         public int getActualBarCodeHeight()
         {
 
-            // Same height bands as UPC-A. Call getNarrowWidth first, and each call adds to the
-            // stored height again.
+            // Same height bands as UPC-A. Call getNarrowWidth first. The stored height is not
+            // changed.
             if (narrowWidth <= 2)
-                height = height + (8 * narrowWidth) + 5;
+                return height + (8 * narrowWidth) + 5;
             else if (narrowWidth > 2 && narrowWidth < 6)
-                height += 29;
+                return height + 29;
             else if (narrowWidth >= 6 && narrowWidth < 9)
-                height += 53;
+                return height + 53;
             else
-                height += 77;
-
-            return height;
-
+                return height + 77;
         }
     }
 }

@@ -148,10 +148,8 @@ namespace BarCodeDetails
         /// <returns>the actual BarcodeHeight</returns>
         public int getActualBarCodeHeight()
         {
-            // Adds the text height 8 * narrowWidth + 5 on every call, and stores the result back
-            // into height.
-            height = height + 8 * narrowWidth + 5;
-            return height;
+            // Adds the text height 8 * narrowWidth + 5 to the stored height.
+            return height + 8 * narrowWidth + 5;
         }
 
         /// <summary>

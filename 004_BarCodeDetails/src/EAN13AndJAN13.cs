@@ -83,18 +83,16 @@ namespace BarCodeDetails
             // Above a narrow width of 2, the added text height steps in bands: 29 for 3 to 5, 53
             // for 6 to 8, and 77 for 9 and 10.
             if (narrowWidth <= 2)
-                height = height + 8 * narrowWidth + 5;
+                return height + 8 * narrowWidth + 5;
             
             else if (narrowWidth > 2 &&narrowWidth < 6 )
-                    height = height + 29;
+                    return height + 29;
             
             else if (narrowWidth >= 6 && narrowWidth < 9 )
-                    height = height + 53;
+                    return height + 53;
             
             else 
-                    height = height + 77;
-
-            return height;
+                    return height + 77;
         }
 
         /// <summary>

@@ -83,18 +83,16 @@ namespace BarCodeDetails
             // The same stepped text heights as EAN-13: 8 * narrowWidth + 5 up to 2, then 29, 53
             // and 77.
             if (narrowWidth <= 2)
-                height = height + 8 * narrowWidth + 5;
+                return height + 8 * narrowWidth + 5;
 
             else if (narrowWidth > 2 && narrowWidth < 6)
-                height = height + 29;
+                return height + 29;
 
             else if (narrowWidth >= 6 && narrowWidth < 9)
-                height = height + 53;
+                return height + 53;
 
             else
-                height = height + 77;
-
-            return height;
+                return height + 77;
         }
 
         /// <summary>

@@ -112,20 +112,18 @@ namespace BarCodeDetails
         /// <returns>the actual BarcodeHeight</returns>
         public int getActualBarCodeHeight()
         {
-            // The same stepped text heights as UPC-A, stored back into height on each call.
+            // The same stepped text heights as UPC-A, added to the stored height.
             if (narrowWidth <= 2)
-                height = height + 8 * narrowWidth + 5;
+                return height + 8 * narrowWidth + 5;
 
             else if (narrowWidth > 2 && narrowWidth < 6)
-                height = height + 29;
+                return height + 29;
 
             else if (narrowWidth >= 6 && narrowWidth < 9)
-                height = height + 53;
+                return height + 53;
 
             else
-                height = height + 77;
-
-            return height;
+                return height + 77;
         }
 
         /// <summary>

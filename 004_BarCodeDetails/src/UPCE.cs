@@ -46,16 +46,14 @@ namespace BarCodeDetails
 
         public int getActualBarCodeHeight()
         {
-            // Adds to the stored height, so each call grows it again. For narrowWidth 2 the first
-            // call adds 21.
+            // Adds to the stored height without changing it. For narrowWidth 2 it adds 21.
             if (narrowWidth <= 2)
-                height = height + (8 * narrowWidth + 5);
+                return height + (8 * narrowWidth + 5);
             else if (narrowWidth > 2 && narrowWidth < 6)
-                height += 29;
+                return height + 29;
             else if (narrowWidth >= 6 && narrowWidth < 9)
-                height += 53;
-            else height += 77;
-            return height;
+                return height + 53;
+            else return height + 77;
         }
 
         public String isInterpretationLineOn()
