@@ -71,9 +71,8 @@ namespace PosPrinterSO
             /* when user wants to use Async flag switched ON (to true) this flow will work */
             else
             {
-                // The result is ignored, so async opening always reports SUCCESS, even if parsing
-                // or connecting fails.
-                AsynchronousClient.OpenPrinter(ipAddress, portNo);
+                // Async opening reports FAILURE when parsing or connecting fails.
+                return AsynchronousClient.OpenPrinter(ipAddress, portNo);
             }
             /* Code to use error code 09Jul09_onEthernet/ETy/USB */
             return SUCCESS;
