@@ -106,11 +106,14 @@ namespace PosPrinterSO
                         }
                         NativeMethods.WaitForSingleObject(writeOverLap.hEvent, Convert.ToInt64(this.timeOut));
                         int NumberofBytesTransmitted = 0;
-                        if (NativeMethods.GetOverlappedResult(handlePrinter, ref writeOverLap, out NumberofBytesTransmitted, false))
+                        bool written = NativeMethods.GetOverlappedResult(handlePrinter, ref writeOverLap, out NumberofBytesTransmitted, false);
+                        uint errorCode = Convert.ToUInt32(Marshal.GetLastWin32Error());
+                        NativeMethods.CloseHandle(writeOverLap.hEvent);
+                        if (written)
                         {
                             return 0;
                         }
-                        if (Convert.ToUInt32(Marshal.GetLastWin32Error()) != NativeMethods.CODE_IO_PENDING)
+                        if (errorCode != NativeMethods.CODE_IO_PENDING)
                         {
                             return -3;
                         }
@@ -154,6 +157,7 @@ namespace PosPrinterSO
                         {
                             NativeMethods.WaitForSingleObject(readOverLap.hEvent, Convert.ToInt64(this.timeOut));
                             result = NativeMethods.GetOverlappedResult(handlePrinter, ref readOverLap, out nNumberOfBytesRead, false);
+                            NativeMethods.CloseHandle(readOverLap.hEvent);
                         }
                         if (result)
                         {
