@@ -575,22 +575,21 @@ namespace PosPrinterSO
                             arrRecord = hsFont.Count - 1;
                         }
 
-                        // The count is scaled by MapMode factors. For example, 48 gives 48 in
-                        // Dots, 240 in English, 600 in Metric, and 345.6 in Twips, which
-                        // Convert.ToInt32 rounds to 346.
+                        // The count is of characters, not a length, so it is the same in every
+                        // MapMode. For example, 48 gives 48 in Dots, English, Metric and Twips.
                         switch (MapMode)
                         {
                             case MapMode.Dots:
                                 arrRecordLine[arrRecord] = (Convert.ToInt32(charLength * 1));
                                 break;
                             case MapMode.English:
-                                arrRecordLine[arrRecord] = (Convert.ToInt32(charLength * 5));
+                                arrRecordLine[arrRecord] = (Convert.ToInt32(charLength));
                                 break;
                             case MapMode.Metric:
-                                arrRecordLine[arrRecord] = (Convert.ToInt32(charLength * 12.5));
+                                arrRecordLine[arrRecord] = (Convert.ToInt32(charLength));
                                 break;
                             case MapMode.Twips:
-                                arrRecordLine[arrRecord] = (Convert.ToInt32(charLength * 7.2));
+                                arrRecordLine[arrRecord] = (Convert.ToInt32(charLength));
                                 break;
                             default:
                                 arrRecordLine[arrRecord] = (charLength);
