@@ -137,6 +137,7 @@ namespace FendaVel
 					// Only the trimmed text is validated. Leading and trailing spaces are never
 					// checked.
 					objPOSPrinter.ValidateData(currentStation,txtPrintData.Text.Trim());
+					MessageBox.Show("Success","Contoso OPOS",MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 				catch(Exception exc)				 
 				{
