@@ -262,21 +262,20 @@ public class DeviceManagerTests
     }
 
     [Fact]
-    public void ContinuousMediaNeedsNoLengthAndABadAddressIsNamed()
+    public void UnreadableNumbersAreNamed()
     {
         using (var m = new Manager())
         {
-            m.StartAdd("CPCL", "Cont1", "RW220");
-            m.OnIpPort("6101");
-            m.Rig.SetText("txtLabelLength", "");
-            Assert.Contains("added", m.Apply());
-            Assert.Equal("", m.Property("Cont1", "labellength"));
-
             m.StartAdd("CPCL", "Bad1", "RW220");
-            m.OnIpPort("6102");
+            m.OnIpPort("6101");
             m.Rig.SetText("cmbIPAddress", "127.0.x.1");
             m.Rig.Click("btnApply");
             Assert.Equal("Invalid IP Address", m.Status());
+            m.Rig.SetText("cmbIPAddress", "127.0.0.1");
+            m.Rig.SetText("txtPageWidth", ".");
+            m.SeeTabs();
+            m.Rig.Click("btnApply");
+            Assert.Equal("Invalid Label Width", m.Status());
         }
     }
 
