@@ -1,4 +1,4 @@
-// Does an OPOS control object's part for the OPOS bridge (008_MelraLin), as COM would have it:
+// Does an OPOS control object's part for the OPOS bridge (MelraLin), as COM would have it:
 // reads the ProgID from the device's OPOS key (as the device manager writes it), finds the class
 // through the COM registration that the installer's regasm step wrote, creates it, passes itself
 // as the dispatch object, then opens, claims, enables and prints a line, and prints what it

@@ -1,4 +1,4 @@
-// Stand-in for the OPOS COM dispatch library that the OPOS bridge (008_MelraLin) imports: it
+// Stand-in for the OPOS COM dispatch library that the OPOS bridge (MelraLin) imports: it
 // passes each event the bridge raises on to the OPOS control object's dispatch object that
 // SetDispatchObject received, by calling that object's method of the event (SOStatusUpdate,
 // SOOutputComplete, SOError, SODirectIO) late-bound, as COM's IDispatch would.
