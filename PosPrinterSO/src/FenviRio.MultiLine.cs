@@ -113,11 +113,11 @@ namespace PosPrinterSO
                                     string data = dataArr[0];
                                     int scaleX = Convert.ToInt32(dataArr[1]);
                                     int charWid = Convert.ToInt32(dataArr[8]);
-                                    int isBold = Convert.ToInt32(dataArr[4]);
+                                    int relTyOffset = Convert.ToInt32(dataArr[4]);
 
                                     // Once the flag at index 3 or index 4 is positive, measuring
                                     // stops and any fields after it are left out of the width.
-                                    if (isBold > 0 || Convert.ToInt32(dataArr[3]) > 0)
+                                    if (relTyOffset > 0 || Convert.ToInt32(dataArr[3]) > 0)
                                     {
                                         arrIndx = itemArr.Length; 
                                     }
@@ -351,10 +351,8 @@ namespace PosPrinterSO
                                     string data = dataArr[0];
                                     int scaleX = Convert.ToInt32(dataArr[1]);
                                     int scaleY = Convert.ToInt32(dataArr[2]);
-                                    int isUnderline = Convert.ToInt32(dataArr[3]);
                                     int charHgt = Convert.ToInt32(dataArr[9]);
                                     int charWid = Convert.ToInt32(dataArr[9]);
-                                    int isBold = Convert.ToInt32(dataArr[8]);
                                     int thickValue = Convert.ToInt32(dataArr[10]);
 
                                     if (thickValue > 0)
@@ -467,7 +465,6 @@ namespace PosPrinterSO
 
                                     int charHeight = Convert.ToInt32(dataArr[9]);
                                     int charWidth = Convert.ToInt32(dataArr[8]);
-                                    int isBold = Convert.ToInt32(dataArr[8]);
                                     int relTyOffset = Convert.ToInt32(dataArr[4]);
 
                                     // A positive relative offset moves this field down within the
@@ -911,13 +908,13 @@ namespace PosPrinterSO
                                 string data = dataArr[0];
                                 int scaleX = Convert.ToInt32(dataArr[1]);
                                 int charWid = Convert.ToInt32(dataArr[8]);
-                                int bold = Convert.ToInt32(dataArr[4]);
-                                int isUnderline = Convert.ToInt32(dataArr[3]);
+                                int relTyOffset = Convert.ToInt32(dataArr[4]);
+                                int inHeight = Convert.ToInt32(dataArr[3]);
 
 
                                 // Measuring stops at the first field whose index 3 or index 4 is
                                 // positive, so only the fields before it are counted in the width.
-                                if (isUnderline > 0 || bold > 0)
+                                if (inHeight > 0 || relTyOffset > 0)
                                 {
                                     inIdx = itemArr.Length;
                                 }
@@ -1130,12 +1127,10 @@ namespace PosPrinterSO
                                 string data = dataArr[0];
                                 int scaleX = Convert.ToInt32(dataArr[1]);
                                 int scaleY = Convert.ToInt32(dataArr[2]);
-                                int isUnderline = Convert.ToInt32(dataArr[3]);
                                 // Index 9 is read as the character height, the same as in the
                                 // normal orientation.
                                 int charHgt = Convert.ToInt32(dataArr[9]);
                                 int charWid = Convert.ToInt32(dataArr[9]);
-                                int isBold = Convert.ToInt32(dataArr[4]);
                                 int thickValue = Convert.ToInt32(dataArr[10]);
 
                                 if (thickValue > 0)
@@ -1175,7 +1170,6 @@ namespace PosPrinterSO
 
                                 int charHeight = Convert.ToInt32(dataArr[9]);
                                 int charWidth = Convert.ToInt32(dataArr[8]);
-                                int isBold = Convert.ToInt32(dataArr[8]);
                                 int relTyOffset = Convert.ToInt32(dataArr[4]);
 
                                 // A relative offset moves across rows. It adds in Left90 and
