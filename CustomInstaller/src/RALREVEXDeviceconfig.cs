@@ -272,7 +272,7 @@ namespace CustomInstaller
 			{
 				// An empty prefix and namespace give a plain unqualified element name such as
 				// "ServiceObject".
-				childElem = (XmlElement)xmlDoc.CreateElement("", szStr, "");
+				childElem = xmlDoc.CreateElement("", szStr, "");
 				pXmlElem.AppendChild(childElem);
 			}
 			catch (System.Exception e)

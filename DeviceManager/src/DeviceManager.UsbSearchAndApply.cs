@@ -91,7 +91,7 @@ namespace DeviceManager
                 // Port types are compared case-insensitively and ignoring surrounding spaces. A
                 // value matching none of the five branches leaves the connection controls as they
                 // were.
-                if (portType.ToUpper().Trim() == ((string)constSerialPort).ToUpper().Trim())
+                if (portType.ToUpper().Trim() == constSerialPort.ToUpper().Trim())
 				{
 					grpSerial.Visible   = true;
 					grpIP.Visible       = false;
@@ -139,7 +139,7 @@ namespace DeviceManager
 					cmbPortType.Text            = portType;
 				}
 
-				else if (portType.ToUpper().Trim() == ((string)constBluetooth).ToUpper().Trim())
+				else if (portType.ToUpper().Trim() == constBluetooth.ToUpper().Trim())
 				{
 					grpSerial.Visible   = true;
 					grpIP.Visible       = false;
@@ -179,7 +179,7 @@ namespace DeviceManager
 					FlowControlValues (flowControlBluetooth);
 				}
 				
-				else if (portType.ToUpper().Trim() == ((string)constIPPort).ToUpper().Trim())
+				else if (portType.ToUpper().Trim() == constIPPort.ToUpper().Trim())
 				{
 					grpIP.Visible       = true;
 					grpSerial.Visible   = false;
@@ -208,7 +208,7 @@ namespace DeviceManager
                     txtPortNumber.Text = portNumberIP;
                     txtDNSName.Text = dnsNameIP;
 				}
-				else if (portType.ToUpper().Trim() == ((string)constParallel).ToUpper().Trim())
+				else if (portType.ToUpper().Trim() == constParallel.ToUpper().Trim())
 				{
 					grpIP.Visible       = false;
 					grpSerial.Visible   = false;
@@ -237,7 +237,7 @@ namespace DeviceManager
 
 				}
 
-				else if (portType.ToUpper().Trim() == ((string)constUSB).ToUpper().Trim())
+				else if (portType.ToUpper().Trim() == constUSB.ToUpper().Trim())
 				{
 					grpUSBConfiguaration.Visible   = true;
 					grpSerial.Visible   = false;
@@ -309,28 +309,28 @@ namespace DeviceManager
                 switch (cmbUnits.SelectedIndex)
                 {
                     case 0:
-                        txtLabelLength.Text = Convert.ToString(Convert.ToDecimal(labelLength) / (decimal)80);
-                        txtPageWidth.Text = Convert.ToString(Convert.ToDecimal(pageWidth) / (decimal)80);
-                        txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDecimal(lHomeLeft) / (decimal)80);
-                        txtLabelHomeTop.Text = Convert.ToString(Convert.ToDecimal(lHomeTop) / (decimal)80);
+                        txtLabelLength.Text = Convert.ToString(Convert.ToDecimal(labelLength) / 80);
+                        txtPageWidth.Text = Convert.ToString(Convert.ToDecimal(pageWidth) / 80);
+                        txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDecimal(lHomeLeft) / 80);
+                        txtLabelHomeTop.Text = Convert.ToString(Convert.ToDecimal(lHomeTop) / 80);
                         break;
                     case 1://Dots mapped to dots
-                        txtLabelLength.Text = Convert.ToString(Convert.ToDecimal(labelLength) / (decimal)1);
-                        txtPageWidth.Text = Convert.ToString(Convert.ToDecimal(pageWidth) / (decimal)1);
-                        txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDecimal(lHomeLeft) / (decimal)1);
-                        txtLabelHomeTop.Text = Convert.ToString(Convert.ToDecimal(lHomeTop) / (decimal)1);
+                        txtLabelLength.Text = Convert.ToString(Convert.ToDecimal(labelLength) / 1);
+                        txtPageWidth.Text = Convert.ToString(Convert.ToDecimal(pageWidth) / 1);
+                        txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDecimal(lHomeLeft) / 1);
+                        txtLabelHomeTop.Text = Convert.ToString(Convert.ToDecimal(lHomeTop) / 1);
                         break;
                     case 2:
-                        txtLabelLength.Text = Convert.ToString(Convert.ToDecimal(labelLength) / (decimal)200);
-                        txtPageWidth.Text = Convert.ToString(Convert.ToDecimal(pageWidth) / (decimal)200);
-                        txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDecimal(lHomeLeft) / (decimal)200);
-                        txtLabelHomeTop.Text = Convert.ToString(Convert.ToDecimal(lHomeTop) / (decimal)200);
+                        txtLabelLength.Text = Convert.ToString(Convert.ToDecimal(labelLength) / 200);
+                        txtPageWidth.Text = Convert.ToString(Convert.ToDecimal(pageWidth) / 200);
+                        txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDecimal(lHomeLeft) / 200);
+                        txtLabelHomeTop.Text = Convert.ToString(Convert.ToDecimal(lHomeTop) / 200);
                         break;
                     case 3:
-                        txtLabelLength.Text = Convert.ToString(Convert.ToDecimal(labelLength) / (decimal)8);
-                        txtPageWidth.Text = Convert.ToString(Convert.ToDecimal(pageWidth) / (decimal)8);
-                        txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDecimal(lHomeLeft) / (decimal)8);
-                        txtLabelHomeTop.Text = Convert.ToString(Convert.ToDecimal(lHomeTop) / (decimal)8);
+                        txtLabelLength.Text = Convert.ToString(Convert.ToDecimal(labelLength) / 8);
+                        txtPageWidth.Text = Convert.ToString(Convert.ToDecimal(pageWidth) / 8);
+                        txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDecimal(lHomeLeft) / 8);
+                        txtLabelHomeTop.Text = Convert.ToString(Convert.ToDecimal(lHomeTop) / 8);
                         break;
                 }
                 // The fields now keep the converted unit values, not the raw dots read above.
@@ -785,7 +785,7 @@ namespace DeviceManager
 
 				if(portTypeUPPER.ToUpper().Trim() == cmbUpper.ToUpper().Trim())
 				{
-					if(cmbPortType.Text.ToUpper().Trim() == ((string)constUSB).ToUpper().Trim())
+					if(cmbPortType.Text.ToUpper().Trim() == constUSB.ToUpper().Trim())
 					{
 						// After a USB search (usbFlag), the hardware values picked from the search
 						// are kept instead of the stored ones.
@@ -831,7 +831,7 @@ namespace DeviceManager
 
 				if(portTypeUPPER.ToUpper().Trim() == cmbUpper.ToUpper().Trim())
 				{
-					if(cmbPortType.Text.ToUpper().Trim() == ((string)constUSB).ToUpper().Trim())
+					if(cmbPortType.Text.ToUpper().Trim() == constUSB.ToUpper().Trim())
 					{
 						// Hardware values are attached under the new name, after the entry has
 						// been written.
@@ -892,12 +892,12 @@ namespace DeviceManager
 				// model matches, the previous serviceObjectName is kept.
 				for(int j=0;j<numberOfPrinters;j++)
 				{
-					if (printerLanguage[j].ToUpper().Trim() == ((string)constZPLPrinter).ToUpper().Trim() && modelName.ToUpper().Trim() == deviceNames[j].ToUpper().Trim())
+					if (printerLanguage[j].ToUpper().Trim() == constZPLPrinter.ToUpper().Trim() && modelName.ToUpper().Trim() == deviceNames[j].ToUpper().Trim())
 					{
 						serviceObjectName = "ZPLSO";
 						break;
 					}
-					else if (printerLanguage[j].ToUpper().Trim() == ((string)constCPCLPrinter).ToUpper().Trim()&& modelName.ToUpper().Trim() == deviceNames[j].ToUpper().Trim())
+					else if (printerLanguage[j].ToUpper().Trim() == constCPCLPrinter.ToUpper().Trim()&& modelName.ToUpper().Trim() == deviceNames[j].ToUpper().Trim())
 					{
 						serviceObjectName = "CPCLSO";
 						break;

@@ -167,7 +167,7 @@ namespace DeviceManager
 		public void SearchPrinter()
 		{
 			//The below byte array is to retrieve the hard ware path of the printer
-			byte[] message = new byte[] { (byte)'.', (byte)',', (byte)':', (byte)0x01, (byte)0x00, (byte)0x00 };
+			byte[] message = new byte[] { (byte)'.', (byte)',', (byte)':', 0x01, 0x00, 0x00 };
             // Reset so that each search fills the responder list from the first slot.
             ipcount = 0;
           
@@ -188,7 +188,7 @@ namespace DeviceManager
 
 				// receive datagram from remote device
 				IPEndPoint originatelPort = new IPEndPoint(IPAddress.Any, 0);
-				EndPoint senderIdentification = (EndPoint) originatelPort;
+				EndPoint senderIdentification = originatelPort;
 
 				// Wait for search for the device response
 				try
@@ -253,7 +253,7 @@ namespace DeviceManager
 				Socket client = state.workSocket;
           
 				IPEndPoint originatelPort = new IPEndPoint(IPAddress.Any, 0);
-				EndPoint senderIdentification = (EndPoint) originatelPort;
+				EndPoint senderIdentification = originatelPort;
 				// Read data from the remote device.
 				client.EndReceiveFrom(ar,ref senderIdentification);
 				// The sender's address text is stored here and later split on commas by

@@ -328,7 +328,7 @@ namespace DeviceManager
 					for(int i=0; i < encrypt.Trim().Length; i++)
 					{
 						char c = encrypt[i];
-						int j = (int) c;
+						int j = c;
 						j-=100;
 						// The cast wraps below zero. For example, '0' (48) becomes 65484, and
 						// Decrypt's 65584 wraps back to 48.
@@ -358,7 +358,7 @@ namespace DeviceManager
 					for(int i=0; i < encrypt.Trim().Length; i++)
 					{
 						char c = encrypt[i];
-						int j = (int) c;
+						int j = c;
 						j+=100;
 						strDecrypt+=(char) j;
 					}                

@@ -234,7 +234,7 @@ namespace FendaVel
 			// 
 			// lblProp
 			// 
-			this.lblProp.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblProp.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblProp.ForeColor = System.Drawing.Color.Black;
 			this.lblProp.Location = new System.Drawing.Point( 8, 360 );
 			this.lblProp.Name = "lblProp";
@@ -255,7 +255,7 @@ namespace FendaVel
 			// 
 			// lblNote
 			// 
-			this.lblNote.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblNote.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblNote.ForeColor = System.Drawing.Color.Firebrick;
 			this.lblNote.Location = new System.Drawing.Point( 552, 8 );
 			this.lblNote.Name = "lblNote";
@@ -296,7 +296,7 @@ namespace FendaVel
 			// 
 			// lblMapMode
 			// 
-			this.lblMapMode.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblMapMode.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblMapMode.Location = new System.Drawing.Point( 16, 24 );
 			this.lblMapMode.Name = "lblMapMode";
 			this.lblMapMode.Size = new System.Drawing.Size( 96, 16 );
@@ -318,7 +318,7 @@ namespace FendaVel
 			// 
 			// lblRotateSpecial
 			// 
-			this.lblRotateSpecial.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblRotateSpecial.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblRotateSpecial.Location = new System.Drawing.Point( 16, 80 );
 			this.lblRotateSpecial.Name = "lblRotateSpecial";
 			this.lblRotateSpecial.Size = new System.Drawing.Size( 96, 16 );
@@ -340,7 +340,7 @@ namespace FendaVel
 			// 
 			// lblRecCurrCate
 			// 
-			this.lblRecCurrCate.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblRecCurrCate.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblRecCurrCate.Location = new System.Drawing.Point( 16, 48 );
 			this.lblRecCurrCate.Name = "lblRecCurrCate";
 			this.lblRecCurrCate.Size = new System.Drawing.Size( 136, 16 );
@@ -362,7 +362,7 @@ namespace FendaVel
 			// 
 			// lblRecCurrCatr
 			// 
-			this.lblRecCurrCatr.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblRecCurrCatr.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblRecCurrCatr.Location = new System.Drawing.Point( 16, 48 );
 			this.lblRecCurrCatr.Name = "lblRecCurrCatr";
 			this.lblRecCurrCatr.Size = new System.Drawing.Size( 136, 16 );
@@ -371,7 +371,7 @@ namespace FendaVel
 			// 
 			// lblJrnLineSpacing
 			// 
-			this.lblJrnLineSpacing.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblJrnLineSpacing.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblJrnLineSpacing.Location = new System.Drawing.Point( 496, 296 );
 			this.lblJrnLineSpacing.Name = "lblJrnLineSpacing";
 			this.lblJrnLineSpacing.Size = new System.Drawing.Size( 88, 16 );
@@ -395,7 +395,7 @@ namespace FendaVel
 			// 
 			// lblJrnLineHeight
 			// 
-			this.lblJrnLineHeight.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblJrnLineHeight.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblJrnLineHeight.Location = new System.Drawing.Point( 496, 264 );
 			this.lblJrnLineHeight.Name = "lblJrnLineHeight";
 			this.lblJrnLineHeight.Size = new System.Drawing.Size( 80, 16 );
@@ -419,7 +419,7 @@ namespace FendaVel
 			// 
 			// lblJrnLineChars
 			// 
-			this.lblJrnLineChars.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblJrnLineChars.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblJrnLineChars.Location = new System.Drawing.Point( 496, 232 );
 			this.lblJrnLineChars.Name = "lblJrnLineChars";
 			this.lblJrnLineChars.Size = new System.Drawing.Size( 72, 16 );
@@ -443,7 +443,7 @@ namespace FendaVel
 			// 
 			// lblRecLineSpacing
 			// 
-			this.lblRecLineSpacing.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblRecLineSpacing.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblRecLineSpacing.Location = new System.Drawing.Point( 336, 296 );
 			this.lblRecLineSpacing.Name = "lblRecLineSpacing";
 			this.lblRecLineSpacing.Size = new System.Drawing.Size( 88, 16 );
@@ -467,7 +467,7 @@ namespace FendaVel
 			// 
 			// lblRecLineHeight
 			// 
-			this.lblRecLineHeight.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblRecLineHeight.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblRecLineHeight.Location = new System.Drawing.Point( 336, 264 );
 			this.lblRecLineHeight.Name = "lblRecLineHeight";
 			this.lblRecLineHeight.Size = new System.Drawing.Size( 80, 16 );
@@ -491,7 +491,7 @@ namespace FendaVel
 			// 
 			// lblRecLineChars
 			// 
-			this.lblRecLineChars.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblRecLineChars.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblRecLineChars.Location = new System.Drawing.Point( 336, 232 );
 			this.lblRecLineChars.Name = "lblRecLineChars";
 			this.lblRecLineChars.Size = new System.Drawing.Size( 80, 16 );
@@ -556,7 +556,7 @@ namespace FendaVel
 			// 
 			// lblStation
 			// 
-			this.lblStation.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblStation.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblStation.Location = new System.Drawing.Point( 8, 26 );
 			this.lblStation.Name = "lblStation";
 			this.lblStation.Size = new System.Drawing.Size( 56, 16 );
@@ -580,7 +580,7 @@ namespace FendaVel
 			// 
 			// lblPgDirection
 			// 
-			this.lblPgDirection.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblPgDirection.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblPgDirection.Location = new System.Drawing.Point( 168, 26 );
 			this.lblPgDirection.Name = "lblPgDirection";
 			this.lblPgDirection.Size = new System.Drawing.Size( 56, 16 );
@@ -589,7 +589,7 @@ namespace FendaVel
 			// 
 			// lblYPos
 			// 
-			this.lblYPos.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblYPos.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblYPos.Location = new System.Drawing.Point( 168, 122 );
 			this.lblYPos.Name = "lblYPos";
 			this.lblYPos.Size = new System.Drawing.Size( 96, 16 );
@@ -598,7 +598,7 @@ namespace FendaVel
 			// 
 			// lblXPos
 			// 
-			this.lblXPos.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblXPos.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblXPos.Location = new System.Drawing.Point( 8, 122 );
 			this.lblXPos.Name = "lblXPos";
 			this.lblXPos.Size = new System.Drawing.Size( 88, 16 );
@@ -607,7 +607,7 @@ namespace FendaVel
 			// 
 			// lblPgWidth
 			// 
-			this.lblPgWidth.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblPgWidth.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblPgWidth.Location = new System.Drawing.Point( 8, 154 );
 			this.lblPgWidth.Name = "lblPgWidth";
 			this.lblPgWidth.Size = new System.Drawing.Size( 88, 16 );
@@ -616,7 +616,7 @@ namespace FendaVel
 			// 
 			// lblPgHeight
 			// 
-			this.lblPgHeight.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblPgHeight.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblPgHeight.Location = new System.Drawing.Point( 168, 154 );
 			this.lblPgHeight.Name = "lblPgHeight";
 			this.lblPgHeight.Size = new System.Drawing.Size( 96, 16 );
@@ -677,7 +677,7 @@ namespace FendaVel
 			// 
 			// lblAreaHeight
 			// 
-			this.lblAreaHeight.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblAreaHeight.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblAreaHeight.Location = new System.Drawing.Point( 168, 58 );
 			this.lblAreaHeight.Name = "lblAreaHeight";
 			this.lblAreaHeight.Size = new System.Drawing.Size( 72, 16 );
@@ -699,7 +699,7 @@ namespace FendaVel
 			// 
 			// lblAreaWidth
 			// 
-			this.lblAreaWidth.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblAreaWidth.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblAreaWidth.Location = new System.Drawing.Point( 8, 58 );
 			this.lblAreaWidth.Name = "lblAreaWidth";
 			this.lblAreaWidth.Size = new System.Drawing.Size( 64, 16 );
@@ -734,7 +734,7 @@ namespace FendaVel
 			// 
 			// lblHorPos
 			// 
-			this.lblHorPos.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblHorPos.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblHorPos.Location = new System.Drawing.Point( 168, 90 );
 			this.lblHorPos.Name = "lblHorPos";
 			this.lblHorPos.Size = new System.Drawing.Size( 104, 16 );
@@ -743,7 +743,7 @@ namespace FendaVel
 			// 
 			// lblverPos
 			// 
-			this.lblverPos.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblverPos.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblverPos.Location = new System.Drawing.Point( 8, 90 );
 			this.lblverPos.Name = "lblverPos";
 			this.lblverPos.Size = new System.Drawing.Size( 88, 16 );
@@ -908,7 +908,7 @@ namespace FendaVel
 			// 
 			// lblCharSet
 			// 
-			this.lblCharSet.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (System.Byte)( 0 ) ) );
+			this.lblCharSet.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			this.lblCharSet.Location = new System.Drawing.Point( 16, 112 );
 			this.lblCharSet.Name = "lblCharSet";
 			this.lblCharSet.Size = new System.Drawing.Size( 88, 16 );
@@ -958,61 +958,61 @@ namespace FendaVel
 			cmbRotateSpecial.Items.Clear();
 			// Item text is the enum name, and the handler matches it upper-cased. A rotation added
 			// here needs a matching case in cmbRotateSpecial_SelectedIndexChanged.
-			cmbRotateSpecial.Items.Add(((Microsoft.PointOfService.Rotation)Microsoft.PointOfService.Rotation.Left90).ToString());
-			cmbRotateSpecial.Items.Add(((Microsoft.PointOfService.Rotation)Microsoft.PointOfService.Rotation.Normal).ToString());
-			cmbRotateSpecial.Items.Add(((Microsoft.PointOfService.Rotation)Microsoft.PointOfService.Rotation.Right90).ToString());
-			cmbRotateSpecial.Items.Add(((Microsoft.PointOfService.Rotation)Microsoft.PointOfService.Rotation.Rotate180).ToString());
+			cmbRotateSpecial.Items.Add(Microsoft.PointOfService.Rotation.Left90.ToString());
+			cmbRotateSpecial.Items.Add(Microsoft.PointOfService.Rotation.Normal.ToString());
+			cmbRotateSpecial.Items.Add(Microsoft.PointOfService.Rotation.Right90.ToString());
+			cmbRotateSpecial.Items.Add(Microsoft.PointOfService.Rotation.Rotate180.ToString());
 		}
 		private void LoadMapMode()
 		{
 			// Cleared for the same reason as the rotation list; each MapMode name added here needs
 			// a case in cmbMapMode_SelectedIndexChanged.
 			cmbMapMode.Items.Clear();
-			cmbMapMode.Items.Add(((Microsoft.PointOfService.MapMode)Microsoft.PointOfService.MapMode.Dots).ToString());
-			cmbMapMode.Items.Add(((Microsoft.PointOfService.MapMode)Microsoft.PointOfService.MapMode.English).ToString());
-			cmbMapMode.Items.Add(((Microsoft.PointOfService.MapMode)Microsoft.PointOfService.MapMode.Metric).ToString());
-			cmbMapMode.Items.Add(((Microsoft.PointOfService.MapMode)Microsoft.PointOfService.MapMode.Twips).ToString());
+			cmbMapMode.Items.Add(Microsoft.PointOfService.MapMode.Dots.ToString());
+			cmbMapMode.Items.Add(Microsoft.PointOfService.MapMode.English.ToString());
+			cmbMapMode.Items.Add(Microsoft.PointOfService.MapMode.Metric.ToString());
+			cmbMapMode.Items.Add(Microsoft.PointOfService.MapMode.Twips.ToString());
 		}
 		private void LoadPageModeDirection()
 		{
 			// Cleared so the designer's four texts are replaced by the enum names; the order here
 			// does not matter because selection is by name.
 			cmbPgDirection.Items.Clear();
-			cmbPgDirection.Items.Add(((Microsoft.PointOfService.PageModePrintDirection)Microsoft.PointOfService.PageModePrintDirection.BottomToTop).ToString());
-			cmbPgDirection.Items.Add(((Microsoft.PointOfService.PageModePrintDirection)Microsoft.PointOfService.PageModePrintDirection.LeftToRight).ToString());
-			cmbPgDirection.Items.Add(((Microsoft.PointOfService.PageModePrintDirection)Microsoft.PointOfService.PageModePrintDirection.RightToLeft).ToString());
-			cmbPgDirection.Items.Add(((Microsoft.PointOfService.PageModePrintDirection)Microsoft.PointOfService.PageModePrintDirection.TopToBottom).ToString());
+			cmbPgDirection.Items.Add(Microsoft.PointOfService.PageModePrintDirection.BottomToTop.ToString());
+			cmbPgDirection.Items.Add(Microsoft.PointOfService.PageModePrintDirection.LeftToRight.ToString());
+			cmbPgDirection.Items.Add(Microsoft.PointOfService.PageModePrintDirection.RightToLeft.ToString());
+			cmbPgDirection.Items.Add(Microsoft.PointOfService.PageModePrintDirection.TopToBottom.ToString());
 		}
 		private void LoadCurrentCartridge()
 		{
 			// The receipt and journal lists are filled with the same color names, each cleared
 			// first so repeated loads do not duplicate items.
 			cmbRecCurrCartidge.Items.Clear();
-			cmbRecCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Custom1).ToString());
-			cmbRecCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Custom2).ToString());
-			cmbRecCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Custom3).ToString());
-			cmbRecCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Custom4).ToString());
-			cmbRecCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Custom5).ToString());
-			cmbRecCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Custom6).ToString());
-			cmbRecCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Cyan).ToString());
-			cmbRecCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Full).ToString());
-			cmbRecCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Magenta).ToString());
-			cmbRecCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.None).ToString());
-			cmbRecCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Primary).ToString());
-			cmbRecCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Yellow).ToString());
+			cmbRecCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Custom1.ToString());
+			cmbRecCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Custom2.ToString());
+			cmbRecCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Custom3.ToString());
+			cmbRecCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Custom4.ToString());
+			cmbRecCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Custom5.ToString());
+			cmbRecCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Custom6.ToString());
+			cmbRecCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Cyan.ToString());
+			cmbRecCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Full.ToString());
+			cmbRecCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Magenta.ToString());
+			cmbRecCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.None.ToString());
+			cmbRecCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Primary.ToString());
+			cmbRecCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Yellow.ToString());
 			cmbJrnCurrCartidge.Items.Clear();
-			cmbJrnCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Custom1).ToString());
-			cmbJrnCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Custom2).ToString());
-			cmbJrnCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Custom3).ToString());
-			cmbJrnCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Custom4).ToString());
-			cmbJrnCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Custom5).ToString());
-			cmbJrnCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Custom6).ToString());
-			cmbJrnCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Cyan).ToString());
-			cmbJrnCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Full).ToString());
-			cmbJrnCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Magenta).ToString());
-			cmbJrnCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.None).ToString());
-			cmbJrnCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Primary).ToString());
-			cmbJrnCurrCartidge.Items.Add(((Microsoft.PointOfService.PrinterColors)Microsoft.PointOfService.PrinterColors.Yellow).ToString());
+			cmbJrnCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Custom1.ToString());
+			cmbJrnCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Custom2.ToString());
+			cmbJrnCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Custom3.ToString());
+			cmbJrnCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Custom4.ToString());
+			cmbJrnCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Custom5.ToString());
+			cmbJrnCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Custom6.ToString());
+			cmbJrnCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Cyan.ToString());
+			cmbJrnCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Full.ToString());
+			cmbJrnCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Magenta.ToString());
+			cmbJrnCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.None.ToString());
+			cmbJrnCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Primary.ToString());
+			cmbJrnCurrCartidge.Items.Add(Microsoft.PointOfService.PrinterColors.Yellow.ToString());
 			}
 		/// <summary>
 		/// Copies the device's current values into the controls and writes nothing to the device.
@@ -1024,16 +1024,16 @@ namespace FendaVel
 			// device's value has the same name as a listed item. Selecting an item raises
 			// SelectedIndexChanged, and that handler is what copies the device's value into the
 			// matching current* field.
-			cmbMapMode.SelectedItem = ((Microsoft.PointOfService.MapMode)objPOSPrinter.MapMode).ToString();
-			cmbRecCurrCartidge.SelectedItem = ((Microsoft.PointOfService.PrinterColors)objPOSPrinter.RecCurrentCartridge).ToString();
-			cmbJrnCurrCartidge.SelectedItem = ((Microsoft.PointOfService.PrinterColors)objPOSPrinter.JrnCurrentCartridge).ToString();
-			cmbRotateSpecial.SelectedItem = ((Microsoft.PointOfService.Rotation)objPOSPrinter.RotateSpecial).ToString();
+			cmbMapMode.SelectedItem = objPOSPrinter.MapMode.ToString();
+			cmbRecCurrCartidge.SelectedItem = objPOSPrinter.RecCurrentCartridge.ToString();
+			cmbJrnCurrCartidge.SelectedItem = objPOSPrinter.JrnCurrentCartridge.ToString();
+			cmbRotateSpecial.SelectedItem = objPOSPrinter.RotateSpecial.ToString();
 			// The direction list holds all four enum names, so any of those four directions
 			// reported by the device finds an item.
-			cmbPgDirection.SelectedItem = ((Microsoft.PointOfService.PageModePrintDirection)objPOSPrinter.PageModePrintDirection).ToString();
+			cmbPgDirection.SelectedItem = objPOSPrinter.PageModePrintDirection.ToString();
 			// Unlike the other combo boxes, the station list is not reloaded at Load. The device's
 			// station name is matched against the designer texts "Receipt" and "Journal".
-			cmbPageModeStation.SelectedItem = ((Microsoft.PointOfService.PrinterStation)objPOSPrinter.PageModeStation).ToString();
+			cmbPageModeStation.SelectedItem = objPOSPrinter.PageModeStation.ToString();
 			// Cartridge notify shows as checked for every value except Disabled. The box is set
 			// true first and cleared only when the device reports Disabled.
 			chkCartridgeNotify.Checked = true;
@@ -1616,7 +1616,7 @@ namespace FendaVel
 			// Codes are matched by their enum name, upper-cased. Each case returns, so only one
 			// message box is shown. A code with no case falls through to the message checks below,
 			// and anything still unmatched shows the exception's own message.
-			switch(((Microsoft.PointOfService.PosControlException)objExcep).ErrorCode.ToString().Trim().ToUpper())
+			switch(objExcep.ErrorCode.ToString().Trim().ToUpper())
 			{
 					case "EXTENEDERRORBADFORMAT":
 					MessageBox.Show("Bad Format","Northwind OPOS",MessageBoxButtons.OK,MessageBoxIcon.Stop);				
@@ -1688,33 +1688,33 @@ namespace FendaVel
 			// These compare the whole trimmed message, case-insensitively, against fixed English
 			// texts. A reworded or localized message from the service object falls to the final
 			// branch.
-			if(((Microsoft.PointOfService.PosControlException)objExcep).Message.ToString().Trim().ToUpper() == "The station specified by the PageModeStation property is not currently in page mode.".ToUpper())
+			if(objExcep.Message.ToString().Trim().ToUpper() == "The station specified by the PageModeStation property is not currently in page mode.".ToUpper())
 			{
 				MessageBox.Show("Set page mode","Northwind OPOS",MessageBoxButtons.OK,MessageBoxIcon.Stop);				
 			}
-			else if(((Microsoft.PointOfService.PosControlException)objExcep).Message.ToString().Trim().ToUpper() == "PageModePrintArea must be set to a valid value before this action can be performed.".ToUpper())
+			else if(objExcep.Message.ToString().Trim().ToUpper() == "PageModePrintArea must be set to a valid value before this action can be performed.".ToUpper())
 			{
 				MessageBox.Show("Set page mode print area","Northwind OPOS",MessageBoxButtons.OK,MessageBoxIcon.Stop);				
 			}
-			else if(((Microsoft.PointOfService.PosControlException)objExcep).Message.ToString().Trim().ToUpper() == "The PageModeStation property must be set to a valid printer station before this method can be called.".ToUpper())
+			else if(objExcep.Message.ToString().Trim().ToUpper() == "The PageModeStation property must be set to a valid printer station before this method can be called.".ToUpper())
 			{
 				MessageBox.Show("Set page mode Station","Northwind OPOS",MessageBoxButtons.OK,MessageBoxIcon.Stop);				
 			}
-			else if(((Microsoft.PointOfService.PosControlException)objExcep).Message.ToString().Trim().ToUpper() == "An attempt was made to perform an illegal or unsupported operation with the device, or an invalid parameter value was used.".ToUpper())
+			else if(objExcep.Message.ToString().Trim().ToUpper() == "An attempt was made to perform an illegal or unsupported operation with the device, or an invalid parameter value was used.".ToUpper())
 			{
 				MessageBox.Show("Illegal Operation","Northwind OPOS",MessageBoxButtons.OK,MessageBoxIcon.Stop);						
 			}
-			else if(((Microsoft.PointOfService.PosControlException)objExcep).Message.ToString().Trim().ToUpper() == "An invalid property value was specified.".ToUpper())
+			else if(objExcep.Message.ToString().Trim().ToUpper() == "An invalid property value was specified.".ToUpper())
 			{
 				MessageBox.Show("Invalid property value","Northwind OPOS",MessageBoxButtons.OK,MessageBoxIcon.Stop);						
 			}
-			else if(((Microsoft.PointOfService.PosControlException)objExcep).Message.ToString().Trim().ToUpper() == "An invalid parameter value was specified.".ToUpper())
+			else if(objExcep.Message.ToString().Trim().ToUpper() == "An invalid parameter value was specified.".ToUpper())
 			{
 				MessageBox.Show("Invalid parameter value","Northwind OPOS",MessageBoxButtons.OK,MessageBoxIcon.Stop);						
 			}
 			else
 			{
-				MessageBox.Show(((Microsoft.PointOfService.PosControlException)objExcep).Message.ToString(),"Northwind OPOS",MessageBoxButtons.OK,MessageBoxIcon.Stop);				
+				MessageBox.Show(objExcep.Message.ToString(),"Northwind OPOS",MessageBoxButtons.OK,MessageBoxIcon.Stop);				
 			}
 		}
 		/// <summary>
@@ -1899,13 +1899,13 @@ namespace FendaVel
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("CapUpdateStatistics=").Append(objPOSPrinter.CapUpdateStatistics.ToString());
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("CartridgeNotify=").Append(((Microsoft.PointOfService.PrinterCartridgeNotify)objPOSPrinter.CartridgeNotify).ToString());
+				ReturnValue.Append("CartridgeNotify=").Append(objPOSPrinter.CartridgeNotify.ToString());
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("CheckHealthText=").Append(objPOSPrinter.CheckHealthText.ToString());
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("Claimed=").Append(objPOSPrinter.Claimed.ToString());
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("State=").Append(((Microsoft.PointOfService.ControlState)objPOSPrinter.State).ToString());
+				ReturnValue.Append("State=").Append(objPOSPrinter.State.ToString());
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("Compatibility=").Append(objPOSPrinter.Compatibility.ToString());
 				ReturnValue.Append("\r\n");
@@ -1915,7 +1915,7 @@ namespace FendaVel
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("ErrorLevel=").Append(objPOSPrinter.ErrorLevel.ToString());
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("ErrorStation=").Append(((Microsoft.PointOfService.PrinterStation)objPOSPrinter.ErrorStation).ToString());
+				ReturnValue.Append("ErrorStation=").Append(objPOSPrinter.ErrorStation.ToString());
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("ErrorString=").Append(objPOSPrinter.ErrorString.ToString());
 				ReturnValue.Append("\r\n");
@@ -1925,7 +1925,7 @@ namespace FendaVel
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("MapCharacterSet=").Append(objPOSPrinter.MapCharacterSet.ToString());
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("MapMode=").Append(((Microsoft.PointOfService.MapMode)objPOSPrinter.MapMode).ToString());
+				ReturnValue.Append("MapMode=").Append(objPOSPrinter.MapMode.ToString());
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("OutputId=").Append(objPOSPrinter.OutputId.ToString());
 				ReturnValue.Append("\r\n");
@@ -1939,17 +1939,17 @@ namespace FendaVel
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("PageModePrintArea=").Append(objPOSPrinter.PageModePrintArea.ToString());
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("PageModePrintDirection=").Append(((Microsoft.PointOfService.PageModePrintDirection)objPOSPrinter.PageModePrintDirection).ToString());
+				ReturnValue.Append("PageModePrintDirection=").Append(objPOSPrinter.PageModePrintDirection.ToString());
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("PageModeStation=").Append(((Microsoft.PointOfService.PrinterStation)objPOSPrinter.PageModeStation).ToString());
+				ReturnValue.Append("PageModeStation=").Append(objPOSPrinter.PageModeStation.ToString());
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("PageModeVerticalPosition=").Append(objPOSPrinter.PageModeVerticalPosition.ToString());
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("PowerNotify=").Append(((Microsoft.PointOfService.PowerNotification)objPOSPrinter.PowerNotify).ToString());
+				ReturnValue.Append("PowerNotify=").Append(objPOSPrinter.PowerNotify.ToString());
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("PowerState=").Append(((Microsoft.PointOfService.PowerState)objPOSPrinter.PowerState).ToString());
+				ReturnValue.Append("PowerState=").Append(objPOSPrinter.PowerState.ToString());
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("RotateSpecial =").Append(((Microsoft.PointOfService.Rotation)objPOSPrinter.RotateSpecial).ToString());
+				ReturnValue.Append("RotateSpecial =").Append(objPOSPrinter.RotateSpecial.ToString());
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("CapRecMarkFeed =").Append(objPOSPrinter.CapRecMarkFeed.ToString());
 				ReturnValue.Append("\r\n");
@@ -1963,9 +1963,9 @@ namespace FendaVel
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("ControlObjectVersion =").Append("1.1.9.0");
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("ServiceObjectDescription =").Append(((Microsoft.PointOfService.PosCommon)objPOSPrinter).ServiceObjectDescription.ToString());
+				ReturnValue.Append("ServiceObjectDescription =").Append(objPOSPrinter.ServiceObjectDescription.ToString());
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("ServiceObjectVersion =").Append(((Microsoft.PointOfService.PosCommon)objPOSPrinter).ServiceObjectVersion.ToString());
+				ReturnValue.Append("ServiceObjectVersion =").Append(objPOSPrinter.ServiceObjectVersion.ToString());
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("PhysicalDeviceName =").Append(objPOSPrinter.DeviceName.ToString());
 				ReturnValue.Append("\r\n");
@@ -1978,7 +1978,7 @@ namespace FendaVel
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("JrnCartridgeState=").Append(objPOSPrinter.JrnCartridgeState.ToString());
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("JrnCurrentCartridge=").Append(((Microsoft.PointOfService.PrinterColors)objPOSPrinter.JrnCurrentCartridge).ToString());
+				ReturnValue.Append("JrnCurrentCartridge=").Append(objPOSPrinter.JrnCurrentCartridge.ToString());
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("JrnEmpty=").Append(objPOSPrinter.JrnEmpty.ToString());
 				ReturnValue.Append("\r\n");
@@ -1996,7 +1996,7 @@ namespace FendaVel
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("RecCartridgeState=").Append(objPOSPrinter.RecCartridgeState.ToString());
 				ReturnValue.Append("\r\n");
-				ReturnValue.Append("RecCurrentCartridge=").Append(((Microsoft.PointOfService.PrinterColors)objPOSPrinter.RecCurrentCartridge).ToString());
+				ReturnValue.Append("RecCurrentCartridge=").Append(objPOSPrinter.RecCurrentCartridge.ToString());
 				ReturnValue.Append("\r\n");
 				ReturnValue.Append("RecEmpty=").Append(objPOSPrinter.RecEmpty.ToString());
 				ReturnValue.Append("\r\n");
@@ -2048,7 +2048,7 @@ namespace FendaVel
 					}
 					else
 					{
-						Barcode = ((Microsoft.PointOfService.Rotation)objPOSPrinter.RecBarCodeRotationList[k]).ToString();
+						Barcode = objPOSPrinter.RecBarCodeRotationList[k].ToString();
 					}		
 				}
 				ReturnValue.Append("RecBarCodeRotationList Values=").Append(Barcode);
@@ -2058,11 +2058,11 @@ namespace FendaVel
 				{
 					if(BitMap.Length>0)
 					{
-						BitMap = BitMap + "," + ((Microsoft.PointOfService.Rotation)objPOSPrinter.RecBitmapRotationList[k1]).ToString();
+						BitMap = BitMap + "," + objPOSPrinter.RecBitmapRotationList[k1].ToString();
 					}
 					else
 					{
-						BitMap = ((Microsoft.PointOfService.Rotation)objPOSPrinter.RecBitmapRotationList[k1]).ToString();
+						BitMap = objPOSPrinter.RecBitmapRotationList[k1].ToString();
 					}		
 				}
 				ReturnValue.Append("RecBitmapRotationList Values=").Append(BitMap);

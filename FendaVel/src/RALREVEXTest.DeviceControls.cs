@@ -695,27 +695,27 @@ namespace FendaVel
 					// Codes without their own case are told apart by message text. The match trims
 					// the message and ignores case, but otherwise needs the exact sentence. Any
 					// other text is shown unchanged.
-					if(objExcep.Message.ToString().Trim().ToUpper()==("The station specified by the PageModeStation property is not currently in page mode."  as String).ToUpper())
+					if(objExcep.Message.ToString().Trim().ToUpper()=="The station specified by the PageModeStation property is not currently in page mode.".ToUpper())
 					{
 						MessageBox.Show("Set page mode","Contoso OPOS",MessageBoxButtons.OK, MessageBoxIcon.Stop);          
 					}
-					else if(objExcep.Message.ToString().Trim().ToUpper()==("PageModePrintArea must be set to a valid value before this action can be performed." as String).ToUpper())
+					else if(objExcep.Message.ToString().Trim().ToUpper()=="PageModePrintArea must be set to a valid value before this action can be performed.".ToUpper())
 					{
 						MessageBox.Show("Set page mode print area","Contoso OPOS",MessageBoxButtons.OK, MessageBoxIcon.Stop);          
 					}
-					else if(objExcep.Message.ToString().Trim().ToUpper()==("The PageModeStation property must be set to a valid printer station before this method can be called."  as String).ToUpper())
+					else if(objExcep.Message.ToString().Trim().ToUpper()=="The PageModeStation property must be set to a valid printer station before this method can be called.".ToUpper())
 					{
 						MessageBox.Show("Set page mode Station","Contoso OPOS",MessageBoxButtons.OK, MessageBoxIcon.Stop);          
 					}
-					else if(objExcep.Message.ToString().Trim().ToUpper()==("An attempt was made to perform an illegal or unsupported operation with the device, or an invalid parameter value was used." as String).ToUpper())
+					else if(objExcep.Message.ToString().Trim().ToUpper()=="An attempt was made to perform an illegal or unsupported operation with the device, or an invalid parameter value was used.".ToUpper())
 					{
 						MessageBox.Show("Illegal Operation","Contoso OPOS",MessageBoxButtons.OK, MessageBoxIcon.Stop);          
 					}
-					else if(objExcep.Message.ToString().Trim().ToUpper()==("An invalid property value was specified." as String).ToUpper())
+					else if(objExcep.Message.ToString().Trim().ToUpper()=="An invalid property value was specified.".ToUpper())
 					{
 						MessageBox.Show("Invalid property value","Contoso OPOS",MessageBoxButtons.OK, MessageBoxIcon.Stop);          
 					}
-					else if(objExcep.Message.ToString().Trim().ToUpper()==("An invalid parameter value was specified." as String).ToUpper())
+					else if(objExcep.Message.ToString().Trim().ToUpper()=="An invalid parameter value was specified.".ToUpper())
 					{
 						MessageBox.Show("Invalid parameter value","Contoso OPOS",MessageBoxButtons.OK, MessageBoxIcon.Stop);          
 					}

@@ -668,7 +668,7 @@ namespace FendaVel
 				}
 				
 				//Calling the Method of Direct IO
-				objPOSPrinter.DirectIO(1,DirectCmd.Length,(object)DirectCmd);
+				objPOSPrinter.DirectIO(1,DirectCmd.Length, DirectCmd);
 
 			}
 

@@ -17,186 +17,186 @@ namespace MelraLin
 	{
 		/// BASE value for properties - Number, String and Pointer
 		/// Number
-		public const int PIDX_NUMBER = ((int) 0);
+		public const int PIDX_NUMBER = 0;
 		///
 		/// String
-		public const int PIDX_STRING = ((int) 1000000);
+		public const int PIDX_STRING = 1000000;
 		///
 		/// Pointer
-		public const int PIDX_PTR = ((int) 8000);
+		public const int PIDX_PTR = 8000;
 		/// Common String Property indices
 		/// CheckHealthText (Text detailing results of last call to CheckHealth)
-		public const int PIDX_CheckHealthText = ((int) (PIDX_STRING + 1));
+		public const int PIDX_CheckHealthText = PIDX_STRING + 1;
 		/// DeviceDescription (Device description)
-		public const int PIDX_DeviceDescription = ((int) (PIDX_STRING + 2));
+		public const int PIDX_DeviceDescription = PIDX_STRING + 2;
 		/// DeviceName (Name of specific device being served)
-		public const int PIDX_DeviceName = ((int) (PIDX_STRING + 3));
+		public const int PIDX_DeviceName = PIDX_STRING + 3;
 		/// ServiceObjectDescription (Service Object description)
-		public const int PIDX_ServiceObjectDescription = ((int) (PIDX_STRING + 4));
+		public const int PIDX_ServiceObjectDescription = PIDX_STRING + 4;
 		/// Common Number Property indices
 		/// Claimed (NULL until device successfully claimed)
-		public const int PIDX_Claimed = ((int) 1);
+		public const int PIDX_Claimed = 1;
 		/// DataEventEnabled (Whether or not to enable DataEvents)
-		public const int PIDX_DataEventEnabled = ((int) 2);
+		public const int PIDX_DataEventEnabled = 2;
 		/// DeviceEnabled (Whether or not to enable device)
-		public const int PIDX_DeviceEnabled = ((int) 3);
+		public const int PIDX_DeviceEnabled = 3;
 		/// FreezeEvents (Whether or not to freeze events)
-		public const int PIDX_FreezeEvents = ((int) 4);
+		public const int PIDX_FreezeEvents = 4;
 		/// OutputID (ID of last output)
-		public const int PIDX_OutputID = ((int) 5);
+		public const int PIDX_OutputID = 5;
 		/// ResultCode (Result code for the previous method)
-		public const int PIDX_ResultCode = ((int) 6);
+		public const int PIDX_ResultCode = 6;
 		/// ResultCodeExtended (If ResultCode=_E_EXTENDED; Extended result code indicator)
-		public const int PIDX_ResultCodeExtended = ((int) 7);
+		public const int PIDX_ResultCodeExtended = 7;
 		/// ServiceObjectVersion (Service Object major and minor version numbers)
-		public const int PIDX_ServiceObjectVersion = ((int) 8);
+		public const int PIDX_ServiceObjectVersion = 8;
 		/// State (Current status of device)
-		public const int PIDX_State = ((int) 9);
+		public const int PIDX_State = 9;
 		/// BinaryConversion
-		public const int PIDX_BinaryConversion = ((int) 11);
+		public const int PIDX_BinaryConversion = 11;
 		/// AsyncMode
-		public const int PIDXPtr_AsyncMode = ((int) (PIDX_PTR + 1));
+		public const int PIDXPtr_AsyncMode = PIDX_PTR + 1;
 		/// Character set used between the host and the device.
-		public const int PIDXPtr_CharacterSet = ((int) (PIDX_PTR + 2));
-		public const int PIDXPtr_CoverOpen = ((int) (PIDX_PTR + 3));
-		public const int PIDXPtr_ErrorStation = ((int) (PIDX_PTR + 4));
-		public const int PIDXPtr_FlagWhenIdle = ((int) (PIDX_PTR + 5));
-		public const int PIDXPtr_JrnEmpty = ((int) (PIDX_PTR + 6));
-		public const int PIDXPtr_JrnLetterQuality = ((int) (PIDX_PTR + 7));
-		public const int PIDXPtr_JrnLineChars = ((int) (PIDX_PTR + 8));
-		public const int PIDXPtr_JrnLineHeight = ((int) (PIDX_PTR + 9));
-		public const int PIDXPtr_JrnLineSpacing = ((int) (PIDX_PTR + 10));
-		public const int PIDXPtr_JrnLineWidth = ((int) (PIDX_PTR + 11));
-		public const int PIDXPtr_JrnNearEnd = ((int) (PIDX_PTR + 12));
-		public const int PIDXPtr_MapMode = ((int) (PIDX_PTR + 13));
-		public const int PIDXPtr_RecEmpty = ((int) (PIDX_PTR + 14));
-		public const int PIDXPtr_RecLetterQuality = ((int) (PIDX_PTR + 15));
-		public const int PIDXPtr_RecLineChars = ((int) (PIDX_PTR + 16));
-		public const int PIDXPtr_RecLineHeight = ((int) (PIDX_PTR + 17));
-		public const int PIDXPtr_RecLineSpacing = ((int) (PIDX_PTR + 18));
+		public const int PIDXPtr_CharacterSet = PIDX_PTR + 2;
+		public const int PIDXPtr_CoverOpen = PIDX_PTR + 3;
+		public const int PIDXPtr_ErrorStation = PIDX_PTR + 4;
+		public const int PIDXPtr_FlagWhenIdle = PIDX_PTR + 5;
+		public const int PIDXPtr_JrnEmpty = PIDX_PTR + 6;
+		public const int PIDXPtr_JrnLetterQuality = PIDX_PTR + 7;
+		public const int PIDXPtr_JrnLineChars = PIDX_PTR + 8;
+		public const int PIDXPtr_JrnLineHeight = PIDX_PTR + 9;
+		public const int PIDXPtr_JrnLineSpacing = PIDX_PTR + 10;
+		public const int PIDXPtr_JrnLineWidth = PIDX_PTR + 11;
+		public const int PIDXPtr_JrnNearEnd = PIDX_PTR + 12;
+		public const int PIDXPtr_MapMode = PIDX_PTR + 13;
+		public const int PIDXPtr_RecEmpty = PIDX_PTR + 14;
+		public const int PIDXPtr_RecLetterQuality = PIDX_PTR + 15;
+		public const int PIDXPtr_RecLineChars = PIDX_PTR + 16;
+		public const int PIDXPtr_RecLineHeight = PIDX_PTR + 17;
+		public const int PIDXPtr_RecLineSpacing = PIDX_PTR + 18;
 		/// Number of lines between the print head and cutter knife
-		public const int PIDXPtr_RecLinesToPaperCut = ((int) (PIDX_PTR + 19));
-		public const int PIDXPtr_RecLineWidth = ((int) (PIDX_PTR + 20));
-		public const int PIDXPtr_RecNearEnd = ((int) (PIDX_PTR + 21));
-		public const int PIDXPtr_RecSidewaysMaxChars = ((int) (PIDX_PTR + 22));
-		public const int PIDXPtr_RecSidewaysMaxLines = ((int) (PIDX_PTR + 23));
-		public const int PIDXPtr_SlpEmpty = ((int) (PIDX_PTR + 24));
-		public const int PIDXPtr_SlpLetterQuality = ((int) (PIDX_PTR + 25));
-		public const int PIDXPtr_SlpLineChars = ((int) (PIDX_PTR + 26));
-		public const int PIDXPtr_SlpLineHeight = ((int) (PIDX_PTR + 27));
-		public const int PIDXPtr_SlpLinesNearEndToEnd = ((int) (PIDX_PTR + 28));
-		public const int PIDXPtr_SlpLineSpacing = ((int) (PIDX_PTR + 29));
-		public const int PIDXPtr_SlpLineWidth = ((int) (PIDX_PTR + 30));
-		public const int PIDXPtr_SlpMaxLines = ((int) (PIDX_PTR + 31));
-		public const int PIDXPtr_SlpNearEnd = ((int) (PIDX_PTR + 32));
-		public const int PIDXPtr_SlpSidewaysMaxChars = ((int) (PIDX_PTR + 33));
-		public const int PIDXPtr_SlpSidewaysMaxLines = ((int) (PIDX_PTR + 34));
-		public const int PIDXPtr_ErrorLevel = ((int) (PIDX_PTR + 35));
-		public const int PIDXPtr_RotateSpecial = ((int) (PIDX_PTR + 36));
-		public const int PIDXPtr_CartridgeNotify = ((int) (PIDX_PTR + 37));
-		public const int PIDXPtr_JrnCartridgeState = ((int) (PIDX_PTR + 38));
-		public const int PIDXPtr_JrnCurrentCartridge = ((int) (PIDX_PTR + 39));
-		public const int PIDXPtr_RecCartridgeState = ((int) (PIDX_PTR + 40));
-		public const int PIDXPtr_RecCurrentCartridge = ((int) (PIDX_PTR + 41));
-		public const int PIDXPtr_SlpPrintSide = ((int) (PIDX_PTR + 42));
-		public const int PIDXPtr_SlpCartridgeState = ((int) (PIDX_PTR + 43));
-		public const int PIDXPtr_SlpCurrentCartridge = ((int) (PIDX_PTR + 44));
-		public const int PIDXPtr_MapCharacterSet = ((int) (PIDX_PTR + 45));
-		public const int PIDXPtr_PageModeDescriptor = ((int) (PIDX_PTR + 46));
-		public const int PIDXPtr_PageModeHorizontalPosition = ((int) (PIDX_PTR + 47));
-		public const int PIDXPtr_PageModePrintDirection = ((int) (PIDX_PTR + 48));
-		public const int PIDXPtr_PageModeStation = ((int) (PIDX_PTR + 49));
-		public const int PIDXPtr_PageModeVerticalPosition = ((int) (PIDX_PTR + 50));
-		public const int PIDXPtr_CapConcurrentJrnRec = ((int) (PIDX_PTR + 501));
-		public const int PIDXPtr_CapConcurrentJrnSlp = ((int) (PIDX_PTR + 502));
-		public const int PIDXPtr_CapConcurrentRecSlp = ((int) (PIDX_PTR + 503));
-		public const int PIDXPtr_CapCoverSensor = ((int) (PIDX_PTR + 504));
-		public const int PIDXPtr_CapJrn2Color = ((int) (PIDX_PTR + 505));
-		public const int PIDXPtr_CapJrnBold = ((int) (PIDX_PTR + 506));
-		public const int PIDXPtr_CapJrnDhigh = ((int) (PIDX_PTR + 507));
-		public const int PIDXPtr_CapJrnDwide = ((int) (PIDX_PTR + 508));
-		public const int PIDXPtr_CapJrnDwideDhigh = ((int) (PIDX_PTR + 509));
-		public const int PIDXPtr_CapJrnEmptySensor = ((int) (PIDX_PTR + 510));
-		public const int PIDXPtr_CapJrnItalic = ((int) (PIDX_PTR + 511));
-		public const int PIDXPtr_CapJrnNearEndSensor = ((int) (PIDX_PTR + 512));
-		public const int PIDXPtr_CapJrnPresent = ((int) (PIDX_PTR + 513));
-		public const int PIDXPtr_CapJrnUnderline = ((int) (PIDX_PTR + 514));
-		public const int PIDXPtr_CapRec2Color = ((int) (PIDX_PTR + 515));
+		public const int PIDXPtr_RecLinesToPaperCut = PIDX_PTR + 19;
+		public const int PIDXPtr_RecLineWidth = PIDX_PTR + 20;
+		public const int PIDXPtr_RecNearEnd = PIDX_PTR + 21;
+		public const int PIDXPtr_RecSidewaysMaxChars = PIDX_PTR + 22;
+		public const int PIDXPtr_RecSidewaysMaxLines = PIDX_PTR + 23;
+		public const int PIDXPtr_SlpEmpty = PIDX_PTR + 24;
+		public const int PIDXPtr_SlpLetterQuality = PIDX_PTR + 25;
+		public const int PIDXPtr_SlpLineChars = PIDX_PTR + 26;
+		public const int PIDXPtr_SlpLineHeight = PIDX_PTR + 27;
+		public const int PIDXPtr_SlpLinesNearEndToEnd = PIDX_PTR + 28;
+		public const int PIDXPtr_SlpLineSpacing = PIDX_PTR + 29;
+		public const int PIDXPtr_SlpLineWidth = PIDX_PTR + 30;
+		public const int PIDXPtr_SlpMaxLines = PIDX_PTR + 31;
+		public const int PIDXPtr_SlpNearEnd = PIDX_PTR + 32;
+		public const int PIDXPtr_SlpSidewaysMaxChars = PIDX_PTR + 33;
+		public const int PIDXPtr_SlpSidewaysMaxLines = PIDX_PTR + 34;
+		public const int PIDXPtr_ErrorLevel = PIDX_PTR + 35;
+		public const int PIDXPtr_RotateSpecial = PIDX_PTR + 36;
+		public const int PIDXPtr_CartridgeNotify = PIDX_PTR + 37;
+		public const int PIDXPtr_JrnCartridgeState = PIDX_PTR + 38;
+		public const int PIDXPtr_JrnCurrentCartridge = PIDX_PTR + 39;
+		public const int PIDXPtr_RecCartridgeState = PIDX_PTR + 40;
+		public const int PIDXPtr_RecCurrentCartridge = PIDX_PTR + 41;
+		public const int PIDXPtr_SlpPrintSide = PIDX_PTR + 42;
+		public const int PIDXPtr_SlpCartridgeState = PIDX_PTR + 43;
+		public const int PIDXPtr_SlpCurrentCartridge = PIDX_PTR + 44;
+		public const int PIDXPtr_MapCharacterSet = PIDX_PTR + 45;
+		public const int PIDXPtr_PageModeDescriptor = PIDX_PTR + 46;
+		public const int PIDXPtr_PageModeHorizontalPosition = PIDX_PTR + 47;
+		public const int PIDXPtr_PageModePrintDirection = PIDX_PTR + 48;
+		public const int PIDXPtr_PageModeStation = PIDX_PTR + 49;
+		public const int PIDXPtr_PageModeVerticalPosition = PIDX_PTR + 50;
+		public const int PIDXPtr_CapConcurrentJrnRec = PIDX_PTR + 501;
+		public const int PIDXPtr_CapConcurrentJrnSlp = PIDX_PTR + 502;
+		public const int PIDXPtr_CapConcurrentRecSlp = PIDX_PTR + 503;
+		public const int PIDXPtr_CapCoverSensor = PIDX_PTR + 504;
+		public const int PIDXPtr_CapJrn2Color = PIDX_PTR + 505;
+		public const int PIDXPtr_CapJrnBold = PIDX_PTR + 506;
+		public const int PIDXPtr_CapJrnDhigh = PIDX_PTR + 507;
+		public const int PIDXPtr_CapJrnDwide = PIDX_PTR + 508;
+		public const int PIDXPtr_CapJrnDwideDhigh = PIDX_PTR + 509;
+		public const int PIDXPtr_CapJrnEmptySensor = PIDX_PTR + 510;
+		public const int PIDXPtr_CapJrnItalic = PIDX_PTR + 511;
+		public const int PIDXPtr_CapJrnNearEndSensor = PIDX_PTR + 512;
+		public const int PIDXPtr_CapJrnPresent = PIDX_PTR + 513;
+		public const int PIDXPtr_CapJrnUnderline = PIDX_PTR + 514;
+		public const int PIDXPtr_CapRec2Color = PIDX_PTR + 515;
 		/// Printer supports bar code printing via PrintBarCode method
-		public const int PIDXPtr_CapRecBarCode = ((int) (PIDX_PTR + 516));
+		public const int PIDXPtr_CapRecBarCode = PIDX_PTR + 516;
 		/// Printer supports bitmap printing via PrintBitmap method
-		public const int PIDXPtr_CapRecBitmap = ((int) (PIDX_PTR + 517));
-		public const int PIDXPtr_CapRecBold = ((int) (PIDX_PTR + 518));
-		public const int PIDXPtr_CapRecDhigh = ((int) (PIDX_PTR + 519));
-		public const int PIDXPtr_CapRecDwide = ((int) (PIDX_PTR + 520));
-		public const int PIDXPtr_CapRecDwideDhigh = ((int) (PIDX_PTR + 521));
-		public const int PIDXPtr_CapRecEmptySensor = ((int) (PIDX_PTR + 522));
-		public const int PIDXPtr_CapRecItalic = ((int) (PIDX_PTR + 523));
+		public const int PIDXPtr_CapRecBitmap = PIDX_PTR + 517;
+		public const int PIDXPtr_CapRecBold = PIDX_PTR + 518;
+		public const int PIDXPtr_CapRecDhigh = PIDX_PTR + 519;
+		public const int PIDXPtr_CapRecDwide = PIDX_PTR + 520;
+		public const int PIDXPtr_CapRecDwideDhigh = PIDX_PTR + 521;
+		public const int PIDXPtr_CapRecEmptySensor = PIDX_PTR + 522;
+		public const int PIDXPtr_CapRecItalic = PIDX_PTR + 523;
 		/// Printer supports printing text rotated 90° to the left via the PrintNormal method
-		public const int PIDXPtr_CapRecLeft90 = ((int) (PIDX_PTR + 524));
-		public const int PIDXPtr_CapRecNearEndSensor = ((int) (PIDX_PTR + 525));
+		public const int PIDXPtr_CapRecLeft90 = PIDX_PTR + 524;
+		public const int PIDXPtr_CapRecNearEndSensor = PIDX_PTR + 525;
 		/// Printer has paper cut mechanism
-		public const int PIDXPtr_CapRecPapercut = ((int) (PIDX_PTR + 526));
-		public const int PIDXPtr_CapRecPresent = ((int) (PIDX_PTR + 527));
+		public const int PIDXPtr_CapRecPapercut = PIDX_PTR + 526;
+		public const int PIDXPtr_CapRecPresent = PIDX_PTR + 527;
 		/// Printer supports printing text rotated 90° to the right via the PrintNormal method
-		public const int PIDXPtr_CapRecRight90 = ((int) (PIDX_PTR + 528));
+		public const int PIDXPtr_CapRecRight90 = PIDX_PTR + 528;
 		/// Printer supports printing text rotated 180° via the PrintNormal method
-		public const int PIDXPtr_CapRecRotate180 = ((int) (PIDX_PTR + 529));
+		public const int PIDXPtr_CapRecRotate180 = PIDX_PTR + 529;
 		/// Printer has stamp mechanism
-		public const int PIDXPtr_CapRecStamp = ((int) (PIDX_PTR + 530));
-		public const int PIDXPtr_CapRecUnderline = ((int) (PIDX_PTR + 531));
-		public const int PIDXPtr_CapSlp2Color = ((int) (PIDX_PTR + 532));
-		public const int PIDXPtr_CapSlpBarCode = ((int) (PIDX_PTR + 533));
-		public const int PIDXPtr_CapSlpBitmap = ((int) (PIDX_PTR + 534));
-		public const int PIDXPtr_CapSlpBold = ((int) (PIDX_PTR + 535));
-		public const int PIDXPtr_CapSlpDhigh = ((int) (PIDX_PTR + 536));
-		public const int PIDXPtr_CapSlpDwide = ((int) (PIDX_PTR + 537));
-		public const int PIDXPtr_CapSlpDwideDhigh = ((int) (PIDX_PTR + 538));
-		public const int PIDXPtr_CapSlpEmptySensor = ((int) (PIDX_PTR + 539));
-		public const int PIDXPtr_CapSlpFullslip = ((int) (PIDX_PTR + 540));
-		public const int PIDXPtr_CapSlpItalic = ((int) (PIDX_PTR + 541));
-		public const int PIDXPtr_CapSlpLeft90 = ((int) (PIDX_PTR + 542));
-		public const int PIDXPtr_CapSlpNearEndSensor = ((int) (PIDX_PTR + 543));
-		public const int PIDXPtr_CapSlpPresent = ((int) (PIDX_PTR + 544));
-		public const int PIDXPtr_CapSlpRight90 = ((int) (PIDX_PTR + 545));
-		public const int PIDXPtr_CapSlpRotate180 = ((int) (PIDX_PTR + 546));
-		public const int PIDXPtr_CapSlpUnderline = ((int) (PIDX_PTR + 547));
-		public const int PIDXPtr_CapCharacterSet = ((int) (PIDX_PTR + 548));
-		public const int PIDXPtr_CapTransaction = ((int) (PIDX_PTR + 549));
-		public const int PIDXPtr_CapJrnCartridgeSensor = ((int) (PIDX_PTR + 550));
-		public const int PIDXPtr_CapJrnColor = ((int) (PIDX_PTR + 551));
-		public const int PIDXPtr_CapRecCartridgeSensor = ((int) (PIDX_PTR + 552));
-		public const int PIDXPtr_CapRecColor = ((int) (PIDX_PTR + 553));
-		public const int PIDXPtr_CapRecMarkFeed = ((int) (PIDX_PTR + 554));
-		public const int PIDXPtr_CapSlpBothSidesPrint = ((int) (PIDX_PTR + 555));
-		public const int PIDXPtr_CapSlpCartridgeSensor = ((int) (PIDX_PTR + 556));
-		public const int PIDXPtr_CapSlpColor = ((int) (PIDX_PTR + 557));
+		public const int PIDXPtr_CapRecStamp = PIDX_PTR + 530;
+		public const int PIDXPtr_CapRecUnderline = PIDX_PTR + 531;
+		public const int PIDXPtr_CapSlp2Color = PIDX_PTR + 532;
+		public const int PIDXPtr_CapSlpBarCode = PIDX_PTR + 533;
+		public const int PIDXPtr_CapSlpBitmap = PIDX_PTR + 534;
+		public const int PIDXPtr_CapSlpBold = PIDX_PTR + 535;
+		public const int PIDXPtr_CapSlpDhigh = PIDX_PTR + 536;
+		public const int PIDXPtr_CapSlpDwide = PIDX_PTR + 537;
+		public const int PIDXPtr_CapSlpDwideDhigh = PIDX_PTR + 538;
+		public const int PIDXPtr_CapSlpEmptySensor = PIDX_PTR + 539;
+		public const int PIDXPtr_CapSlpFullslip = PIDX_PTR + 540;
+		public const int PIDXPtr_CapSlpItalic = PIDX_PTR + 541;
+		public const int PIDXPtr_CapSlpLeft90 = PIDX_PTR + 542;
+		public const int PIDXPtr_CapSlpNearEndSensor = PIDX_PTR + 543;
+		public const int PIDXPtr_CapSlpPresent = PIDX_PTR + 544;
+		public const int PIDXPtr_CapSlpRight90 = PIDX_PTR + 545;
+		public const int PIDXPtr_CapSlpRotate180 = PIDX_PTR + 546;
+		public const int PIDXPtr_CapSlpUnderline = PIDX_PTR + 547;
+		public const int PIDXPtr_CapCharacterSet = PIDX_PTR + 548;
+		public const int PIDXPtr_CapTransaction = PIDX_PTR + 549;
+		public const int PIDXPtr_CapJrnCartridgeSensor = PIDX_PTR + 550;
+		public const int PIDXPtr_CapJrnColor = PIDX_PTR + 551;
+		public const int PIDXPtr_CapRecCartridgeSensor = PIDX_PTR + 552;
+		public const int PIDXPtr_CapRecColor = PIDX_PTR + 553;
+		public const int PIDXPtr_CapRecMarkFeed = PIDX_PTR + 554;
+		public const int PIDXPtr_CapSlpBothSidesPrint = PIDX_PTR + 555;
+		public const int PIDXPtr_CapSlpCartridgeSensor = PIDX_PTR + 556;
+		public const int PIDXPtr_CapSlpColor = PIDX_PTR + 557;
 		/// Printer supports MapCharacterSet property
-		public const int PIDXPtr_CapMapCharacterSet = ((int) (PIDX_PTR + 558));
-		public const int PIDXPtr_CapConcurrentPageMode = ((int) (PIDX_PTR + 559));
-		public const int PIDXPtr_CapRecPageMode = ((int) (PIDX_PTR + 560));
-		public const int PIDXPtr_CapSlpPageMode = ((int) (PIDX_PTR + 561));
-		public const int PIDXPtr_CharacterSetList = ((int) (PIDX_STRING + PIDX_PTR + 1));
-		public const int PIDXPtr_JrnLineCharsList = ((int) (PIDX_STRING + PIDX_PTR + 2));
-		public const int PIDXPtr_RecLineCharsList = ((int) (PIDX_STRING + PIDX_PTR + 3));
-		public const int PIDXPtr_SlpLineCharsList = ((int) (PIDX_STRING + PIDX_PTR + 4));
+		public const int PIDXPtr_CapMapCharacterSet = PIDX_PTR + 558;
+		public const int PIDXPtr_CapConcurrentPageMode = PIDX_PTR + 559;
+		public const int PIDXPtr_CapRecPageMode = PIDX_PTR + 560;
+		public const int PIDXPtr_CapSlpPageMode = PIDX_PTR + 561;
+		public const int PIDXPtr_CharacterSetList = PIDX_STRING + PIDX_PTR + 1;
+		public const int PIDXPtr_JrnLineCharsList = PIDX_STRING + PIDX_PTR + 2;
+		public const int PIDXPtr_RecLineCharsList = PIDX_STRING + PIDX_PTR + 3;
+		public const int PIDXPtr_SlpLineCharsList = PIDX_STRING + PIDX_PTR + 4;
 		/// Contains an error string when Service Object returns an error.
-		public const int PIDXPtr_ErrorString = ((int) (PIDX_STRING + PIDX_PTR + 5));
+		public const int PIDXPtr_ErrorString = PIDX_STRING + PIDX_PTR + 5;
 		/// Contains a comma-delimited list of the typefaces supported by the device.
-		public const int PIDXPtr_FontTypefaceList = ((int) (PIDX_STRING + PIDX_PTR + 6));
-		public const int PIDXPtr_RecBarCodeRotationList = ((int) (PIDX_STRING + PIDX_PTR + 7));
-		public const int PIDXPtr_SlpBarCodeRotationList = ((int) (PIDX_STRING + PIDX_PTR + 8));
-		public const int PIDXPtr_RecBitmapRotationList = ((int) (PIDX_STRING + PIDX_PTR + 9));
-		public const int PIDXPtr_SlpBitmapRotationList = ((int) (PIDX_STRING + PIDX_PTR + 10));
-		public const int PIDXPtr_PageModeArea = ((int) (PIDX_STRING + PIDX_PTR + 11));
-		public const int PIDXPtr_PageModePrintArea = ((int) (PIDX_STRING + PIDX_PTR + 12));
-		public const int PIDX_CapPowerReporting = ((int) (PIDX_NUMBER + 501));
-		public const int PIDX_CapStatisticsReporting = ((int) (PIDX_NUMBER + 502));
-		public const int PIDX_CapUpdateStatistics = ((int) (PIDX_NUMBER + 503));
-		public const int PIDX_CapCompareFirmwareVersion = ((int) (PIDX_NUMBER + 504));
-		public const int PIDX_CapUpdateFirmware = ((int) (PIDX_NUMBER + 505));
-		public const int PIDX_PowerNotify = ((int) 13);
-		public const int PIDX_PowerState = ((int) 14);
+		public const int PIDXPtr_FontTypefaceList = PIDX_STRING + PIDX_PTR + 6;
+		public const int PIDXPtr_RecBarCodeRotationList = PIDX_STRING + PIDX_PTR + 7;
+		public const int PIDXPtr_SlpBarCodeRotationList = PIDX_STRING + PIDX_PTR + 8;
+		public const int PIDXPtr_RecBitmapRotationList = PIDX_STRING + PIDX_PTR + 9;
+		public const int PIDXPtr_SlpBitmapRotationList = PIDX_STRING + PIDX_PTR + 10;
+		public const int PIDXPtr_PageModeArea = PIDX_STRING + PIDX_PTR + 11;
+		public const int PIDXPtr_PageModePrintArea = PIDX_STRING + PIDX_PTR + 12;
+		public const int PIDX_CapPowerReporting = PIDX_NUMBER + 501;
+		public const int PIDX_CapStatisticsReporting = PIDX_NUMBER + 502;
+		public const int PIDX_CapUpdateStatistics = PIDX_NUMBER + 503;
+		public const int PIDX_CapCompareFirmwareVersion = PIDX_NUMBER + 504;
+		public const int PIDX_CapUpdateFirmware = PIDX_NUMBER + 505;
+		public const int PIDX_PowerNotify = 13;
+		public const int PIDX_PowerState = 14;
 
 
         #region Private Member

@@ -164,7 +164,7 @@ namespace PosPrinterSO
 				{
 					dcb.fDtrControl = (uint)NativeMethods.DTRCONTROL.ENABLE;
 				}
-				dcb.fDummy2 = (uint)NativeMethods.NO_USE;
+				dcb.fDummy2 = NativeMethods.NO_USE;
 				dcb.fErrorChar = (uint)NativeMethods.ERRORCHARMODE.OFF;
 				dcb.fInX = (uint)NativeMethods.INXON.OFF;
 				dcb.fNull = (uint)NativeMethods.NULLCHARS.OFF;
@@ -196,13 +196,13 @@ namespace PosPrinterSO
 					Console.Write("\n GetCommTimeOut Failed in InitSettings");
 				}
 				
-				COMMTIME.ReadIntervalTimeout = (uint)NativeMethods.NO_USE;
+				COMMTIME.ReadIntervalTimeout = NativeMethods.NO_USE;
 				// Zero interval and multiplier make TimeOut the total read limit in milliseconds.
 				COMMTIME.ReadTotalTimeoutConstant = TimeOut;
-				COMMTIME.ReadTotalTimeoutMultiplier = (uint)NativeMethods.NO_USE;
+				COMMTIME.ReadTotalTimeoutMultiplier = NativeMethods.NO_USE;
 				// Zero write timeouts mean a blocking write has no time limit.
-				COMMTIME.WriteTotalTimeoutConstant = (uint)NativeMethods.NO_USE;
-				COMMTIME.WriteTotalTimeoutMultiplier = (uint)NativeMethods.NO_USE;
+				COMMTIME.WriteTotalTimeoutConstant = NativeMethods.NO_USE;
+				COMMTIME.WriteTotalTimeoutMultiplier = NativeMethods.NO_USE;
 				success = NativeMethods.SetCommTimeouts(handlePrinter, ref COMMTIME);
 				if (!success)
 				{
@@ -279,7 +279,7 @@ namespace PosPrinterSO
 											//unable to write to printer
 											return - 3;
 										}
-										iter = (int) retries;
+										iter = retries;
 										continue;
 									case (uint)NativeMethods.OverlappedReturnCodes.ERROR_HANDLE_EOF: 
 										NativeMethods.CloseHandle(ovrWrite.hEvent);
@@ -293,7 +293,7 @@ namespace PosPrinterSO
 							}
 							NativeMethods.CloseHandle(ovrWrite.hEvent);
 							// Ends the loop after a completed transfer.
-							iter = (int) retries;
+							iter = retries;
 						}
 					}
 					catch (System.Exception excWrite)
@@ -374,7 +374,7 @@ namespace PosPrinterSO
 								}
 							}
 							NativeMethods.CloseHandle(ovrWrite.hEvent);
-							iter = (int) retries;
+							iter = retries;
 						}
 					}
 					catch (System.Exception exc)
@@ -452,7 +452,7 @@ namespace PosPrinterSO
 										if (NativeMethods.GetOverlappedResult(handlePrinter, ref ovrRead, out outNum, true))
 										{
 											printerData = System.Text.Encoding.ASCII.GetString(readData);
-											iter = (int) retries;
+											iter = retries;
 										}
 										NativeMethods.CloseHandle(ovrRead.hEvent);
 										continue;
@@ -467,7 +467,7 @@ namespace PosPrinterSO
 							{
 								NativeMethods.CloseHandle(ovrRead.hEvent);
                                 printerData = System.Text.Encoding.ASCII.GetString(readData);
-								iter = (int) retries;
+								iter = retries;
 							}
 						}
 					}
@@ -549,7 +549,7 @@ namespace PosPrinterSO
 								// The caller's array is replaced only when an overlapped read
 								// completes.
 								byteArray = readData;
-								iter = (int) retries;
+								iter = retries;
 							}
 						}
 					}

@@ -1252,7 +1252,7 @@ namespace PosPrinterSO
                             PrintBarCodeOperation barOperation = (PrintBarCodeOperation)printOperation;
                             DataRow Dr = objDt.NewRow();
                             Dr[0] = "BARCODE";
-                            Dr[1] = ((PrintOperation)barOperation).Station.ToString();
+                            Dr[1] = barOperation.Station.ToString();
                             Dr[2] = barOperation.Data.ToString();
                             Dr[3] = barOperation.Symbology.ToString();
                             Dr[4] = barOperation.Height.ToString();
@@ -1269,7 +1269,7 @@ namespace PosPrinterSO
                             DataRow Dr = objDt.NewRow();
 
                             Dr[0] = "NORMAL";
-                            Dr[1] = ((PrintOperation)nmlOpertion).Station.ToString();
+                            Dr[1] = nmlOpertion.Station.ToString();
                             Dr[2] = nmlOpertion.Data.ToString();
                             objDt.Rows.Add(Dr);
                             break;
@@ -1280,7 +1280,7 @@ namespace PosPrinterSO
                             DataRow Dr = objDt.NewRow();
 
                             Dr[0] = "BITMAP";
-                            Dr[1] = ((PrintOperation)bitmapOpn).Station.ToString();
+                            Dr[1] = bitmapOpn.Station.ToString();
                             Dr[2] = bitmapOpn.FileName.ToString();
                             Dr[3] = bitmapOpn.Width.ToString();
                             Dr[4] = bitmapOpn.Alignment.ToString();

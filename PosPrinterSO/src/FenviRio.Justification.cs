@@ -424,7 +424,7 @@ namespace PosPrinterSO
             /* <\TAG-2006-05-18&19\> */
             try
             {
-                double divisor = (double)1;
+                double divisor = 1;
                 switch (MapMode)
                 {
                     // Example factors: a RecLineWidth of 400 becomes 2000 in English, 5000 in
@@ -434,7 +434,7 @@ namespace PosPrinterSO
                     case MapMode.Twips: divisor = 7.2; break;
                     // Any other MapMode, such as Dots, keeps the factor at 1 and leaves the values
                     // unchanged.
-                    default: divisor = (double)1; break;
+                    default: divisor = 1; break;
                 }
 
                 // Convert.ToInt32 on a double rounds halves to the even neighbour. In Metric, 1

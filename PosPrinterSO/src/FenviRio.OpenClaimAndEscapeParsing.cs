@@ -88,11 +88,11 @@ namespace PosPrinterSO
                 {
                     if (this.GetConfigurationProperty("Parity").ToUpper() == "NONE")
                     {
-                        this.parity = (Byte)0;
+                        this.parity = 0;
                     }
                     else if (this.GetConfigurationProperty("Parity").ToUpper() == "XON/XOFF")
                     {
-                        this.parity = (Byte)1;
+                        this.parity = 1;
                     }
                 }
 

@@ -81,7 +81,7 @@ namespace PosPrinterSO
                                         stringLength = tempString2.IndexOf(ctrlCharBmpEndIdentifier);
                                         bitmapIndex = Convert.ToInt32(tempString2.Substring(toffsetValue + 1, stringLength - toffsetValue - 1));
 
-                                        BitmapInfo myBmpInfo = (BitmapInfo)hsBitmap[(int)bitmapIndex];
+                                        BitmapInfo myBmpInfo = (BitmapInfo)hsBitmap[bitmapIndex];
                                         // Bitmap width plus bitmapWidthIncrement counts toward the
                                         // row width used for centering and right alignment.
                                         bmpWidth = myBmpInfo.width + bitmapWidthIncrement;
@@ -278,7 +278,7 @@ namespace PosPrinterSO
                                         stringLength = tempString2.IndexOf(ctrlCharBmpEndIdentifier);
                                         bitmapIndex = Convert.ToInt32(tempString2.Substring(toffsetValue + 1, stringLength - toffsetValue - 1));
 
-                                        BitmapInfo myBmpInfo = (BitmapInfo)hsBitmap[(int)bitmapIndex];
+                                        BitmapInfo myBmpInfo = (BitmapInfo)hsBitmap[bitmapIndex];
                                         bmpWidth = 0;
                                         
                                         // Here bmpWidth holds the bitmap height plus
@@ -365,7 +365,7 @@ namespace PosPrinterSO
                                         stringLength = tempString2.IndexOf(ctrlCharBmpEndIdentifier);
                                         bitmapIndex = Convert.ToInt32(tempString2.Substring(toffsetValue + 1, stringLength - toffsetValue - 1));
 
-                                        BitmapInfo myBmpInfo = (BitmapInfo)hsBitmap[(int)bitmapIndex];
+                                        BitmapInfo myBmpInfo = (BitmapInfo)hsBitmap[bitmapIndex];
                                         // Bitmaps are drawn at the current X/Y. currentXPos is not
                                         // advanced here, so the next segment starts at the same X
                                         // unless an offset or alignment resets it.
@@ -512,7 +512,7 @@ namespace PosPrinterSO
                                 stringLength = tempString1.IndexOf(ctrlCharBmpEndIdentifier);
                                 bitmapIndex = Convert.ToInt32(tempString1.Substring(toffsetValue + 1, stringLength - toffsetValue - 1));
 
-                                BitmapInfo myBmpInfo = (BitmapInfo)hsBitmap[(int)bitmapIndex];
+                                BitmapInfo myBmpInfo = (BitmapInfo)hsBitmap[bitmapIndex];
                                 totalBmpWidth += myBmpInfo.width + bitmapWidthIncrement;
 
                                 tempString1 = tempString1.Substring(stringLength + 1);
@@ -608,7 +608,7 @@ namespace PosPrinterSO
                                     stringLength = tempString2.IndexOf(ctrlCharBmpEndIdentifier);
                                     bitmapIndex = Convert.ToInt32(tempString2.Substring(toffsetValue + 1, stringLength - toffsetValue - 1));
 
-                                    BitmapInfo myBmpInfo = (BitmapInfo)hsBitmap[(int)bitmapIndex];
+                                    BitmapInfo myBmpInfo = (BitmapInfo)hsBitmap[bitmapIndex];
                                     bmpWidth = 0;
                                     
                                     bmpWidth = myBmpInfo.height + bitmapHeightIncrement;
@@ -635,7 +635,7 @@ namespace PosPrinterSO
                                     stringLength = tempString2.IndexOf(ctrlCharBmpEndIdentifier);
                                     bitmapIndex = Convert.ToInt32(tempString2.Substring(toffsetValue + 1, stringLength - toffsetValue - 1));
 
-                                    BitmapInfo myBmpInfo = (BitmapInfo)hsBitmap[(int)bitmapIndex];
+                                    BitmapInfo myBmpInfo = (BitmapInfo)hsBitmap[bitmapIndex];
                                     WrapBitmap(Convert.ToInt32(bitmapIndex), currentXPos, yPos, "PAGE");
 
                                     tempString2 = tempString2.Substring(stringLength + 1);

@@ -81,7 +81,7 @@ namespace PosPrinterSO
                                 // alignment and text position in columns 1 to 7; columns 8 and 9
                                 // stay empty.
                                 datarow[0] = "BARCODE";
-                                datarow[1] = ((PrintOperation)BarCodeOperation).Station.ToString();
+                                datarow[1] = BarCodeOperation.Station.ToString();
                                 datarow[2] = BarCodeOperation.Data.ToString();
                                 datarow[3] = BarCodeOperation.Symbology.ToString();
                                 datarow[4] = BarCodeOperation.Height.ToString();
@@ -99,7 +99,7 @@ namespace PosPrinterSO
                                 // A normal text row fills only the station and the data; every
                                 // later argument column is left empty.
                                 datarow[0] = "NORMAL";
-                                datarow[1] = ((PrintOperation)NormalOperation).Station.ToString();
+                                datarow[1] = NormalOperation.Station.ToString();
                                 datarow[2] = NormalOperation.Data.ToString();
                                 transactionDataTable.Rows.Add(datarow);
                             }
@@ -112,7 +112,7 @@ namespace PosPrinterSO
                                 // A bitmap row holds station, file name, width and alignment; the
                                 // bitmap height is not recorded.
                                 datarow[0] = "BITMAP";
-                                datarow[1] = ((PrintOperation)BitmapOperation).Station.ToString();
+                                datarow[1] = BitmapOperation.Station.ToString();
                                 datarow[2] = BitmapOperation.FileName.ToString();
                                 datarow[3] = BitmapOperation.Width.ToString();
                                 datarow[4] = BitmapOperation.Alignment.ToString();

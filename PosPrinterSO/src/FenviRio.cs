@@ -189,7 +189,7 @@ namespace PosPrinterSO
 				// through Convert.ToInt32, so a non-numeric value throws and construction fails.
 				if (GetConfigurationProperty("ModelName") != null)
 				{
-					deviceName = (string)GetConfigurationProperty("ModelName");
+					deviceName = GetConfigurationProperty("ModelName");
 				}
 				if (GetConfigurationProperty("trackingmode") != null)
 				{

@@ -190,7 +190,7 @@ namespace PosPrinterSO
 				{
 					dcb.fDtrControl = (uint)NativeMethods.DTRCONTROL.ENABLE;
 				}
-				dcb.fDummy2 = (uint)NativeMethods.NO_USE;
+				dcb.fDummy2 = NativeMethods.NO_USE;
 				dcb.fErrorChar = (uint)NativeMethods.ERRORCHARMODE.OFF;
 				dcb.fInX = (uint)NativeMethods.INXON.OFF;
 				dcb.fNull = (uint)NativeMethods.NULLCHARS.OFF;
@@ -222,15 +222,15 @@ namespace PosPrinterSO
 					Console.Write("\n GetCommTimeOut Failed in InitSettings");
 				}
 				
-				COMMTIME.ReadIntervalTimeout = (uint)NativeMethods.NO_USE;
+				COMMTIME.ReadIntervalTimeout = NativeMethods.NO_USE;
 				// With the interval and multiplier at zero, a read returns after at most timeOut
 				// milliseconds in total, however many bytes were asked for.
 				COMMTIME.ReadTotalTimeoutConstant = timeOut;
-				COMMTIME.ReadTotalTimeoutMultiplier = (uint)NativeMethods.NO_USE;
+				COMMTIME.ReadTotalTimeoutMultiplier = NativeMethods.NO_USE;
 				// Zero write constant and multiplier mean writes have no total timeout, so a
 				// blocking write waits until the driver finishes.
-				COMMTIME.WriteTotalTimeoutConstant = (uint)NativeMethods.NO_USE;
-				COMMTIME.WriteTotalTimeoutMultiplier = (uint)NativeMethods.NO_USE;
+				COMMTIME.WriteTotalTimeoutConstant = NativeMethods.NO_USE;
+				COMMTIME.WriteTotalTimeoutMultiplier = NativeMethods.NO_USE;
 
 				success = NativeMethods.SetCommTimeouts(handlePrinter, ref COMMTIME);
 				if (!success)
@@ -404,7 +404,7 @@ namespace PosPrinterSO
 								}
 							}
 							NativeMethods.CloseHandle(ovrWrite.hEvent);
-							iter = (int) retries;
+							iter = retries;
 						}
 					}
 					catch (System.Exception exc)
@@ -496,7 +496,7 @@ namespace PosPrinterSO
 							{
 								NativeMethods.CloseHandle(ovrRead.hEvent);
                                 printerData = System.Text.Encoding.ASCII.GetString(readData);
-								iter = (int) retries;
+								iter = retries;
 							}
 						}
 					}
@@ -583,7 +583,7 @@ namespace PosPrinterSO
 								// The caller's array is replaced only on a completed read,
 								// otherwise it stays as passed in.
 								byteArray = readData;
-								iter = (int) retries;
+								iter = retries;
 							}
 						}
 					}

@@ -294,7 +294,7 @@ namespace VelveLor
                 // chosen below by OS version.
                 if ((rKey != null) && (rKey.GetValue("Configuration") != null))
                 {
-                    posconfig = (string)rKey.GetValue("Configuration").ToString().Trim();
+                    posconfig = rKey.GetValue("Configuration").ToString().Trim();
                 }
                 if (posconfig.Length <= 0)
                 {

@@ -33,7 +33,7 @@ public partial class EthernetSearch {
         // collection may no longer be dereferenced.
         if (collection != null)
         {
-            Module.free((void *)collection);
+            Module.free(collection);
         }
         return ipCount;
     }
