@@ -58,7 +58,7 @@ namespace PosPrinterSO
 		{
 			string createFileHandle = string.Empty;
 			if (printerOpened)
-				return - 2;
+				return ErrorCodes.PrinterAlreadyOpened;
 			try
 			{
 				string portNo = System.String.Empty;
@@ -133,12 +133,12 @@ namespace PosPrinterSO
 			{
 				if (!this.printerOpened)
 				{
-					return - 7;
+					return ErrorCodes.PrinterNotOpened;
 				}
 				bool success = false;
 				if (handlePrinter == IntPtr.Zero)
 				{
-					return - 7;
+					return ErrorCodes.PrinterNotOpened;
 				}
 				// Starting from the current port state keeps any field not assigned below at the
 				// driver's value.
@@ -240,7 +240,7 @@ namespace PosPrinterSO
 						if (!bSuccess)
 						{
 							//unable to write to printer
-							return - 3;
+							return ErrorCodes.SendPrinterDataFailed;
 						}
 					}
 					catch (System.Exception excWrite)
@@ -277,7 +277,7 @@ namespace PosPrinterSO
 										if (!bSuccess)
 										{
 											//unable to write to printer
-											return - 3;
+											return ErrorCodes.SendPrinterDataFailed;
 										}
 										iter = retries;
 										continue;
@@ -288,7 +288,7 @@ namespace PosPrinterSO
 									default: 
 										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										//unable to write to printer
-										return - 3;
+										return ErrorCodes.SendPrinterDataFailed;
 								}
 							}
 							NativeMethods.CloseHandle(ovrWrite.hEvent);
@@ -300,7 +300,7 @@ namespace PosPrinterSO
 					{
 						Console.WriteLine("Exception Occurred while USBCOM SendDataToPrinter Asynchronous = true" + excWrite.Message.ToString());
 						//unable to write to printer
-						return - 3;
+						return ErrorCodes.SendPrinterDataFailed;
 					}
 				}
                 return 0;
@@ -332,7 +332,7 @@ namespace PosPrinterSO
 						if (!bSuccess)
 						{
 							//unable to write to printer
-							return - 3;
+							return ErrorCodes.SendPrinterDataFailed;
 						}
 					}
 					catch (System.Exception exc)
@@ -370,7 +370,7 @@ namespace PosPrinterSO
 									default: 
 										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										//unable to write to printer
-										return - 3;
+										return ErrorCodes.SendPrinterDataFailed;
 								}
 							}
 							NativeMethods.CloseHandle(ovrWrite.hEvent);
@@ -381,7 +381,7 @@ namespace PosPrinterSO
 					{
 						Console.WriteLine("Exception Occurred while USBCOM SendDataToPrinter Asynchronous = true" + exc.ToString());
 						//unable to write to printer
-						return - 3;
+						return ErrorCodes.SendPrinterDataFailed;
 					}
 				}
                 return 0;
@@ -412,7 +412,7 @@ namespace PosPrinterSO
 						if (!bSuccess)
 						{
 							//unable to read from printer
-							return - 4;
+							return ErrorCodes.RecvPrintDataFailed;
 						}
 						printerData = System.Text.Encoding.ASCII.GetString(readData);
 					}
@@ -420,7 +420,7 @@ namespace PosPrinterSO
 					{
 						Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter Asynchronous = false" + excRead.Message.ToString());
 						//unable to read from printer
-						return - 4;
+						return ErrorCodes.RecvPrintDataFailed;
 					}
 				}
 				else
@@ -475,7 +475,7 @@ namespace PosPrinterSO
 					{
 						Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter Asynchronous = true" + excRead.Message.ToString());
 						//unable to read from printer
-						return - 4;
+						return ErrorCodes.RecvPrintDataFailed;
 					}
 				}
                 return 0;
@@ -508,7 +508,7 @@ namespace PosPrinterSO
 					{
 						Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter Asynchronous = false" + exc.ToString());
 						//unable to read from printer
-						return - 4;
+						return ErrorCodes.RecvPrintDataFailed;
 					}
 				}
 				else
@@ -557,7 +557,7 @@ namespace PosPrinterSO
 					{
 						Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter Asynchronous = true" + exc.ToString());
 						//unable to read from printer
-						return - 4;
+						return ErrorCodes.RecvPrintDataFailed;
 					}
 				}
                 return 0;
@@ -571,7 +571,7 @@ namespace PosPrinterSO
 		{
 			if (!printerOpened)
 			{
-				return -7;
+				return ErrorCodes.PrinterNotOpened;
 			}
 			try
 			{

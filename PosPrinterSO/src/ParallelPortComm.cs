@@ -90,7 +90,7 @@ namespace PosPrinterSO
         {
             if (printerOpened == true)
             {
-                return (-2);
+                return ErrorCodes.PrinterAlreadyOpened;
             }
             #region COde
             // Scans the raw-port enumeration for an entry whose PortName equals szDevicePath; the
@@ -306,7 +306,7 @@ namespace PosPrinterSO
                                 bool result = NativeMethods.WriteFile(handlePrinter, cArray, cArray.Length, out dwWritten, ref binaryOverLP);
                                 if (result == false)
                                 {
-                                    return -3;
+                                    return ErrorCodes.SendPrinterDataFailed;
                                 }
                             
                         }
@@ -358,7 +358,7 @@ namespace PosPrinterSO
                                             continue;
 
                                         default:
-                                            return -3;
+                                            return ErrorCodes.SendPrinterDataFailed;
 
                                     }
                                 }
@@ -371,7 +371,7 @@ namespace PosPrinterSO
                         catch (Exception ex)
                         {
                             Console.WriteLine("Exception Occurred while USBCOM SendDataToPrinter Asynchronous = true" + ex.Message.ToString());
-                            return -3;
+                            return ErrorCodes.SendPrinterDataFailed;
                         }
                     }
                 }
@@ -410,7 +410,7 @@ namespace PosPrinterSO
                             bool result = NativeMethods.WriteFile(handlePrinter, cArray, cArray.Length, out dwWritten, ref binaryOverLP);
                             if (result == false)
                             {
-                                return -3;
+                                return ErrorCodes.SendPrinterDataFailed;
                             }
                             // changes end
                         }
@@ -458,7 +458,7 @@ namespace PosPrinterSO
                                             continue;
 
                                         default:
-                                            return -3;
+                                            return ErrorCodes.SendPrinterDataFailed;
 
                                     }
                                 }
@@ -469,7 +469,7 @@ namespace PosPrinterSO
                         catch (Exception ex)
                         {
                             Console.WriteLine("Exception Occurred while USBCOM SendDataToPrinter Asynchronous = true" + ex.ToString());
-                            return -3;
+                            return ErrorCodes.SendPrinterDataFailed;
                         }
 
                     }
@@ -504,7 +504,7 @@ namespace PosPrinterSO
                             bool result = NativeMethods.ReadFile(handlePrinter, pByteBuffer, byteSize, out nNumberOfBytesRead, ref binaryOverLP);
                             if (result == false)
                             {
-                                return (-4);
+                                return ErrorCodes.RecvPrintDataFailed;
                             }
 
                             printerData = System.Text.Encoding.ASCII.GetString(pByteBuffer);
@@ -512,7 +512,7 @@ namespace PosPrinterSO
                         catch (Exception ex)
                         {
                             Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter Asynchronous = false" + ex.Message.ToString());
-                            return -4;
+                            return ErrorCodes.RecvPrintDataFailed;
                         }
                     }
                     else
@@ -559,7 +559,7 @@ namespace PosPrinterSO
                                             // attempt the method reports the read failure.
                                             if (i + 1 >= this.retries)
                                             {
-                                                return -4;
+                                                return ErrorCodes.RecvPrintDataFailed;
                                             }
                                             continue;
 
@@ -573,7 +573,7 @@ namespace PosPrinterSO
                         catch (Exception ex)
                         {
                             Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter Asynchronous = true" + ex.Message.ToString());
-                            return -4;
+                            return ErrorCodes.RecvPrintDataFailed;
                         }
                     }
                 }
@@ -604,7 +604,7 @@ namespace PosPrinterSO
                             bool result = NativeMethods.ReadFile(handlePrinter, pByteBuffer, byteSize, out nNumberOfBytesRead, ref binaryOverLP);
                             if (result == false)
                             {
-                                return (-4);
+                                return ErrorCodes.RecvPrintDataFailed;
                             }
 
                             byteArray = pByteBuffer;
@@ -612,7 +612,7 @@ namespace PosPrinterSO
                         catch (Exception ex)
                         {
                             Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter Asynchronous = false" + ex.ToString());
-                            return -4;
+                            return ErrorCodes.RecvPrintDataFailed;
                         }
                     }
                     else
@@ -658,7 +658,7 @@ namespace PosPrinterSO
                                             // After the last attempt the read failure is reported.
                                             if (i + 1 >= this.retries)
                                             {
-                                                return -4;
+                                                return ErrorCodes.RecvPrintDataFailed;
                                             }
                                             continue;
                                     }
@@ -677,7 +677,7 @@ namespace PosPrinterSO
                         catch (Exception ex)
                         {
                             Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter Asynchronous = true" + ex.ToString());
-                            return -4;
+                            return ErrorCodes.RecvPrintDataFailed;
                         }
                     }
                 }
@@ -693,7 +693,7 @@ namespace PosPrinterSO
         {
             if (printerOpened != true)
             {
-                return -5;
+                return ErrorCodes.PrinterNotClosed;
             }
             try
             {

@@ -76,7 +76,7 @@ namespace PosPrinterSO
 		public int OpenPrinter(string devicePath, bool asYnchronous)
 		{
 			if (printerOpened)
-				return - 2;
+				return ErrorCodes.PrinterAlreadyOpened;
 			try
 			{
 				//we need handle for serial port using CreateFile API
@@ -241,7 +241,7 @@ namespace PosPrinterSO
 			catch (System.Exception e)
 			{
 				Console.Write("\n Problem in InitSettings " + e.Message.ToString());
-                return -6;
+                return ErrorCodes.InitSettingsFailed;
 			}
             return 0;
 		}
@@ -270,7 +270,7 @@ namespace PosPrinterSO
 						if (!bSuccess)
 						{
 							//unable to write to printer
-							return - 3;
+							return ErrorCodes.SendPrinterDataFailed;
 						}
 					}
 					catch (System.Exception excWrite)
@@ -319,7 +319,7 @@ namespace PosPrinterSO
 									default: 
 										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										//unable to write to printer
-										return - 3;
+										return ErrorCodes.SendPrinterDataFailed;
 								}
 							}
 							NativeMethods.CloseHandle(ovrWrite.hEvent);
@@ -331,7 +331,7 @@ namespace PosPrinterSO
 					{
 						Console.WriteLine("Exception Occurred while USBCOM SendDataToPrinter Asynchronous = true" + excWrite.Message.ToString());
                         //unable to write to printer
-                        return -3;
+                        return ErrorCodes.SendPrinterDataFailed;
 					}
 				}
                 return 0;
@@ -362,7 +362,7 @@ namespace PosPrinterSO
 						if (!bSuccess)
 						{
 							//unable to write to printer
-							return - 3;
+							return ErrorCodes.SendPrinterDataFailed;
 						}
 					}
 					catch (System.Exception exc)
@@ -400,7 +400,7 @@ namespace PosPrinterSO
 									default: 
 										NativeMethods.CloseHandle(ovrWrite.hEvent);
 										//unable to write to printer
-										return - 3;
+										return ErrorCodes.SendPrinterDataFailed;
 								}
 							}
 							NativeMethods.CloseHandle(ovrWrite.hEvent);
@@ -411,7 +411,7 @@ namespace PosPrinterSO
 					{
 						Console.WriteLine("Exception Occurred while USBCOM SendDataToPrinter Asynchronous = true" + exc.ToString());
 						//unable to write to printer
-						return - 3;
+						return ErrorCodes.SendPrinterDataFailed;
 					}
 				}
                 return 0;
@@ -442,7 +442,7 @@ namespace PosPrinterSO
 						if (!bSuccess)
 						{
 							//unable to read from printer
-							return - 4;
+							return ErrorCodes.RecvPrintDataFailed;
 						}
 						// printerData is assigned only after ReadFile reports success. On failure
 						// the caller's string is left as passed in.
@@ -452,7 +452,7 @@ namespace PosPrinterSO
 					{
 						Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter Asynchronous = false" + excRead.Message.ToString());
                         //unable to read from printer
-                        return -4;
+                        return ErrorCodes.RecvPrintDataFailed;
 					}
 				}
 				else
@@ -489,7 +489,7 @@ namespace PosPrinterSO
 									default:
 										NativeMethods.CloseHandle(ovrRead.hEvent);
 										//unable to read from printer
-										return - 4;
+										return ErrorCodes.RecvPrintDataFailed;
 								}
 							}
 							else
@@ -504,7 +504,7 @@ namespace PosPrinterSO
 					{
 						Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter Asynchronous = true" + excRead.Message.ToString());
 						//unable to read from printer
-						return - 4;
+						return ErrorCodes.RecvPrintDataFailed;
 					}
 				}
                 return 0;
@@ -534,7 +534,7 @@ namespace PosPrinterSO
 						if (!bSuccess)
 						{
 							//unable to read from printer
-							return - 4;
+							return ErrorCodes.RecvPrintDataFailed;
 						}
 						byteArray = readData;
 					}
@@ -542,7 +542,7 @@ namespace PosPrinterSO
 					{
 						Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter Asynchronous = false" + exc.ToString());
 						//unable to read from printer
-						return - 4;
+						return ErrorCodes.RecvPrintDataFailed;
 					}
 				}
 				else
@@ -591,7 +591,7 @@ namespace PosPrinterSO
 					{
 						Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter Asynchronous = true" + exc.ToString());
 						//unable to read from printer
-						return - 4;
+						return ErrorCodes.RecvPrintDataFailed;
 					}
 				}
                 return 0;
@@ -614,7 +614,7 @@ namespace PosPrinterSO
 			catch (System.Exception exc)
 			{
 				Console.Write("\n Error in Closing the printer " + exc.Message.ToString());
-                return -5;
+                return ErrorCodes.PrinterNotClosed;
             }
 			printerOpened = false;
             return 0;

@@ -35,7 +35,7 @@ namespace PosPrinterSO
         {
             if (printerOpened == true)
             {
-                return (-2);
+                return ErrorCodes.PrinterAlreadyOpened;
             }
             try
             {
@@ -115,14 +115,14 @@ namespace PosPrinterSO
                         }
                         if (errorCode != NativeMethods.CODE_IO_PENDING)
                         {
-                            return -3;
+                            return ErrorCodes.SendPrinterDataFailed;
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     Console.WriteLine("Exception Occurred while USBCOM SendDataToPrinter" + ex.ToString());
-                    return -3;
+                    return ErrorCodes.SendPrinterDataFailed;
                 }
             }
             return (0);
@@ -169,7 +169,7 @@ namespace PosPrinterSO
                 catch (Exception ex)
                 {
                     Console.WriteLine("Exception Occurred while USBCOM RecvDataFromPrinter" + ex.ToString());
-                    return -4;
+                    return ErrorCodes.RecvPrintDataFailed;
                 }
             }
             return (0);
@@ -213,7 +213,7 @@ namespace PosPrinterSO
         {
             if (printerOpened != true)
             {
-                return -5;
+                return ErrorCodes.PrinterNotClosed;
             }
             try
             {
