@@ -444,8 +444,8 @@ namespace DeviceManager
 							objRALREVEXConfig.WriteProperty(deviceName, constDefaulFontSize,defaultFontSizeValue);
 							objRALREVEXConfig.WriteProperty(deviceName, constDefaulFont,defaultFontValue);
 							// The XML is saved here, before the registry writes and the kiosk
-							// properties. The kiosk values written below are held in objRALREVEXConfig
-							// and reach the file only on a later SaveXml.
+							// properties. WriteProperty saves the file on every call, so the kiosk
+							// values written below reach it too.
 							objRALREVEXConfig.SaveXml(objRALREVEXConfig.xmlFileName);
 
 							//Write to the Registry if it is not present in the Registry
