@@ -150,6 +150,22 @@ public class ServiceObjectTests
     }
 
     [Fact]
+    public void EachMarkFeedOfATransactionFeedsOnce()
+    {
+        using (var rig = new PrinterRig())
+        {
+            PosPrinter printer = Ready(rig);
+            printer.TransactionPrint(PrinterStation.Receipt, PrinterTransactionControl.Transaction);
+            printer.MarkFeed(PrinterMarkFeeds.ToNextTopOfForm);
+            printer.MarkFeed(PrinterMarkFeeds.ToNextTopOfForm);
+            printer.TransactionPrint(PrinterStation.Receipt, PrinterTransactionControl.Normal);
+            rig.WaitFor("PRINT");
+            Thread.Sleep(500);
+            Assert.Equal(2, rig.Received.Split(new[] { "FORM\r\n" }, StringSplitOptions.None).Length - 1);
+        }
+    }
+
+    [Fact]
     public void CutPaperOnContinuousMediaDoesNotPrintAgain()
     {
         using (var rig = new PrinterRig())
