@@ -100,45 +100,45 @@ namespace CustomInstaller
 					LoadXml(xmlFileName);
 				}
 				//Initializes the first element(Root) of the Config File 
-                XmlElement xmlchglt;
+                XmlElement rootElement;
 				// Get total child nodes of root element
 				int chldNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
 				// Get the root Element of the config file
-				xmlchglt = xmlDoc.DocumentElement; 
+				rootElement = xmlDoc.DocumentElement; 
 				
 				for (int i = 0; i < chldNodes; i++) 
 				{ 
 					// Get the child node at index 'i'
-					XmlNode xmlchd = xmlchglt.ChildNodes[i]; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
                     // Get total attributes of this node  
-					int  attributes = xmlchd.Attributes.Count;
+					int  attributes = serviceObjectNode.Attributes.Count;
 					for(int j = 0; j <attributes; j++) 
 					{ 
 						//Get jth attribute name
-						string  attrName = xmlchd.Attributes.Item(j).Name.ToString(); 
+						string  attrName = serviceObjectNode.Attributes.Item(j).Name.ToString(); 
 						// If attribute name is Name 
 						if (attrName == "Name") 
 						{ 
 							// Get its value. It would be something like ZPLSO , CPCLSO etc. 
-							string attcd = xmlchd.Attributes.Item(j).Value.ToString(); 
+							string attcd = serviceObjectNode.Attributes.Item(j).Value.ToString(); 
 
 							// If requested service object name matches with attribute value then we have the dev node 
 							if (attcd == serviceObjName) 
 							{ 
-								int device = xmlchd.ChildNodes.Count;
+								int device = serviceObjectNode.ChildNodes.Count;
 								for (int loop1 = 0; loop1 < device; loop1++)
 								{
-									XmlNode xmldev = xmlchd.ChildNodes[loop1];
+									XmlNode xmldev = serviceObjectNode.ChildNodes[loop1];
 									XmlNode xmlLogicalName = xmldev.SelectSingleNode("LogicalName");
 									// The first attribute of LogicalName is taken as its name, so
 									// this check depends on Name being written first on that
 									// element.
-									string attrthm = xmlLogicalName.Attributes.Item(0).Value.ToString();
+									string logicalNameValue = xmlLogicalName.Attributes.Item(0).Value.ToString();
 
 									// Logical names are compared only within the requested service
 									// object; the same name under another service object is not
 									// found here.
-									if (attrthm == deviceLogicalName)
+									if (logicalNameValue == deviceLogicalName)
 									{
 										Console.WriteLine("\n Logical Device name already exist");
 										// A duplicate logical name returns -1 without showing a
@@ -168,7 +168,7 @@ namespace CustomInstaller
 								// Append it to the Device element. This is required attribute for device node 
 								xmldevice.Attributes.Append(xmlhardware); 
 								// Attach this device nodes to ServiceObject node.  
-								xmlchd.AppendChild(xmldevice);
+								serviceObjectNode.AppendChild(xmldevice);
 								//Save the modified XmlDocument onto the POSConfig.xml
 								SaveXml(xmlFileName); 
 								return SUCCESS;
@@ -199,34 +199,34 @@ namespace CustomInstaller
 					LoadXml(xmlFileName);
 				}
 				//Initializes the first element(Root) of the Config File 
-				XmlElement xmlchglt;
+				XmlElement rootElement;
 				// Get total child nodes of root element
 				int chldNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
 				// Get the root Element of the config file
-				xmlchglt = xmlDoc.DocumentElement; 
+				rootElement = xmlDoc.DocumentElement; 
 				XmlNode xmlchd_zpl = null;
 				XmlNode xmlchd_cpcl = null;
-				XmlNode rootElment = xmlchglt;
+				XmlNode rootElment = rootElement;
 
 				for (int i = 0; i < chldNodes; i++) 
 				{ 
 					// Get the child node at index 'i'
-					XmlNode xmlchd = xmlchglt.ChildNodes[i]; 
-					for(int j = 0; j <xmlchd.Attributes.Count; j++) 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
+					for(int j = 0; j <serviceObjectNode.Attributes.Count; j++) 
 					{ 
 						//Get jth attribute name
-						string  attrName = xmlchd.Attributes[j].Name.ToString(); 
-						string  attrVal = xmlchd.Attributes[j].Value.ToString(); 
+						string  attrName = serviceObjectNode.Attributes[j].Name.ToString(); 
+						string  attrVal = serviceObjectNode.Attributes[j].Value.ToString(); 
 						// If attribute name is Name 
 						if (attrName == "Name") 
 						{ 
 							if (attrVal == "ZPLSO") 
 							{
-								xmlchd_zpl = xmlchd;
+								xmlchd_zpl = serviceObjectNode;
 							}
 							if (attrVal == "CPCLSO") 
 							{
-								xmlchd_cpcl = xmlchd;
+								xmlchd_cpcl = serviceObjectNode;
 							}
 						}
 					}
@@ -349,25 +349,25 @@ namespace CustomInstaller
 					LoadXml(xmlFileName);
 				}
 				//Initializes the first element(Root) of the Config File 
-				XmlElement xmlchglt;
+				XmlElement rootElement;
 				// Get total child nodes of root element
 				int chldNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
 				// Get the root Element of the config file
-				xmlchglt = xmlDoc.DocumentElement; 
+				rootElement = xmlDoc.DocumentElement; 
 				
 				for (int i = 0; i < chldNodes; i++) 
 				{ 
 					// Get the child node at index 'i'
-					XmlNode xmlchd = xmlchglt.ChildNodes[i]; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
 					// Get total child nodes 
-					int childNodeCnt = xmlchd.ChildNodes.Count; 
+					int childNodeCnt = serviceObjectNode.ChildNodes.Count; 
 
 					if (childNodeCnt > 0)
 					{
 						for(int j = 0; j <childNodeCnt; j++) 
 						{ 
 							// Get the child node 'j' 
-							XmlNode childNode = xmlchd.ChildNodes[j]; 
+							XmlNode childNode = serviceObjectNode.ChildNodes[j]; 
 							// Get the value of its first attribute
 							string  attrval = childNode.Attributes.Item(0).Value.ToString(); 
 
@@ -404,7 +404,7 @@ namespace CustomInstaller
 				}
 				int TotalChildNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
 				//Initializes the first element(Root) of the Config File 
-				XmlElement xmlnm = xmlDoc.DocumentElement; 
+				XmlElement rootElement = xmlDoc.DocumentElement; 
 				
 				// Only LogicalName nodes are counted, so a Device carrying two logical names
 				// counts as two devices.
@@ -437,13 +437,13 @@ namespace CustomInstaller
 				// One name is copied for each root child, so printerTypeNames needs room for the
 				// value that GetNumberofSO returns.
 				noOfServiceObjects = xmlDoc.DocumentElement.ChildNodes.Count; //Initializes the first element(Root) of the Config File 
-				XmlElement xmlnm = xmlDoc.DocumentElement; 
+				XmlElement rootElement = xmlDoc.DocumentElement; 
 				int index=0;
 				for (int i = 0; i < noOfServiceObjects; i++) 
 				{
 					// Get the first child node for root ; 
-					XmlNode xmlnod = xmlnm.ChildNodes[i]; 
-					string attributeValue = xmlnod.Attributes["Name"].Value; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
+					string attributeValue = serviceObjectNode.Attributes["Name"].Value; 
 					printerTypeNames[index]=attributeValue;
 					index++;
 				} // for (int i = 0; i < TotalChildNodes; i++) 
@@ -551,7 +551,7 @@ namespace CustomInstaller
 				}
 				XmlElement root = xmlDoc.DocumentElement; 
 				int SOCount = xmlDoc.DocumentElement.ChildNodes.Count; 
-				string volumeName = "";
+				string modelName = "";
 				for (int i = 0; i < SOCount; i++) 
 				{
 					XmlNode XmlServiceObject = root.ChildNodes[i]; 
@@ -574,23 +574,23 @@ namespace CustomInstaller
 							// entry per LogicalName node in the file.
 							XmlNode xmlLogicalName = xmldev.SelectSingleNode("LogicalName");
 							string logicalName = ipList.Item(k).Attributes["Name"].Value.ToString();
-							volumeName = "";
+							modelName = "";
 
-							ReadProperty(logicalName,"ModelName",ref volumeName);
+							ReadProperty(logicalName,"ModelName",ref modelName);
 							// Some devices keep their model under a property named after the
 							// device, for example "LP1_ModelName" for logical name LP1, so that
 							// name is tried when the plain ModelName gives nothing.
-							if(volumeName == "")
+							if(modelName == "")
 							{
-								ReadProperty(logicalName,logicalName + "_ModelName",ref volumeName);
+								ReadProperty(logicalName,logicalName + "_ModelName",ref modelName);
 							}
 							
 							logicalNames[index]=logicalName;
 							// Every "SO" in the model text is removed, not only a trailing one:
 							// "ZPLSO" gives "ZPL", and "SOX1SO" gives "X1".
-							modelNames[index]=volumeName.Replace("SO","");
+							modelNames[index]=modelName.Replace("SO","");
 							devTypes[index]=XmlServiceObjAttrVal;
-							volumeName = "";
+							modelName = "";
 							index++;
 						}
 					} // for (int j = 0; j < devicecnt; j++) 
@@ -619,18 +619,18 @@ namespace CustomInstaller
 					LoadXml(xmlFileName);
 				}
 
-				XmlElement xmlnm = xmlDoc.DocumentElement; 
+				XmlElement rootElement = xmlDoc.DocumentElement; 
 				int chldNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
 				int index=0;
 				for (int i = 0; i < chldNodes; i++) 
 				{ 
 					// Get the first child node for root ; 
-					XmlNode xmlnod = xmlnm.ChildNodes[i]; 
-					int devicecnt = xmlnod.ChildNodes.Count; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
+					int devicecnt = serviceObjectNode.ChildNodes.Count; 
 					for (int j = 0; j < devicecnt; j++) 
 					{
 						// Get Device node at index j
-						XmlNode xmldev = xmlnod.ChildNodes[j]; 
+						XmlNode xmldev = serviceObjectNode.ChildNodes[j]; 
 						// Each device must have a ModelName property; one device without it ends
 						// the scan in the catch, after a message box.
 						XmlNode confProperties = xmldev.SelectSingleNode("Property[@Name='ModelName']");
@@ -659,15 +659,15 @@ namespace CustomInstaller
 				{	
 					LoadXml(xmlFileName);
 				}
-				XmlElement xmlnm = xmlDoc.DocumentElement; 
+				XmlElement rootElement = xmlDoc.DocumentElement; 
 				int TotalChildNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
 				for (int i = 0; i < TotalChildNodes; i++) 
 				{ 
-					XmlNode xmlnod = xmlnm.ChildNodes[i]; 
-					int devicecnt = xmlnod.ChildNodes.Count; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
+					int devicecnt = serviceObjectNode.ChildNodes.Count; 
 					for (int j = 0; j < devicecnt; j++) 
 					{
-						XmlNode xmldev = xmlnod.ChildNodes[j]; 
+						XmlNode xmldev = serviceObjectNode.ChildNodes[j]; 
 						XmlNode confProperties = xmldev.SelectSingleNode("Property[@Name='ModelName']");
 						string attrVal = confProperties.Attributes["Value"].Value.ToString();
 						XmlNode confProperties1 = xmldev.SelectSingleNode("Property[@Name='PortType']");
@@ -701,15 +701,15 @@ namespace CustomInstaller
 				{	
 					LoadXml(xmlFileName);
 				}
-				XmlElement xmlnm = xmlDoc.DocumentElement; 
+				XmlElement rootElement = xmlDoc.DocumentElement; 
 				int TotalChildNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
 				for (int i = 0; i < TotalChildNodes; i++) 
 				{ 
-					XmlNode xmlnod = xmlnm.ChildNodes[i]; 
-					int devicecnt = xmlnod.ChildNodes.Count; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
+					int devicecnt = serviceObjectNode.ChildNodes.Count; 
 					for (int j = 0; j < devicecnt; j++) 
 					{
-						XmlNode xmldev = xmlnod.ChildNodes[j]; 
+						XmlNode xmldev = serviceObjectNode.ChildNodes[j]; 
 						XmlNode confProperties = xmldev.SelectSingleNode("Property[@Name='ModelName']");
 						string attrVal = confProperties.Attributes["Value"].Value.ToString();
 
@@ -782,22 +782,22 @@ namespace CustomInstaller
 					LoadXml(xmlFileName);
 				}
 				//Index thru all SO 
-				XmlElement xmlchglt;
+				XmlElement rootElement;
 				int chldNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
-				xmlchglt = xmlDoc.DocumentElement; 
+				rootElement = xmlDoc.DocumentElement; 
 				for (int i = 0; i < chldNodes; i++) 
 				{ 
-					XmlNode xmlchd = xmlchglt.ChildNodes[i]; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
 					// For a given service object index thru all devices 
-					int device = xmlchd.ChildNodes.Count;
+					int device = serviceObjectNode.ChildNodes.Count;
 					for (int j = 0; j < device; j++)
 					{
-						XmlNode xmldev = xmlchd.ChildNodes[j];
+						XmlNode xmldev = serviceObjectNode.ChildNodes[j];
 						XmlNode xmlLogicalName = xmldev.SelectSingleNode("LogicalName");
-						string attrthm = xmlLogicalName.Attributes["Name"].Value.ToString();
+						string logicalNameValue = xmlLogicalName.Attributes["Name"].Value.ToString();
 
 						// If current device equals the requested device add the hardware path for the device
-						if(attrthm == deviceLogicalName)
+						if(logicalNameValue == deviceLogicalName)
 						{
 							// Create an attribute HardwarePath 
 							XmlAttribute xmlhardware = xmlDoc.CreateAttribute("HardwarePath"); 
@@ -835,21 +835,21 @@ namespace CustomInstaller
 					LoadXml(xmlFileName);
 				}
 				//Index thru all SO 
-				XmlElement xmlchglt;
+				XmlElement rootElement;
 				int chldNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
-				xmlchglt = xmlDoc.DocumentElement; 
+				rootElement = xmlDoc.DocumentElement; 
 				for (int i = 0; i < chldNodes; i++) 
 				{ 
-					XmlNode xmlchd = xmlchglt.ChildNodes[i]; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
 					// For a given service object index thru all devices 
-					int device = xmlchd.ChildNodes.Count;
+					int device = serviceObjectNode.ChildNodes.Count;
 					for (int j = 0; j < device; j++)
 					{
-						XmlNode xmldev = xmlchd.ChildNodes[j];
+						XmlNode xmldev = serviceObjectNode.ChildNodes[j];
 						XmlNode xmlLogicalName = xmldev.SelectSingleNode("LogicalName");
-						string attrthm = xmlLogicalName.Attributes["Name"].Value.ToString();
+						string logicalNameValue = xmlLogicalName.Attributes["Name"].Value.ToString();
 						// If current device equals requested device add hardware id for the device 
-						if(attrthm == deviceLogicalName)
+						if(logicalNameValue == deviceLogicalName)
 						{
 							// Create an attribute HardwareId 
 							XmlAttribute xmlhardware = xmlDoc.CreateAttribute("HardwareId"); 
@@ -887,21 +887,21 @@ namespace CustomInstaller
 					LoadXml(xmlFileName);
 				}
 				//Index thru all SO 
-				XmlElement xmlchglt;
+				XmlElement rootElement;
 				int chldNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
-				xmlchglt = xmlDoc.DocumentElement; 
+				rootElement = xmlDoc.DocumentElement; 
 				for (int i = 0; i < chldNodes; i++) 
 				{ 
-					XmlNode xmlchd = xmlchglt.ChildNodes[i]; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
                     // For a given service object index thru all devices 
-					int device = xmlchd.ChildNodes.Count;
+					int device = serviceObjectNode.ChildNodes.Count;
 					for (int j = 0; j < device; j++)
 					{
-						XmlNode xmldev = xmlchd.ChildNodes[j];
+						XmlNode xmldev = serviceObjectNode.ChildNodes[j];
 						XmlNode xmlLogicalName = xmldev.SelectSingleNode("LogicalName");
-						string attrthm = xmlLogicalName.Attributes["Name"].Value.ToString();
+						string logicalNameValue = xmlLogicalName.Attributes["Name"].Value.ToString();
 
-						if (attrthm == deviceLogicalName)
+						if (logicalNameValue == deviceLogicalName)
 						{
 							// Create an attribute 
 							XmlAttribute xmlhardware = xmlDoc.CreateAttribute("Enabled"); 
@@ -937,21 +937,21 @@ namespace CustomInstaller
 					LoadXml(xmlFileName);
 				}
 				//Index thru all SO 
-				XmlElement xmlchglt;
+				XmlElement rootElement;
 				int chldNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
-				xmlchglt = xmlDoc.DocumentElement; 
+				rootElement = xmlDoc.DocumentElement; 
 				for (int i = 0; i < chldNodes; i++) 
 				{ 
-					XmlNode xmlchd = xmlchglt.ChildNodes[i]; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
 					// For a given service object index thru all devices 
-					int device = xmlchd.ChildNodes.Count;
+					int device = serviceObjectNode.ChildNodes.Count;
 					for (int j = 0; j < device; j++)
 					{
-						XmlNode xmldev = xmlchd.ChildNodes[j];
+						XmlNode xmldev = serviceObjectNode.ChildNodes[j];
 						XmlNode xmlLogicalName = xmldev.SelectSingleNode("LogicalName");
-						string attrthm = xmlLogicalName.Attributes["Name"].Value.ToString();
+						string logicalNameValue = xmlLogicalName.Attributes["Name"].Value.ToString();
 
-						if (attrthm == deviceLogicalName)
+						if (logicalNameValue == deviceLogicalName)
 						{
 							// Create an attribute 
 							XmlAttribute xmlhardware = xmlDoc.CreateAttribute("PnP"); 
@@ -987,22 +987,22 @@ namespace CustomInstaller
 					LoadXml(xmlFileName);
 				}
 				//Index thru all SO 
-				XmlElement xmlchglt;
+				XmlElement rootElement;
 				int chldNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
-				xmlchglt = xmlDoc.DocumentElement; 
+				rootElement = xmlDoc.DocumentElement; 
 				for (int i = 0; i < chldNodes; i++) 
 				{ 
-					XmlNode xmlchd = xmlchglt.ChildNodes[i]; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
 					// For a given service object index thru all devices 
-					int device = xmlchd.ChildNodes.Count;
+					int device = serviceObjectNode.ChildNodes.Count;
 					for (int j = 0; j < device; j++)
 					{
-						XmlNode xmldev = xmlchd.ChildNodes[j];
+						XmlNode xmldev = serviceObjectNode.ChildNodes[j];
 						XmlNode xmlLogicalName = xmldev.SelectSingleNode("LogicalName");
-						string attrthm = xmlLogicalName.Attributes["Name"].Value.ToString();
+						string logicalNameValue = xmlLogicalName.Attributes["Name"].Value.ToString();
 						
 						// If requested device is same as the current device read the hardware details and return 
-						if (attrthm == deviceName)
+						if (logicalNameValue == deviceName)
 						{
 							hardwarePath = xmldev.Attributes["HardwarePath"].Value.ToString();
 							// The device must have both HardwarePath and HardwareId, or the catch
@@ -1057,25 +1057,25 @@ namespace CustomInstaller
 				{	
 					LoadXml(xmlFileName);
 				}
-				XmlElement xmlchglt = xmlDoc.DocumentElement;
+				XmlElement rootElement = xmlDoc.DocumentElement;
 				//Index thru all SO 
-				int chldNodes = xmlchglt.ChildNodes.Count; 
+				int chldNodes = rootElement.ChildNodes.Count; 
 				for (int i = 0; i < chldNodes; i++) 
 				{ 
-					XmlNode xmlchd = xmlchglt.ChildNodes[i]; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
 					// For a given service object index thru all devices 
-					int device = xmlchd.ChildNodes.Count;
+					int device = serviceObjectNode.ChildNodes.Count;
 					for (int j = 0; j < device; j++)
 					{
-						XmlNode xmldev = xmlchd.ChildNodes[j];
+						XmlNode xmldev = serviceObjectNode.ChildNodes[j];
 						XmlNodeList confPropertiesList =null;
 						confPropertiesList = xmldev.SelectNodes("LogicalName");
 						int noofLogicalnames = confPropertiesList.Count;
 						for (int k = 0; k < noofLogicalnames;k++)
 						{
-							string attrthm = confPropertiesList.Item(k).Attributes["Name"].Value.ToString();
+							string logicalNameValue = confPropertiesList.Item(k).Attributes["Name"].Value.ToString();
 							// If current device is same as the requested device name read the property 
-							if (attrthm == logicalDeviceName)
+							if (logicalNameValue == logicalDeviceName)
 						{
 							string pName = propertyName;
 							XmlNode confProperties = findProperty(xmldev, pName);
@@ -1122,25 +1122,25 @@ namespace CustomInstaller
 					LoadXml(xmlFileName);
 				}
 				//Index thru all SO 
-				XmlElement xmlchglt;
+				XmlElement rootElement;
 				int chldNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
-				xmlchglt = xmlDoc.DocumentElement; 
+				rootElement = xmlDoc.DocumentElement; 
 				for (int i = 0; i < chldNodes; i++) 
 				{ 
-					XmlNode xmlchd = xmlchglt.ChildNodes[i]; 
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
 					// For a given service object index thru all devices 
-					int device = xmlchd.ChildNodes.Count;
+					int device = serviceObjectNode.ChildNodes.Count;
 					for (int j = 0; j < device; j++)
 					{
-						XmlNode xmldev = xmlchd.ChildNodes[j];
+						XmlNode xmldev = serviceObjectNode.ChildNodes[j];
 						XmlNodeList confPropertiesList =null;
 						confPropertiesList = xmldev.SelectNodes("LogicalName");
 						int noofLogicalnames = confPropertiesList.Count;
 						for (int k = 0; k < noofLogicalnames;k++)
 						{
-							string attrthm = confPropertiesList.Item(k).Attributes["Name"].Value.ToString();
+							string logicalNameValue = confPropertiesList.Item(k).Attributes["Name"].Value.ToString();
 							// If current device is same as the requested device name write the property 
-							if (attrthm == logicalDeviceName)
+							if (logicalNameValue == logicalDeviceName)
 						{
 							// See if the device node already has property node like "Com" or "Lpin" . If so remove 
 							// it 
@@ -1155,19 +1155,19 @@ namespace CustomInstaller
 								xmldev.RemoveChild(confProperties);
 							}
 							//Now fill in the property node with new value given by the caller 
-							XmlNode  xmllptop = xmlDoc.CreateNode(XmlNodeType.Element,"Property",""); 
-							XmlAttribute xmllpnames = xmlDoc.CreateAttribute("Name"); 
-							xmllpnames.Value = propertyName; 
+							XmlNode  propertyNode = xmlDoc.CreateNode(XmlNodeType.Element,"Property",""); 
+							XmlAttribute nameAttribute = xmlDoc.CreateAttribute("Name"); 
+							nameAttribute.Value = propertyName; 
 							// Add it to device node. This attribute is required for this device node 
-							xmllptop.Attributes.Append(xmllpnames);  
+							propertyNode.Attributes.Append(nameAttribute);  
                             
 							// Create a new attribute with the name "Value" Assign the value passed by caller and 
 							// append it to the Property Element 
-							XmlAttribute xmllpvals = xmlDoc.CreateAttribute("Value"); 
-							xmllpvals.Value = propertyVal; 
+							XmlAttribute valueAttribute = xmlDoc.CreateAttribute("Value"); 
+							valueAttribute.Value = propertyVal; 
 							// Add it to device node. This attribute is required for this device node 
-							xmllptop.Attributes.Append(xmllpvals); 
-							xmldev.AppendChild(xmllptop); 
+							propertyNode.Attributes.Append(valueAttribute); 
+							xmldev.AppendChild(propertyNode); 
 						}
 					} 
 					}
@@ -1199,43 +1199,43 @@ namespace CustomInstaller
 					LoadXml(xmlFileName);
 				}
 				//Initializes the first element(Root) of the Config File 
-				XmlElement xmlchglt = xmlDoc.DocumentElement; 
+				XmlElement rootElement = xmlDoc.DocumentElement; 
 				
 				int chldNodes = xmlDoc.DocumentElement.ChildNodes.Count; 
                 for (int i = 0; i < chldNodes; i++) 
 				{ 
 
-					XmlNode xmlchd = xmlchglt.ChildNodes[i]; 
-					int device = xmlchd.ChildNodes.Count;
+					XmlNode serviceObjectNode = rootElement.ChildNodes[i]; 
+					int device = serviceObjectNode.ChildNodes.Count;
 					for (int j = 0; j < device; j++)
 					{
-						XmlNode xmldev = xmlchd.ChildNodes[j];
+						XmlNode xmldev = serviceObjectNode.ChildNodes[j];
 						XmlNodeList confPropertiesList =null;
 						confPropertiesList = xmldev.SelectNodes("LogicalName");
 						int noofLogicalnames = confPropertiesList.Count;
 						for (int k = 0; k < noofLogicalnames;k++)
 						{
-							string attrthm = confPropertiesList.Item(k).Attributes["Name"].Value.ToString();
-							XmlNode  xmllpnames = confPropertiesList.Item(k);
+							string logicalNameValue = confPropertiesList.Item(k).Attributes["Name"].Value.ToString();
+							XmlNode  nameAttribute = confPropertiesList.Item(k);
 
-							if (attrthm == logicalDeviceName)
+							if (logicalNameValue == logicalDeviceName)
 							{
                                 // The owning node's Name attribute is captured before any removal,
                                 // so it is read while the device is still attached; the method
                                 // returns it, and an empty string means no device carried this
                                 // logical name.
-                                serviceobjName = xmlchd.Attributes["Name"].Value.ToString();
+                                serviceobjName = serviceObjectNode.Attributes["Name"].Value.ToString();
 								// A Device node holding several LogicalName children loses only
 								// the matching one and keeps its hardware attributes and
 								// properties; a Device with a single LogicalName is removed whole,
 								// so no Device is ever left without a LogicalName.
 								if(noofLogicalnames > 1)
 								{
-									xmldev.RemoveChild(xmllpnames);
+									xmldev.RemoveChild(nameAttribute);
 								}
 								else
 								{
-									xmlchd.RemoveChild(xmldev);
+									serviceObjectNode.RemoveChild(xmldev);
 								}
 								
 								SaveXml(xmlFileName);

@@ -618,7 +618,7 @@ namespace DeviceManager
 			{	
                 lstSelectedPrinter.Items.Clear();
 
-				int _p_null;
+				int nullIndex;
 
 				DisCoverUSBPrinter objUSB = new DisCoverUSBPrinter();
 
@@ -685,9 +685,9 @@ namespace DeviceManager
 							hardwareID = objUSB.hardwareIDList[i].Trim();
 							// Keeps only the text before the first NUL character in the returned
 							// ID.
-							_p_null = hardwareID.IndexOf("\0");
-							if (_p_null >= 0)
-								hardwareID = hardwareID.Substring(0, _p_null); 
+							nullIndex = hardwareID.IndexOf("\0");
+							if (nullIndex >= 0)
+								hardwareID = hardwareID.Substring(0, nullIndex); 
 							hardwareIDArray[ii] =  hardwareID.Trim(); 
 
 							ii++;
