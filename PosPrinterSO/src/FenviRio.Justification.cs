@@ -424,30 +424,27 @@ namespace PosPrinterSO
             /* <\TAG-2006-05-18&19\> */
             try
             {
-                double divisor = 1;
+                double factor = 1;
                 switch (MapMode)
                 {
                     // Example factors: a RecLineWidth of 400 becomes 2000 in English, 5000 in
                     // Metric and 2880 in Twips.
-                    case MapMode.English: divisor = 5; break;
-                    case MapMode.Metric: divisor = 12.5; break;
-                    case MapMode.Twips: divisor = 7.2; break;
+                    case MapMode.English: factor = 5; break;
+                    case MapMode.Metric: factor = 12.5; break;
+                    case MapMode.Twips: factor = 7.2; break;
                     // Any other MapMode, such as Dots, keeps the factor at 1 and leaves the values
                     // unchanged.
-                    default: divisor = 1; break;
+                    default: factor = 1; break;
                 }
 
                 // Convert.ToInt32 on a double rounds halves to the even neighbour. In Metric, 1
                 // becomes 12 (from 12.5) and 3 becomes 38 (from 37.5).
-                this.RecLineChars = Convert.ToInt32(this.RecLineChars);
-                this.RecLineHeight = Convert.ToInt32(this.RecLineHeight * divisor);
-                this.RecLineSpacing = Convert.ToInt32(this.RecLineSpacing * divisor);
-                // These four are written through Properties because the UPOS properties of the
-                // same name are read-only.
-                this.Properties.RecLineWidth = Convert.ToInt32(this.Properties.RecLineWidth * divisor);
-                this.Properties.RecSidewaysMaxChars = Convert.ToInt32(this.Properties.RecSidewaysMaxChars);
-                this.Properties.RecSidewaysMaxLines = Convert.ToInt32(this.Properties.RecSidewaysMaxLines);
-                this.Properties.RecLinesToPaperCut = Convert.ToInt32(this.Properties.RecLinesToPaperCut);
+                // Character and line counts stay as they are; only the lengths are scaled.
+                this.RecLineHeight = Convert.ToInt32(this.RecLineHeight * factor);
+                this.RecLineSpacing = Convert.ToInt32(this.RecLineSpacing * factor);
+                // RecLineWidth is written through Properties because the UPOS property of the
+                // same name is read-only.
+                this.Properties.RecLineWidth = Convert.ToInt32(this.Properties.RecLineWidth * factor);
             }
             catch (Exception ex)
             {
