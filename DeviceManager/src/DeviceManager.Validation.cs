@@ -650,7 +650,7 @@ namespace DeviceManager
 						return false;
 					}
 
-					if(Convert.ToDecimal(txtLabelLength.Text) <= 0)
+					if(txtLabelLength.Text == "." || Convert.ToDecimal(txtLabelLength.Text) <= 0)
 					{
 						tabctrlMain.SelectedIndex = 2;
 
