@@ -172,7 +172,7 @@ namespace PosPrinterSO
                         NativeMethods.FILE_SHARE_READ | NativeMethods.FILE_SHARE_WRITE,
                         IntPtr.Zero,
                         NativeMethods.OPEN_EXISTING,
-                        unchecked(0x40000000),//FILE_FLAG_OVERLAPPED
+                        0x40000000,//FILE_FLAG_OVERLAPPED
                         IntPtr.Zero);
 
 
