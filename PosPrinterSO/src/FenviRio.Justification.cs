@@ -437,9 +437,9 @@ namespace PosPrinterSO
                     default: factor = 1; break;
                 }
 
+                // Character and line counts stay as they are; only the lengths are scaled.
                 // Convert.ToInt32 on a double rounds halves to the even neighbour. In Metric, 1
                 // becomes 12 (from 12.5) and 3 becomes 38 (from 37.5).
-                // Character and line counts stay as they are; only the lengths are scaled.
                 this.RecLineHeight = Convert.ToInt32(this.RecLineHeight * factor);
                 this.RecLineSpacing = Convert.ToInt32(this.RecLineSpacing * factor);
                 // RecLineWidth is written through Properties because the UPOS property of the
