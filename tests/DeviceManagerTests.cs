@@ -280,6 +280,24 @@ public class DeviceManagerTests
     }
 
     [Fact]
+    public void MediaModeChangeWithNoLengthKeepsTheOtherFields()
+    {
+        using (var m = new Manager())
+        {
+            m.StartAdd("CPCL", "Label2", "RW220");
+            m.Rig.Select("cmbMode", "Non Continuous");
+            m.Rig.SetText("txtLabelLength", "");
+            m.Rig.SetText("txtLabelHomeTop", "");
+            m.Rig.SetText("txtPageWidth", "5");
+            IAsyncResult change = m.Rig.Form.BeginInvoke(new Action(() => m.Rig.Get<ComboBox>("cmbMode").SelectedIndex = 2));
+            Assert.Throws<TimeoutException>(() => Helpers.CloseMessageBox(3));
+            Assert.True(change.AsyncWaitHandle.WaitOne(30000));
+            Assert.Equal("5", m.Rig.Ui(() => m.Rig.Get<TextBox>("txtPageWidth").Text));
+            Assert.Contains("Tear Off", m.Rig.Ui(() => m.Rig.Get<ComboBox>("cmbOperationMode").Items.Cast<object>().Select(i => i.ToString()).ToArray()));
+        }
+    }
+
+    [Fact]
     public void EmptyLogicalNameIsRefused()
     {
         using (var m = new Manager())

@@ -180,8 +180,8 @@ namespace DeviceManager
                         lblLength.Text = "Max Print Length";
                     }
                     // The unit conversion only runs if a length or top offset was entered. When
-                    // both are empty, the boxes keep their text, and the dots-to-unit pass below
-                    // then works on whatever they already hold.
+                    // both are empty, the boxes keep their text, and so does the dots-to-unit pass
+                    // below.
                     if (labelLength != string.Empty || lHomeTop != string.Empty)
                     {
                         // An empty unit string selects index 0 (Cm). Any other text that matches
@@ -272,38 +272,42 @@ namespace DeviceManager
                     // = 0.125 mm. For example, 200 dots becomes 2.5 cm. This pass uses double,
                     // while the forward pass and the Dots case use decimal, so the displayed text
                     // can differ slightly in formatting or rounding.
-                    switch (cmbUnits.SelectedIndex)
+                    // It runs only when the pass above did: otherwise the boxes still hold unit
+                    // values, or nothing.
+                    if (labelLength != string.Empty || lHomeTop != string.Empty)
                     {
-                        case 0:	// dots to cm
-                            // This throws if the box text is empty or not numeric. That can happen
-                            // when the block above was skipped and the field was cleared.
-                            txtLabelLength.Text = Convert.ToString(Convert.ToDouble(txtLabelLength.Text) * 0.0125);
-                            txtLabelHomeTop.Text = Convert.ToString(Convert.ToDouble(txtLabelHomeTop.Text) * 0.0125);
-                            txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDouble(txtLabelHomeLeft.Text) * 0.0125);
-                            txtPageWidth.Text = Convert.ToString(Convert.ToDouble(txtPageWidth.Text) * 0.0125);
-                            break;
-                        case 1:	// dots to dots
-                            txtLabelLength.Text = Convert.ToString(Convert.ToDecimal(txtLabelLength.Text) * 1);
-                            txtLabelHomeTop.Text = Convert.ToString(Convert.ToDecimal(txtLabelHomeTop.Text) * 1);
-                            txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDecimal(txtLabelHomeLeft.Text) * 1);
-                            txtPageWidth.Text = Convert.ToString(Convert.ToDecimal(txtPageWidth.Text) * 1);
+                        switch (cmbUnits.SelectedIndex)
+                        {
+                            case 0:	// dots to cm
+                                // This throws if the box text is not numeric.
+                                txtLabelLength.Text = Convert.ToString(Convert.ToDouble(txtLabelLength.Text) * 0.0125);
+                                txtLabelHomeTop.Text = Convert.ToString(Convert.ToDouble(txtLabelHomeTop.Text) * 0.0125);
+                                txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDouble(txtLabelHomeLeft.Text) * 0.0125);
+                                txtPageWidth.Text = Convert.ToString(Convert.ToDouble(txtPageWidth.Text) * 0.0125);
+                                break;
+                            case 1:	// dots to dots
+                                txtLabelLength.Text = Convert.ToString(Convert.ToDecimal(txtLabelLength.Text) * 1);
+                                txtLabelHomeTop.Text = Convert.ToString(Convert.ToDecimal(txtLabelHomeTop.Text) * 1);
+                                txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDecimal(txtLabelHomeLeft.Text) * 1);
+                                txtPageWidth.Text = Convert.ToString(Convert.ToDecimal(txtPageWidth.Text) * 1);
 
-                            break;
-                        case 2:	// dots to inch
-                            txtLabelLength.Text = Convert.ToString(Convert.ToDouble(txtLabelLength.Text) * 0.005);
-                            txtLabelHomeTop.Text = Convert.ToString(Convert.ToDouble(txtLabelHomeTop.Text) * 0.005);
-                            txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDouble(txtLabelHomeLeft.Text) * 0.005);
-                            txtPageWidth.Text = Convert.ToString(Convert.ToDouble(txtPageWidth.Text) * 0.005);
+                                break;
+                            case 2:	// dots to inch
+                                txtLabelLength.Text = Convert.ToString(Convert.ToDouble(txtLabelLength.Text) * 0.005);
+                                txtLabelHomeTop.Text = Convert.ToString(Convert.ToDouble(txtLabelHomeTop.Text) * 0.005);
+                                txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDouble(txtLabelHomeLeft.Text) * 0.005);
+                                txtPageWidth.Text = Convert.ToString(Convert.ToDouble(txtPageWidth.Text) * 0.005);
 
-                            break;
-                        case 3:	// dots to mm
-                            txtLabelLength.Text = Convert.ToString(Convert.ToDouble(txtLabelLength.Text) * 0.125);
-                            txtLabelHomeTop.Text = Convert.ToString(Convert.ToDouble(txtLabelHomeTop.Text) * 0.125);
-                            txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDouble(txtLabelHomeLeft.Text) * 0.125);
-                            txtPageWidth.Text = Convert.ToString(Convert.ToDouble(txtPageWidth.Text) * 0.125);
+                                break;
+                            case 3:	// dots to mm
+                                txtLabelLength.Text = Convert.ToString(Convert.ToDouble(txtLabelLength.Text) * 0.125);
+                                txtLabelHomeTop.Text = Convert.ToString(Convert.ToDouble(txtLabelHomeTop.Text) * 0.125);
+                                txtLabelHomeLeft.Text = Convert.ToString(Convert.ToDouble(txtLabelHomeLeft.Text) * 0.125);
+                                txtPageWidth.Text = Convert.ToString(Convert.ToDouble(txtPageWidth.Text) * 0.125);
 
-                            break;
+                                break;
 
+                        }
                     }
 
                     // If the original length or top offset was missing or "0", printer defaults
