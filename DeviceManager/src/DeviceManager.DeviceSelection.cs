@@ -151,12 +151,31 @@ namespace DeviceManager
                     }
 
                     // The unit conversion and everything after it, including print speed, media,
-                    // mode and checkboxes, run only while a unit is shown in the units box. If the
-                    // box is empty, those controls keep their earlier values.
-                    string unit = cmbUnits.Text.ToString().Trim();
+                    // mode and checkboxes, run only when the device has a stored unit. If it has
+                    // none, those controls keep their earlier values.
+                    string unit = units.Trim();
                     if (unit != string.Empty)
                     {
-                        // The divisor follows the index currently selected in the units box. For
+                        // The stored unit name must match these strings exactly, including case.
+                        // Any other value leaves the selected index unchanged.
+                        switch (units)
+                        {
+                            case "Cm":
+                                cmbUnits.SelectedIndex = 0;
+                                break;
+                            case "Dots":
+                                cmbUnits.SelectedIndex = 1;
+                                break;
+                            case "Inches":
+                                cmbUnits.SelectedIndex = 2;
+                                break;
+                            case "Mm":
+                                cmbUnits.SelectedIndex = 3;
+                                break;
+
+                        }
+
+                        // The divisor follows the index of the stored unit selected above. For
                         // example, a stored length of 800 becomes 10 at index 0 (800 / 80), 4 at
                         // index 2 (800 / 200) and 100 at index 3 (800 / 8). Index 1 keeps the
                         // value as it is. Convert.ToDecimal throws on an empty or non-numeric box,
@@ -189,25 +208,6 @@ namespace DeviceManager
                                 txtLabelHomeTop.Text = Convert.ToString(Convert.ToDecimal(txtLabelHomeTop.Text.ToString()) / Convert.ToDecimal("8"));
                                 break;
                         }
-                        // The stored unit name must match these strings exactly, including case.
-                        // Any other value leaves the selected index unchanged.
-                        switch (units)
-                        {
-                            case "Cm":
-                                cmbUnits.SelectedIndex = 0;
-                                break;
-                            case "Dots":
-                                cmbUnits.SelectedIndex = 1;
-                                break;
-                            case "Inches":
-                                cmbUnits.SelectedIndex = 2;
-                                break;
-                            case "Mm":
-                                cmbUnits.SelectedIndex = 3;
-                                break;
-
-                        }
-
                         serviceObjectName = objRALREVEXConfig.ReadServiceObjectName(deviceName);
                         // One service object gets mirror image, orientation and a speed list with
                         // text labels. Every other service object gets plain numeric speed items
