@@ -380,7 +380,7 @@ namespace PosPrinterSO
 							ovrWrite.hEvent = NativeMethods.CreateEvent(IntPtr.Zero, false, false, "");
 							numWritten = 0;
 							NativeMethods.WriteFile(handlePrinter, writeData, writeData.Length, out numWritten, ref ovrWrite);
-							NativeMethods.WaitForSingleObject(handlePrinter, timeOut);
+							NativeMethods.WaitForSingleObject(ovrWrite.hEvent, System.Convert.ToInt64(timeOut));
 							int outNum = 0;
 							bool bSuccess = NativeMethods.GetOverlappedResult(handlePrinter, ref ovrWrite, out outNum, false);
 							if (!bSuccess)
