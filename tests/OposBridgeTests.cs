@@ -117,6 +117,19 @@ public class OposBridgeTests
     }
 
     [Fact]
+    public void ExtendedErrorReturnsExtendedAndKeepsItsCode()
+    {
+        using (var rig = new PrinterRig())
+        {
+            OPOSPOSPrinter so = Opened(rig, new Dispatch());
+            string bitmap = Bmp.Write(8);
+            System.IO.File.Copy(bitmap, bitmap + ".png");
+            Assert.Equal(114, so.SetBitmap(1, 2, bitmap + ".png", 100, 0));
+            Assert.Equal(207, so.GetPropertyNumber(OPOSPOSPrinter.PIDX_ResultCodeExtended));
+        }
+    }
+
+    [Fact]
     public void CallBeforeOpenServiceReturnsError()
     {
         Assert.Equal(111, new OPOSPOSPrinter().PrintNormal(2, "x"));

@@ -3551,8 +3551,9 @@ namespace MelraLin
 				case "BUSY": 
 					resultCode = 113;
 					return 113;
-				// For an extended error the return value is the extended code (201 to 216), while
-				// resultCode holds 114; an extended code outside that range yields 0.
+				// For an extended error the return value and resultCode are 114, and
+				// resultCodeExtended holds the extended code (201 to 216); a code outside that range
+				// is given as 0.
 				case "EXTENDED": 
 					resultCode = 114;
 					if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == "201") 
@@ -3588,7 +3589,7 @@ namespace MelraLin
 					else if (objPOSException.ErrorCodeExtended.ToString().Trim().ToUpper() == "216")  
 					{ ExtendedRC = 216; }
 					resultCodeExtended = ExtendedRC;
-					return ExtendedRC;
+					return 114;
 			}
 
 			// Any error name not listed is reported as 106.
