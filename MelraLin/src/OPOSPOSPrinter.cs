@@ -653,12 +653,15 @@ namespace MelraLin
 		/// <param name="pData"></param>
 		/// <param name="pString"></param>
 		/// <returns>Any RC value</returns>
-		public int DirectIO(int Command, int pData, string pString)
+		public int DirectIO(int Command, ref int pData, ref string pString)
 		{
 			int result = 0;
 			try
 			{
-				objPosPrinter.DirectIO(Command, pData, pString);
+				DirectIOData reply = objPosPrinter.DirectIO(Command, pData, pString);
+				// The device's reply goes back to the caller through the two parameters.
+				pData = reply.Data;
+				pString = Convert.ToString(reply.Object);
 			}
 			catch (PosControlException poe)
 			{
@@ -681,12 +684,15 @@ namespace MelraLin
 		/// <param name="pString"></param>
 		/// <param name="pRC"></param>
 		/// <returns>Any RC value</returns>
-		public int DirectIO(int Command, int pData, string pString, int pRC)
+		public int DirectIO(int Command, ref int pData, ref string pString, int pRC)
 		{
 			int result = 0;
 			try
 			{
-				objPosPrinter.DirectIO(Command, pData, pString);
+				DirectIOData reply = objPosPrinter.DirectIO(Command, pData, pString);
+				// The device's reply goes back to the caller through the two parameters.
+				pData = reply.Data;
+				pString = Convert.ToString(reply.Object);
 			}
 			catch (PosControlException poe)
 			{
