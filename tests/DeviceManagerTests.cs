@@ -419,6 +419,32 @@ public class DeviceManagerTests
     }
 
     [Fact]
+    public void UpdateThatFailsToWriteKeepsTheDevice()
+    {
+        using (var m = new Manager())
+        {
+            m.StartAdd("CPCL", "Keep1", "RW220");
+            m.OnIpPort("6101");
+            Assert.Contains("added", m.Apply());
+            string before = File.ReadAllText(m.Configuration);
+            // Two printers found, none chosen, and the device stays on its IP port: the write
+            // fails when it reads the chosen printer.
+            Environment.SetEnvironmentVariable("WINAPI_USB", UsbPath + "|USB\\VID_0A5F&PID_0050;" + UsbPath.Replace("XXQ0001", "XXQ0002") + "|USB\\VID_0A5F&PID_0050");
+            File.Copy(Path.Combine(Helpers.Bin, "RALREVEXPrinters.xml"), Path.Combine(Application.StartupPath, "RALREVEXPrinters.xml"), true);
+            m.SelectNode("Keep1");
+            m.Rig.Select("cmbPortType", "USB");
+            m.Tab(1);
+            m.Rig.Click("btnUSBSearch");
+            m.OnIpPort("6102");
+            IAsyncResult update = m.Rig.Form.BeginInvoke(new Action(() => m.Rig.Get<Button>("btnApply").PerformClick()));
+            Assert.Contains("update", Helpers.CloseMessageBox(30, "Yes"));
+            Helpers.CloseMessageBox(30);
+            Assert.True(update.AsyncWaitHandle.WaitOne(30000));
+            Assert.Equal(before, File.ReadAllText(m.Configuration));
+        }
+    }
+
+    [Fact]
     public void UsbSearchWithNoPrinterSaysSo()
     {
         using (var m = new Manager())

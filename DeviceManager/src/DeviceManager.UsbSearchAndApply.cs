@@ -816,11 +816,25 @@ namespace DeviceManager
 					deviceNameModifiable			= prevNode;
 				}
 
-				// The old entry is deleted before the new one is written. If the write fails, the
-				// method returns with the device removed.
+				// The old entry is deleted before the new one is written. If the write fails or
+				// throws, the file as it was before the delete is put back.
+				string savedConfiguration = System.IO.File.ReadAllText(objRALREVEXConfig.xmlFileName);
 				objRALREVEXConfig.DeleteDevice(deviceNameModifiable);
 
-				if (!WriteIntoXMLFile(serviceObjectName, deviceName, deviceNameModifiable))
+				bool written = false;
+				try
+				{
+					written = WriteIntoXMLFile(serviceObjectName, deviceName, deviceNameModifiable);
+				}
+				finally
+				{
+					if (!written)
+					{
+						System.IO.File.WriteAllText(objRALREVEXConfig.xmlFileName, savedConfiguration);
+						objRALREVEXConfig.LoadXml(objRALREVEXConfig.xmlFileName);
+					}
+				}
+				if (!written)
 				{
 					return;
 				
