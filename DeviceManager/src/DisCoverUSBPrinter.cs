@@ -103,9 +103,10 @@ namespace DeviceManager
                 // reads the detail into a buffer of that size.
                 USBNativeMethods.SetupDiGetDeviceInterfaceDetail(deviceInfo, ref did, IntPtr.Zero, 0, ref requiredSize, ref d);
                 IntPtr intPtr = Marshal.AllocHGlobal(requiredSize);
-                // The cbSize field of the detail structure is the size of its fixed part, 4 bytes
-                // plus one character: 6 with Unicode, 5 with ANSI. It is not the buffer length.
-                Marshal.WriteInt32(intPtr, 4 + Marshal.SystemDefaultCharSize);
+                // The cbSize field of the detail structure is the size of its fixed part: 8 in a
+                // 64-bit process; in a 32-bit one, 4 bytes plus one character: 6 with Unicode, 5
+                // with ANSI. It is not the buffer length.
+                Marshal.WriteInt32(intPtr, IntPtr.Size == 8 ? 8 : 4 + Marshal.SystemDefaultCharSize);
                 USBNativeMethods.SetupDiGetDeviceInterfaceDetail(deviceInfo, ref did, intPtr, requiredSize, ref requiredSize, ref d);
                 // The device path starts right after the 4-byte cbSize field.
                 IntPtr intPtr2 = IntPtr.Add(intPtr, 4);

@@ -440,14 +440,21 @@ BOOL SetupDiGetDeviceInterfaceDetail(HANDLE set, SP_DEVICE_INTERFACE_DATA *data,
 {
     char path[256], id[256];
     if (!usb_entry((int)data->Reserved, path, id)) return 0;
-    /* The caller's cbSize tells the character size, as between the A and W forms: 4 + 1 asks for
-       single-byte characters (Mono's default character size here), 4 + 2 for UTF-16. */
-    int narrow = detail && size >= 4 && *(DWORD *)detail == 5;
+    /* The caller's cbSize is the size of the detail record's fixed part, which Windows checks: 8 in
+       a 64-bit process, with single-byte characters (Mono's default character size here). In a
+       32-bit one it tells the character size, as between the A and W forms: 4 + 1 asks for
+       single-byte characters, 4 + 2 for UTF-16. */
+    DWORD cb = detail && size >= 4 ? *(DWORD *)detail : 0;
+    int narrow = sizeof(void *) == 8 || cb == 5;
     DWORD need = 4 + (narrow ? (DWORD)strlen(path) + 1 : put_utf16(path, NULL, 0, 1));
     if (required) *required = need;
     if (info) info->DevInst = (DWORD)data->Reserved;
     if (!detail || size < need) {
         errno = 122;
+        return 0;
+    }
+    if (cb != (sizeof(void *) == 8 ? 8 : narrow ? 5 : 6)) {
+        errno = 1784; /* ERROR_INVALID_USER_BUFFER */
         return 0;
     }
     if (narrow) memcpy(detail + 4, path, strlen(path) + 1);
