@@ -452,6 +452,11 @@ public class DeviceManagerTests
             Environment.SetEnvironmentVariable("WINAPI_USB", null);
             SearchUsb(m);
             Assert.Equal("No USB OPOS Printers connected", m.Status());
+
+            // A device whose path holds no product id is passed over.
+            Environment.SetEnvironmentVariable("WINAPI_USB", UsbPath.Replace("&pid_0050", "") + "|USB\\VID_0A5F");
+            m.Rig.Click("btnUSBSearch");
+            Assert.Equal("No USB OPOS Printers connected", m.Status());
         }
     }
 

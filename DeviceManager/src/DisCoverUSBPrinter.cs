@@ -124,10 +124,10 @@ namespace DeviceManager
                 string hardwareid = ASCIIEncoding.Unicode.GetString(prop);
                 hardwareid.TrimEnd();
 
-                for (int i = 0; i < path.Length; i++)
+                for (int i = 0; i < path.Length - 3; i++)
                 {
-                    // Taking four characters here needs at least four left from position i; a path
-                    // that ends with fewer would throw.
+                    // The loop stops where fewer than four characters are left, so a path
+                    // without pid_ ends the loop instead of throwing.
                     String checkat = path.Substring(i, 4);
                     if (checkat == "vid_")
                     {
