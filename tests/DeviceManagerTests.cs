@@ -298,6 +298,19 @@ public class DeviceManagerTests
     }
 
     [Fact]
+    public void PortListsCountEachKindOnce()
+    {
+        Environment.SetEnvironmentVariable("WINAPI_PORTS", "COM1,COM3,LPT1");
+        var ports = new DeviceManager.PortEnumerator();
+        Assert.Equal(2, ports.GetNoOfSerialPort());
+        Assert.Equal(1, ports.GetNoOfParallalPort());
+        Assert.Equal(0, ports.GetAvailablePorts(string.Empty));
+        Assert.Equal(0, ports.GetAvailablePorts(string.Empty));
+        Assert.Equal(new[] { 1, 3 }, ports.serialPortArray.Take(ports.spCount));
+        Assert.Equal(1, ports.noParallelPorts);
+    }
+
+    [Fact]
     public void EmptyLogicalNameIsRefused()
     {
         using (var m = new Manager())

@@ -60,9 +60,9 @@ namespace DeviceManager
 
 
 		/// <summary>
-		/// Method to get the total number of ports.
+		/// Method to get the total number of serial ports.
 		/// </summary>
-		/// <returns>The Total Number of ports</returns>
+		/// <returns>The Total Number of serial ports</returns>
 		public int GetNoOfSerialPort()
 		{
 			int ret,no_of_ports=0,buf_size=0;
@@ -127,7 +127,7 @@ namespace DeviceManager
 				throw(ex);
 			}
 		
-			return (no_of_ports);
+			return (serPortCount);
 		}
 
 		/// <summary>
@@ -188,7 +188,7 @@ namespace DeviceManager
 				throw(ex);
 			}
 		
-			return (no_of_ports);
+			return (parPortCount);
 		}
 
 
@@ -231,6 +231,9 @@ namespace DeviceManager
 
 					serialPortArray = new int[256];
 					parallelPortArray = new int[256];
+					// A second call counts afresh into the new arrays.
+					spCount = 0;
+					ppCount = 0;
 					for (int j = 0 ; j < no_of_ports ; j++)
 					{
 						if(port_buf[j].pPortName.Length >= 3)
