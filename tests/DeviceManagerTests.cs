@@ -311,6 +311,22 @@ public class DeviceManagerTests
     }
 
     [Fact]
+    public void CatalogueReadBeforeALoadShowsTheErrorAndReadsNothing()
+    {
+        string language = null;
+        Exception error = null;
+        var done = Helpers.StartSta(() =>
+        {
+            try { language = new DeviceManager.ReadRALREVEXPrinters().GetPrinterLanguage("RW220"); }
+            catch (Exception e) { error = e; }
+        });
+        Assert.Contains("invalid", Helpers.CloseMessageBox());
+        Assert.True(done.WaitOne(30000));
+        Assert.Null(error);
+        Assert.Equal("", language);
+    }
+
+    [Fact]
     public void EmptyLogicalNameIsRefused()
     {
         using (var m = new Manager())

@@ -89,9 +89,8 @@ namespace DeviceManager
 			{
 				if (!printerXmlLoaded)
 				{
-					// The result is not checked. When no load has succeeded, reading xmlDoc below
-					// throws, and the exception reaches the caller.
-					LoadXml(xmlFileName);				
+					// When the load fails, after its error box, nothing is read.
+					if (LoadXml(xmlFileName) < 0) return retValue;				
 				}
 
 				XmlElement root = xmlDoc.DocumentElement;				
@@ -140,7 +139,7 @@ namespace DeviceManager
 			{
 				if (!printerXmlLoaded)
 				{
-					LoadXml(xmlFileName);				
+					if (LoadXml(xmlFileName) < 0) return printerCount;				
 				}             
 				// This counts every child node of the root, not only Printer elements.
 				printerCount = xmlDoc.DocumentElement.ChildNodes.Count;                
@@ -165,7 +164,7 @@ namespace DeviceManager
 			{
 				if (!printerXmlLoaded)
 				{
-					LoadXml(xmlFileName);				
+					if (LoadXml(xmlFileName) < 0) return serviceObjectName;				
 				}  
 				int noOfPrinters = xmlDoc.DocumentElement.ChildNodes.Count;
 			
@@ -217,7 +216,7 @@ namespace DeviceManager
 			{
 				if (!printerXmlLoaded)
 				{
-					LoadXml(xmlFileName);				
+					if (LoadXml(xmlFileName) < 0) return deviceNames;				
 				}
 
 				XmlElement root;                
@@ -256,7 +255,7 @@ namespace DeviceManager
 			{
 				if (!printerXmlLoaded)
 				{
-					LoadXml(xmlFileName);				
+					if (LoadXml(xmlFileName) < 0) return deviceNames;				
 				}
 
 				XmlElement root;                
@@ -291,7 +290,7 @@ namespace DeviceManager
 			{
 				if (!printerXmlLoaded)
 				{
-					LoadXml(xmlFileName);				
+					if (LoadXml(xmlFileName) < 0) return devTypes;				
 				}
 
 				XmlElement root;                
@@ -327,7 +326,7 @@ namespace DeviceManager
 			{
 				if (!printerXmlLoaded)
 				{
-					LoadXml(xmlFileName);				
+					if (LoadXml(xmlFileName) < 0) return printerLanguage;				
 				}
 
 				XmlElement root;                
